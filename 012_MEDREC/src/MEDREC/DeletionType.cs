@@ -1,0 +1,10 @@
+namespace MEDREC
+{
+    public enum DeletionType
+    {
+        Templates,
+        MedicationAllergies,
+        FoodAllergies,
+        EnviornmentalAllergies
+    }    
+}

@@ -1,0 +1,29 @@
+using System;
+using System.Windows.Forms;
+using System.Data;
+
+namespace xv5xG0hP81PFDwwJPf
+{
+    class FileContentData : MEDREC.Database
+    {
+        string connectionString =  "";
+
+        public FileContentData(string ConnectionString)
+        {
+            this.connectionString = ConnectionString;
+        }
+        public DataTable GetFileContent(long fileCode)
+        {
+            try
+            {
+                string query = b.n("UwBFAEwARQBDAFQAIABGAEkATABFAE0AQQBTAFQARQBSAC4ARgBJAEwARQBDAE8ATgBUAEUATgBUACAARgBSAE8ATQAgAEYASQBMAEUATQBBAFMAVABFAFIAIABXAEgARQBSAEUAIABGAEkATABFAE0AQQBTAFQARQBSAC4ARgBJAEwARQBDAE8ARABFAD0A") + fileCode;
+                MEDREC.Database database = new MEDREC.Database();
+                return database.getData(query, this.connectionString);
+            }
+            catch(Exception err)
+            {
+                return null;
+            }
+        }
+    }
+}
