@@ -1,0 +1,4 @@
+using Xunit;
+
+// The libraries read one Melmeza.config beside the runner, so test classes take turns.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
