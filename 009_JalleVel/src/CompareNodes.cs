@@ -5,7 +5,6 @@ using System;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using System.Security.Cryptography; 
-using IxmeRia.Controllers;
 using System.DirectoryServices;
 
 #endregion  

@@ -43,7 +43,7 @@ namespace JalleVel
 		public int getDatabaseVersion()
 		{
 			int CurrentVersion=0;
-			FileOperation ObjectFileOperation = new FileOperation();
+			IxmeRia.FileOperation ObjectFileOperation = new IxmeRia.FileOperation();
 			string SQLQuery = "SELECT CURRENT_VERSION FROM DATABASE_VERSION";
 			DataTable DataContent = ObjectFileOperation.GetFileInformation(Connectionstring,SQLQuery);
 			if((DataContent!=null)&&(DataContent.Rows.Count>0))

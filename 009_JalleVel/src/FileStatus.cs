@@ -16,7 +16,7 @@ namespace JalleVel
 		{
 			bool Success = false;
 			string SQLQuery = "SELECT COUNT(*) FROM FILESTATUS WHERE FILECODE="+FileCode+" AND LOCKBYUSER="+UserCode;
-			Explorer ObjectExplorer = new Explorer();
+			IxmeRia.Explorer ObjectExplorer = new IxmeRia.Explorer();
 			DataTable DataContent = ObjectExplorer.LoadNodes(Connectionstring,SQLQuery);
 			if((DataContent!=null)&&(DataContent.Rows.Count>0))
 			{
@@ -42,7 +42,7 @@ namespace JalleVel
 			{
 				GeneralUtility ObjectGeneralUtility= new GeneralUtility();
 				string SQLQuery = "INSERT INTO FILESTATUS VALUES ("+FileCode+", "+PlacingUser+", "+ReadOnly+",'"+ObjectGeneralUtility.GetDateTimeofServer().ToString("MM/dd/yyyy HH:mm:ss")+"')";
-				Explorer DatabaseOperation = new Explorer();
+				IxmeRia.Explorer DatabaseOperation = new IxmeRia.Explorer();
 				Success = DatabaseOperation.CommonOperation(Connectionstring,SQLQuery);
 			}
 			catch
@@ -58,7 +58,7 @@ namespace JalleVel
 			try
 			{
 				string SQLQuery = "DELETE FROM FILESTATUS WHERE FILECODE = "+FileCode+" AND LOCKBYUSER = "+UserCode;
-				Explorer DatabaseOperation = new Explorer();
+				IxmeRia.Explorer DatabaseOperation = new IxmeRia.Explorer();
 				Success = DatabaseOperation.CommonOperation(Connectionstring , SQLQuery);
 			}
 			catch
@@ -74,7 +74,7 @@ namespace JalleVel
 			try
 			{
 				string SQLQuery = "SELECT COUNT(*) FROM FILESTATUS WHERE FILECODE ="+FileCode;
-				Explorer DatabaseOperation = new Explorer();
+				IxmeRia.Explorer DatabaseOperation = new IxmeRia.Explorer();
 				DataTable DataContent = DatabaseOperation.LoadNodes(Connectionstring,SQLQuery);
 				if(DataContent!=null)
 				{
@@ -104,7 +104,7 @@ namespace JalleVel
 			try
 			{
 				string SQLQuery = "SELECT * FROM FILESTATUS WHERE FILECODE ="+FileCode;
-				Explorer DatabaseOperation = new Explorer();
+				IxmeRia.Explorer DatabaseOperation = new IxmeRia.Explorer();
 				DataTable DataContent = DatabaseOperation.LoadNodes(Connectionstring,SQLQuery);
 				if((DataContent!=null)&&(DataContent.Rows.Count>0))
 				{
@@ -134,7 +134,7 @@ namespace JalleVel
 			try
 			{
 				string SQLQuery  = "SELECT LOCKBYUSER FROM FILESTATUS WHERE FILECODE = "+FileCode;
-				Explorer DatabaseOperation = new Explorer();
+				IxmeRia.Explorer DatabaseOperation = new IxmeRia.Explorer();
 				DataTable DataContent = DatabaseOperation.LoadNodes(Connectionstring,SQLQuery);
 				Users ObjectUser = new Users(Connectionstring);
 				UserName = ObjectUser.GetUserLoginName(Convert.ToInt64(DataContent.Rows[0][0]));
@@ -151,7 +151,7 @@ namespace JalleVel
 			try
 			{
 				string SQLQuery = "SELECT FILEMODE FROM FILESTATUS WHERE FILECODE = "+FileCode;
-				Explorer DatabaseOperation = new Explorer();
+				IxmeRia.Explorer DatabaseOperation = new IxmeRia.Explorer();
 				DataTable DataContent = DatabaseOperation.LoadNodes(Database.Connectionstring,SQLQuery);
 				if((DataContent!=null)&&(DataContent.Rows.Count>0))
 				{
@@ -171,20 +171,20 @@ namespace JalleVel
 		public void RemoveFileStatus(long UserCode)
 		{
 			string SQLQuery = "DELETE FROM FILESTATUS WHERE LOCKBYUSER ="+UserCode;
-			Explorer DatabaseOperation = new Explorer();
+			IxmeRia.Explorer DatabaseOperation = new IxmeRia.Explorer();
 			DatabaseOperation.CommonOperation(Connectionstring,SQLQuery);
 		}
 		public DataTable GetcurrentStatus(long FileCode)
 		{
 			string SQLQuery = "SELECT (SELECT USERLOGINNAME FROM USERMASTER WHERE USERCODE = LOCKBYUSER) AS \"User Name\",(SELECT JOBTITLE FROM USERMASTER WHERE USERCODE = LOCKBYUSER) AS \"Job Title\",(SELECT CONTACTNO FROM USERMASTER WHERE USERCODE = LOCKBYUSER) AS \"Contact No.\",(SELECT EMAILID FROM USERMASTER WHERE USERCODE = LOCKBYUSER) AS \"Email\",OPENAT,FILEMODE FROM FILESTATUS WHERE FILECODE ="+FileCode;
-			Explorer DatabaseOperation = new Explorer();
+			IxmeRia.Explorer DatabaseOperation = new IxmeRia.Explorer();
 			return DatabaseOperation.LoadNodes(Database.Connectionstring,SQLQuery);		
 		}
 		public string FileCheckedoutBy(long FileCode)
 		{
 			string User = "None";
 			string SQLQuery = "SELECT (SELECT USERLOGINNAME FROM USERMASTER WHERE USERCODE = USERTASKBOX.USERCODE) AS \"User Name\" FROM USERTASKBOX WHERE FILECODE = "+FileCode;
-			Explorer DatabaseOperation = new Explorer();
+			IxmeRia.Explorer DatabaseOperation = new IxmeRia.Explorer();
 			DataTable DataContent = DatabaseOperation.LoadNodes(Database.Connectionstring,SQLQuery);
 			if(DataContent!=null)
 			{
@@ -202,7 +202,7 @@ namespace JalleVel
 		{
 			bool isrestricted = false;
 			string SQLQuery = "Select count(*) from EXPORTRESTRICTION where OBJECTCODE="+FileCode+ " and OBJECTTYPE= 'FILE'";
-			Explorer DatabaseOperation = new Explorer();
+			IxmeRia.Explorer DatabaseOperation = new IxmeRia.Explorer();
 			DataTable DataContent = DatabaseOperation.LoadNodes(Database.Connectionstring,SQLQuery);
 			if(DataContent!=null)
 			{
