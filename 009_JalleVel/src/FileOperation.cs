@@ -160,7 +160,7 @@ namespace JalleVel
 		}
 		public string GetFileNameWithoutExtension(long FileCode)
 		{
-			string ret = "";
+			string ret = Path.GetFileNameWithoutExtension(GetFileNameWithExtension(FileCode));
 			return ret;
 		}
 
@@ -180,17 +180,17 @@ namespace JalleVel
 		}
 		public string GetFileExtenstion(long FileCode)
 		{
-			string ret = "";
+			string ret = Path.GetExtension(GetFileNameWithExtension(FileCode));
 			return ret;
 		}
 		public DateTime GetFileCreationDate(long FileCode)
 		{
-			DateTime ret = new DateTime();
+			DateTime ret = Convert.ToDateTime(Sql.Value(ConnectionString, "SELECT FILECREATIONDATE FROM \"FILE\" WHERE FILECODE = @p0", FileCode));
 			return ret;
 		}
 		public string GetAuthorofFile(long FileCode)
 		{
-			string ret = "";
+			string ret = new Users(ConnectionString).GetUserLoginName(Convert.ToInt64(Sql.Value(ConnectionString, "SELECT AUTHOR FROM FILEMASTER WHERE FILECODE = @p0", FileCode)));
 			return ret;
 		}
 		public long GetFileParentCode(long FileCode)
@@ -208,13 +208,13 @@ namespace JalleVel
 		}
 		public int statusofFile(long FileCode)
 		{
-			int ret = 0;
+			int ret = new FileStatus(ConnectionString).GetFileMode(FileCode);
 			return ret; 
 			
 		}
 		public string FileLockedBy(long FileCode)
 		{
-			string ret = "";
+			string ret = new FileStatus(ConnectionString).GetLokingUserName(FileCode);
 			return ret;
 		}
 		public string LastMailedTo(long FileCode)
@@ -231,17 +231,17 @@ namespace JalleVel
 		}
 		public DateTime LastModifiedTime(long FileCode)
 		{
-			DateTime ret = new DateTime();
+			DateTime ret = Convert.ToDateTime(Sql.Value(ConnectionString, "SELECT LAST_MODIFICATIONDATE FROM FILEMASTER WHERE FILECODE = @p0", FileCode));
 			return ret;
 		}
 		public string GetRestrictionLevel(long FileCode)
 		{
-			string ret = "";
+			string ret = new Password(ConnectionString).GetRestrictionLevel(-1, FileCode).ToString();
 			return ret;
 		}
 		public string GetPassword(long ObjectCode)
 		{
-			string ret = "";
+			string ret = new Password(ConnectionString).GetPassword(ObjectCode);
 			return ret;
 		}
 		public void setPassword(long ObjectCode)
@@ -249,18 +249,21 @@ namespace JalleVel
 		}
 		public void RemovePassword(long ObjectCode)
 		{
+			new Password(ConnectionString).RemovePassword(ObjectCode);
 		}
 		public int getFileExportCount(long FileCode)
 		{
-			int ret = 0;
+			int ret = Convert.ToInt32(Sql.Value(ConnectionString, "SELECT EXPORTCOUNT FROM FILEMASTER WHERE FILECODE = @p0", FileCode));
 			return ret;
 
 		}
 		public void RestrictFile(long FileCode,string RestrictionLevel, string UserName)
 		{
+			new Password(ConnectionString).SetUpdateRestrictionLevel(-1, Convert.ToInt32(RestrictionLevel), FileCode);
 		}
 		public void ReleaseFile(long FileCode)
 		{
+			new Password(ConnectionString).SetUpdateRestrictionLevel(-1, 0, FileCode);
 		}
 		public long GetFileCode(string FileName,long parentCode)
 		{

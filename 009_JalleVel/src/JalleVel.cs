@@ -309,19 +309,19 @@ namespace JalleVel
 
 		public bool hasAccessRights(string Action, string UserCode)
 		{
-			bool Result = true;
+			bool Result = UserHasRights(new Users(Database.Connectionstring).GetUserLoginName(Convert.ToInt64(UserCode)), Action);
 
 			return Result;
 		}
 
 		public void RemoveAllUserRithts(string UserCode)
 		{
-
+			Sql.Execute(Database.Connectionstring, "UPDATE USERMASTER SET RIGHTSCODE = '' WHERE USERCODE = @p0", Convert.ToInt64(UserCode));
 		}
 
 		public void RemoveAllGroupRights(string GroupCode)
 		{
-
+			Sql.Execute(Database.Connectionstring, "UPDATE \"GROUP\" SET RIGHTSCODE = '' WHERE GROUPCODE = @p0", Convert.ToInt64(GroupCode));
 		}
 
 		public string GetRightsName(int RighstCode)

@@ -227,6 +227,8 @@ namespace JalleVel
 
         public void RestoreFromGlobalRecycleBin(string FileCode)
         {
+            RestoreFromRecycleBin(Convert.ToInt64(FileCode), 1, 0);
+            UpdateFiles(Convert.ToInt64(FileCode));
         }
         public string GetParentName(string ParentType)
         {

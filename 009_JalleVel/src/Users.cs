@@ -210,7 +210,7 @@ namespace JalleVel
         }
         public long GetFaxNo(string UserName)
         {
-            int nFaxNo = 0;
+            long nFaxNo = Convert.ToInt64(Sql.Value(Connectionstring, "SELECT FAXNO FROM USERMASTER WHERE USERLOGINNAME = @p0", UserName));
             return nFaxNo;
         }
         public bool AddUser(string UserName, string password, string FirstName, string MiddleName, string LastName, string contactno, string FaxNo, string LastLogin, int LoginCount, string CreationDate, string RightsCode, long GroupCode, int AccessLevel, string SMTPServerUserName, string SMTPServerPassword, string SMTPServerAddress, int SMTPPort, string EMail, string JobTitle, string Notes, int SSL,string City,string State,string Country,string ZIPCode)
@@ -465,7 +465,7 @@ namespace JalleVel
         }
         public void MakeUsersLastLoginTimeEntry(long UserCode,string LastLoginDateTime)
         {
-            
+            Sql.Execute(Connectionstring, "UPDATE USERMASTER SET LASTLOGIN = @p0 WHERE USERCODE = @p1", LastLoginDateTime, UserCode);
         }
         public bool GetUserName(string UserName)
         {
