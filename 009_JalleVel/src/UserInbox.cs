@@ -177,6 +177,7 @@ namespace JalleVel
             string SqlDelete = "DELETE FROM USERTASKBOX WHERE FILECODE =" + FileCode;
             if (CommonOperation(connectionstring, SqlDelete))
             {
+                blnCheckInFile = true;
             }
             return blnCheckInFile;
         }
@@ -188,6 +189,7 @@ namespace JalleVel
             string SqlDelete = "DELETE FROM USERTASKBOX WHERE FILECODE =" + FileCode;
             if (CommonOperation(connectionstring, SqlDelete))
             {
+                blnCheckInFile = true;
             }
             return blnCheckInFile;
         }
