@@ -1,0 +1,287 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using JalleVel;
+using Xunit;
+
+namespace Tests
+{
+    // 009's jobs through its own classes, against a database made from the shipped schema and reached through Melmeza.config.
+    public class JalleVelTests
+    {
+        static readonly string Cs;
+        static readonly long User, Cabinet;
+        static string Now => new GeneralUtility().GetDateTimeAsString();
+        static Explorer Ex => new Explorer(Cs);
+
+        static JalleVelTests()
+        {
+            TestDatabase.CreateFromSchema("jallevel");
+            new JalleVel.Database().ConnecttoDatabase(TestDatabase.Location("jallevel"), TestDatabase.User, TestDatabase.Password);
+            Cs = JalleVel.Database.Connectionstring;
+            new Groups().AddGroup("STAFF", 1, "", 1);
+            new Users(Cs).AddUser("tester", "pw", "Tess", "", "Ter", "555", "4711", Now, 0, Now, "", new Groups().GetGroupCode("STAFF"), 1, "", "", "", 25, "t@x.org", "Clerk", "", 0, "", "", "", "");
+            User = new Users(Cs).GetUserCode("tester");
+            Cabinet = Convert.ToInt64(Ex.LoadCabinet().Rows[0][0]);
+        }
+
+        static long Drawer(string name)
+        {
+            Assert.True(Ex.AddDrawer(name, Cabinet, 0, Now, "tester", true));
+            return Ex.GetObjectCode("CB", Cabinet, name);
+        }
+
+        // A stored file in a new drawer; its text is name + " content".
+        static long StoredFile(string drawerName, out long drawer, string name = "note.txt")
+        {
+            drawer = Drawer(drawerName);
+            string path = Path.Combine(Path.GetTempPath(), name);
+            File.WriteAllText(path, name + " content");
+            Assert.True(Ex.AddFiles(name, Now, "DR", drawer, User, false));
+            long file = Ex.GetFileCodefromLocation("DR", drawer, name);
+            Assert.True(Ex.StoreFileContent(file, "txt", User, path, Now));
+            return file;
+        }
+
+        [Fact]
+        public void Config_HoldsGivenConnectionAndDatabaseVersion()
+        {
+            var db = new JalleVel.Database();
+            Assert.Equal(TestDatabase.Location("jallevel"), JalleVel.Database.getDatabaseLocation());
+            Assert.Equal(TestDatabase.ConnectionString("jallevel"), db.GetConnectionString());
+            Assert.True(db.CheckDatabase());
+            db.setCurrentDatabaseVersion(7);
+            Assert.Equal(7, db.getDatabaseVersion());
+            Assert.Equal("secret", Encryption.DecryptString(Encryption.EncryptString("secret")));
+        }
+
+        [Fact]
+        public void Tree_ShowsDrawerAndItsFiles()
+        {
+            long drawer;
+            StoredFile("TreeDrawer", out drawer, "tree.txt");
+            var tree = new TreeView();
+            new Tree(Cs).LoadTree(tree, new ImageList());
+            TreeNode node = tree.Nodes.Cast<TreeNode>().SelectMany(c => c.Nodes.Cast<TreeNode>()).Single(n => n.Text == "TreeDrawer");
+            Assert.Equal(drawer.ToString(), node.Name);
+            var list = new ListView();
+            Assert.Equal(1, new Tree(Cs).LoadFiles(drawer, list, "DR", "tester"));
+            Assert.Equal("tree.txt", list.Items[0].Text);
+        }
+
+        [Fact]
+        public void Structure_AddRenameMoveAndLog()
+        {
+            long drawer;
+            long file = StoredFile("Cases", out drawer, "move.txt");
+            Assert.True(Ex.AddBinder("B1", drawer, 0, Now, "tester", true));
+            long binder = Ex.GetObjectCode("DR", drawer, "B1");
+            Assert.True(Ex.AddFolder("F1", "BNDR", binder, 0, Now, "tester", true));
+            long folder = Ex.GetObjectCode("BNDR", binder, "F1");
+            Assert.True(Ex.CheckforDuplication("BNDR", binder, "F1"));
+            Assert.True(Ex.Rename(binder, "B2", 2, "tester", "", "", "B1"));
+            Assert.True(Ex.UpdateDroppedFiles(file, folder, "FLDR", false, User, 0));
+            Assert.Equal(new Explorer(Cs).LoadCabinet().Rows[0][1] + "\\Cases\\B2\\F1\\move.txt", Ex.GetPresentLocation(file));
+            var log = new ActionLog(Cs).SearchActionLog(DateTime.Today, DateTime.Today, User);
+            Assert.Contains(log.Rows.Cast<System.Data.DataRow>(), r => r["Parameter"].ToString() == "Cases");
+        }
+
+        [Fact]
+        public void Content_StoredFetchedAndIndexed()
+        {
+            long drawer;
+            long file = StoredFile("Scans", out drawer, "scan.txt");
+            var op = new JalleVel.FileOperation(Cs);
+            Assert.Equal("scan.txt content", File.ReadAllText(op.GetFileFromDatabase(file)));
+            Assert.Equal("scan", op.GetFileNameWithoutExtension(file));
+            Assert.Equal("tester", op.GetAuthorofFile(file));
+            Assert.False(op.checkforFileContent(file));
+            op.SaveUpdateFileContent(Path.Combine(Path.GetTempPath(), "scan.txt"), file, true);
+            Assert.True(op.checkforFileContent(file));
+        }
+
+        [Fact]
+        public void PdfText_ComesFromTheConverter()
+        {
+            string pdf = Path.Combine(Path.GetTempPath(), "jv.pdf");
+            var builder = new UglyToad.PdfPig.Writer.PdfDocumentBuilder();
+            var font = builder.AddStandard14Font(UglyToad.PdfPig.Fonts.Standard14Fonts.Standard14Font.Helvetica);
+            builder.AddPage(UglyToad.PdfPig.Content.PageSize.A4).AddText("Allergy list", 12, new UglyToad.PdfPig.Core.PdfPoint(50, 700), font);
+            builder.AddPage(UglyToad.PdfPig.Content.PageSize.A4).AddText("Visit", 12, new UglyToad.PdfPig.Core.PdfPoint(50, 700), font);
+            File.WriteAllBytes(pdf, builder.Build());
+            Assert.Equal("Allergy list\fVisit", new JalleVel.FileOperation(Cs).GetTextFromPDF(pdf));
+        }
+
+        [Fact]
+        public void KeywordsAndOcrText_FindTheFile()
+        {
+            long drawer;
+            long file = StoredFile("Ocr", out drawer, "ocr.txt");
+            Assert.True(new Keywords().AddUpdateKeywords("asthma", file));
+            Assert.True(new Keywords().AddUpdateKeywords("asthma cough", file));
+            Assert.Equal("ASTHMA COUGH", new Keywords().GetKeywords(file).Rows[0][1]);
+            Assert.Equal(1, new Keywords().GETFILECOLLECTION("COUGH").Rows.Count);
+            var ocr = new OCR();
+            ocr.SaveOCRData(file, 1, "page one");
+            Assert.Equal("PAGE ONE", ocr.GetOCRData(file, 1));
+            Assert.True(ocr.AddOCRforSearch(file, "blood blood test"));
+            Assert.True(ocr.CheckforOcrDataExistance(file));
+        }
+
+        [Fact]
+        public void Users_LoginProfileAndRecentDocuments()
+        {
+            var users = new Users(Cs);
+            Assert.True(users.VerifyUser("tester", "pw"));
+            Assert.False(users.VerifyUser("tester", "PW"));
+            Assert.Equal(4711, users.GetFaxNo("tester"));
+            users.MakeUsersLastLoginTimeEntry(User, "03/04/2024 10:20:30");
+            Assert.Equal(new DateTime(2024, 3, 4, 10, 20, 30), Convert.ToDateTime(users.GetUserInformation(Cs, "SELECT LASTLOGIN FROM USERMASTER WHERE USERCODE = " + User).Rows[0][0]));
+            long drawer;
+            long file = StoredFile("Recent", out drawer, "recent.txt");
+            users.AddtoMyRecentDocumentList(User, file, 0);
+            Assert.Equal(file, Convert.ToInt64(users.GetMyRecentDocumentList(User).Rows[0][0]));
+            Assert.Equal("STAFF", users.GetUserGroup(User));
+        }
+
+        [Fact]
+        public void Groups_AndAlertGroups()
+        {
+            var groups = new Groups();
+            Assert.True(groups.AddGroup("DOCTORS", 2, "", 1));
+            Assert.Equal(2, groups.GetGroupAccessLevel("DOCTORS"));
+            Assert.True(groups.AddAlertsGroups(Cs, "Night", 1, 0, 1, 0, 0, 0, 1));
+            long alerts = groups.GetAlertsGroupCode(Cs, "Night");
+            Assert.True(groups.AddAlertsGroupsUser(Cs, alerts, User));
+            Assert.Equal(1, groups.LoadAlertsGroupUser(Cs, alerts).Rows.Count);
+        }
+
+        [Fact]
+        public void Rights_GrantedCheckedAndRemoved()
+        {
+            var rights = new Rights();
+            int addFile = rights.GetRightsCode(Rights.CONST_ADDFILE);
+            Assert.True(rights.SetUserRights("tester", addFile + ",", 1));
+            Assert.True(rights.UserHasRights("tester", Rights.CONST_ADDFILE));
+            Assert.True(rights.hasAccessRights(Rights.CONST_ADDFILE, User.ToString()));
+            Assert.False(rights.hasAccessRights(Rights.CONST_RENAME, User.ToString()));
+            rights.RemoveAllUserRithts(User.ToString());
+            Assert.False(rights.UserHasRights("tester", Rights.CONST_ADDFILE));
+        }
+
+        [Fact]
+        public void Rules_CreatedAssignedAndRemoved()
+        {
+            var rule = new Rule(Cs);
+            Assert.True(rule.CreateRule("Intake", 1, "tester", new ArrayList { "Patient" }, new ArrayList { 1 }, new ArrayList { "" }));
+            long code = rule.GetRuleCode("Intake");
+            Assert.Equal(1, rule.LoadRuleData(code).Rows.Count);
+            Assert.True(rule.InsertRuleValue(code, 1, "Cab\\Drawer"));
+            Assert.Equal("Intake", rule.GetRuleName("Cab\\Drawer"));
+            Assert.NotEqual("", rule.RuleAssignedTo("Cab\\Drawer\\Binder"));
+            Assert.True(rule.RemoveRule("Cab\\Drawer"));
+            Assert.False(rule.IsRuleExist("Cab\\Drawer"));
+        }
+
+        [Fact]
+        public void RecycleBin_DeleteToGlobalAndRestore()
+        {
+            long drawer;
+            long file = StoredFile("Bin", out drawer, "bin.txt");
+            var bin = new RecycleBin(Cs);
+            Assert.True(bin.FilesToRecycleBin(file, User, "Bin"));
+            Assert.StartsWith("RECYCLEBIN", Ex.GetPresentLocation(file));
+            Assert.True(bin.DeleteFromRecycleBin(file, 1));
+            Assert.True(bin.isFileinGlobalRecycleBin(file));
+            bin.RestoreFromGlobalRecycleBin(file.ToString());
+            Assert.False(bin.isFileinGlobalRecycleBin(file));
+            Assert.Equal("Bin\\bin.txt", Ex.GetPresentLocation(file).Substring(Ex.GetPresentLocation(file).IndexOf("Bin")));
+        }
+
+        [Fact]
+        public void Inbox_CheckOutAndCheckIn()
+        {
+            long drawer;
+            long file = StoredFile("Out", out drawer, "out.txt");
+            var inbox = new UserInbox(Cs);
+            Assert.True(inbox.CheckOutObject(drawer, User, 1));
+            Assert.True(inbox.IsCheckedOut(1, drawer));
+            Assert.Equal("tester", new FileStatus(Cs).FileCheckedoutBy(file));
+            Assert.Equal(1, inbox.LoadInboxFilesForDashBoard(User).Rows.Count);
+            Assert.True(inbox.CheckInObject(drawer, 1, User, 1));
+            Assert.False(inbox.IsCheckedOut(1, drawer));
+            Assert.Equal("None", new FileStatus(Cs).FileCheckedoutBy(file));
+        }
+
+        [Fact]
+        public void OpenFileLock_SetReadAndReleased()
+        {
+            long drawer;
+            long file = StoredFile("Lock", out drawer, "lock.txt");
+            var status = new FileStatus(Cs);
+            Assert.True(status.InsertFileStatus(file, User, 1));
+            Assert.True(status.IsExistAsOpen(file));
+            var op = new JalleVel.FileOperation(Cs);
+            Assert.Equal("tester", op.FileLockedBy(file));
+            Assert.Equal(1, op.statusofFile(file));
+            Assert.True(status.RemoveFileStatus(file, User));
+            Assert.False(status.IsExistAsOpen(file));
+        }
+
+        [Fact]
+        public void PasswordsAndRestrictions()
+        {
+            long drawer;
+            long file = StoredFile("Secret", out drawer, "secret.txt");
+            var pw = new Password(Cs);
+            Assert.True(pw.SetUpdatePassword(drawer, "tester", "abc", true, "DR"));
+            Assert.True(pw.IsPasswordProtected(drawer));
+            Assert.Equal("abc", pw.GetPassword(drawer));
+            Assert.True(pw.RestrictionSetting(drawer, 1, 2));
+            Assert.Equal("2", new JalleVel.FileOperation(Cs).GetRestrictionLevel(file));
+            Assert.True(pw.Restrict_ReleaseAll(drawer, "DR", 0));
+            Assert.Equal(0, pw.GetRestrictionLevel(-1, file));
+        }
+
+        [Fact]
+        public void ReadonlySharing_OnlyListedUsers()
+        {
+            long drawer;
+            long file = StoredFile("Shared", out drawer, "shared.txt");
+            new JalleVel.FileOperation(Cs).SaveasReadonly(file, User, "77,");
+            var users = new Users(Cs);
+            Assert.True(users.canAccessReadonlyFile(file, 77));
+            Assert.True(users.canAccessReadonlyFile(file, User));
+            Assert.False(users.canAccessReadonlyFile(file, 78));
+        }
+
+        [Fact]
+        public void ActionLogReport_WrittenAsTabText()
+        {
+            var log = new ActionLog(Cs);
+            Assert.True(log.AddActionLog(0, User, Now, MelmezaConstants.Act_Email, "report", "", ""));
+            var rows = log.GetActionLogData(User, false, DateTime.Today.ToString("MM/dd/yyyy"));
+            string path = log.PrepareFiletoPrintActionLog(rows, 1, Path.GetTempPath(), "tester");
+            Assert.Contains("report", File.ReadAllText(path));
+        }
+
+        [Fact]
+        public void ViewerAndInboxSettings_Kept()
+        {
+            long drawer;
+            long file = StoredFile("View", out drawer, "view.txt");
+            var op = new JalleVel.FileOperation(Cs);
+            Assert.True(op.SetZoomFactor(file, 150));
+            Assert.True(op.SetRotationAngle(file, 90));
+            Assert.Equal(150, op.GetZoomFactor(file));
+            Assert.Equal(90, op.GetRotateFactor(file));
+            var config = new UserConfig(Cs);
+            config.SaveInboxConfig(User, 1);
+            Assert.True(config.GetInboxConfig(User));
+            config.SaveInboxConfig(User, 0);
+            Assert.False(config.GetInboxConfig(User));
+        }
+    }
+}
