@@ -197,7 +197,7 @@ namespace Tests
             Assert.True(bin.isFileinGlobalRecycleBin(file));
             bin.RestoreFromGlobalRecycleBin(file.ToString());
             Assert.False(bin.isFileinGlobalRecycleBin(file));
-            Assert.Equal("Bin\\bin.txt", Ex.GetPresentLocation(file).Substring(Ex.GetPresentLocation(file).IndexOf("Bin")));
+            Assert.EndsWith("\\Bin\\bin.txt", Ex.GetPresentLocation(file));
         }
 
         [Fact]
