@@ -18,6 +18,10 @@ namespace Tests
 
         static JalleVelTests()
         {
+            // Encryption keys Melmeza.config under HKLM\SOFTWARE\<product>\ENKEY; the runner's test domain has no product name,
+            // so that path is SOFTWARE itself, which holds no key until the installer's part is played here.
+            using (var key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\" + Application.ProductName.ToUpper()))
+                if (key.GetValue("ENKEY") == null) key.SetValue("ENKEY", "JalleVelTests");
             TestDatabase.CreateFromSchema("jallevel");
             new JalleVel.Database().ConnecttoDatabase(TestDatabase.Location("jallevel"), TestDatabase.User, TestDatabase.Password);
             Cs = JalleVel.Database.Connectionstring;
@@ -121,7 +125,7 @@ namespace Tests
             long file = StoredFile("Ocr", out drawer, "ocr.txt");
             Assert.True(new Keywords().AddUpdateKeywords("asthma", file));
             Assert.True(new Keywords().AddUpdateKeywords("asthma cough", file));
-            Assert.Equal("ASTHMA COUGH", new Keywords().GetKeywords(file).Rows[0][1]);
+            Assert.Equal("ASTHMA COUGH", new Keywords().GetKeywords(file).Rows[0][0]);
             Assert.Equal(1, new Keywords().GETFILECOLLECTION("COUGH").Rows.Count);
             var ocr = new OCR();
             ocr.SaveOCRData(file, 1, "page one");
