@@ -130,8 +130,8 @@ namespace Tests
             var ocr = new OCR();
             ocr.SaveOCRData(file, 1, "page one");
             Assert.Equal("PAGE ONE", ocr.GetOCRData(file, 1));
-            Assert.True(ocr.AddOCRforSearch(file, "blood blood test"));
-            Assert.True(ocr.CheckforOcrDataExistance(file));
+            Assert.True(ocr.AddOCRforSearch(file, "catalog cat dog cat"));
+            Assert.Equal("CATALOG CAT DOG ", new Keywords().GetKeywords(Cs, "SELECT OCR_DATA FROM OCR_SEARCH WHERE FILECODE = " + file).Rows[0][0]);
         }
 
         [Fact]
@@ -148,6 +148,7 @@ namespace Tests
             users.AddtoMyRecentDocumentList(User, file, 0);
             Assert.Equal(file, Convert.ToInt64(users.GetMyRecentDocumentList(User).Rows[0][0]));
             Assert.Equal("STAFF", users.GetUserGroup(User));
+            Assert.Equal(new Groups().GetGroupCode("STAFF"), users.GetUserGroupCode("tester"));
         }
 
         [Fact]
@@ -182,6 +183,9 @@ namespace Tests
             Assert.True(rule.CreateRule("Intake", 1, "tester", new ArrayList { "Patient" }, new ArrayList { 1 }, new ArrayList { "" }));
             long code = rule.GetRuleCode("Intake");
             Assert.Equal(1, rule.LoadRuleData(code).Rows.Count);
+            rule.AddRemoveUpdateRule(Cs, "UPDATE RULEMASTER SET LASTMODIFICATIONDATE = '01/01/2000 00:00:00'");
+            rule.UpdateRuleModificationDate(code);
+            Assert.Equal(DateTime.Today, Convert.ToDateTime(rule.GetAvailableRules().Rows[0][1]).Date);
             Assert.True(rule.InsertRuleValue(code, 1, "Cab\\Drawer"));
             Assert.Equal("Intake", rule.GetRuleName("Cab\\Drawer"));
             Assert.NotEqual("", rule.RuleAssignedTo("Cab\\Drawer\\Binder"));

@@ -42,7 +42,7 @@ namespace JalleVel
             string[] stringArray = System.Text.RegularExpressions.Regex.Split(inputStr, @"\ ");
             foreach (string item in stringArray)
             {
-                if (!resStr.Contains(item))
+                if (!(" " + resStr).Contains(" " + item + " "))
                     resStr = resStr + item + " ";                   //Appending each unique word
             }
             return resStr;

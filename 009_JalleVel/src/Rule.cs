@@ -242,7 +242,7 @@ namespace JalleVel
         public void UpdateRuleModificationDate(long RuleCode)
         {
             GeneralUtility G = new GeneralUtility();
-            string Query = "update RULEMASTER SET LASTMODIFIEDDATE = '" + G.GetDateTimeAsString() + "' WHERE RULECODE = " + RuleCode + " ";
+            string Query = "update RULEMASTER SET LASTMODIFICATIONDATE = '" + G.GetDateTimeAsString() + "' WHERE RULECODE = " + RuleCode + " ";
             IxmeRia.Rule R = new IxmeRia.Rule();
             R.AddRemoveUpdateRule(Database.Connectionstring, Query);
 

@@ -80,7 +80,7 @@ namespace JalleVel
         }
         public System.Data.DataTable LoadFilesName(long FileCode)
         {
-            string sqlStr = "SELECT \"FILE\".FILENAME FROM \"FILE\",USERTASKBOX WHERE FILECODE = " + FileCode + " AND \"FILE\".FILECODE = USERTASKBOX.FILECODE";
+            string sqlStr = "SELECT \"FILE\".FILENAME FROM \"FILE\",USERTASKBOX WHERE \"FILE\".FILECODE = " + FileCode + " AND \"FILE\".FILECODE = USERTASKBOX.FILECODE";
             return LoadFiles(connectionstring, sqlStr);
         }
         public string LoadFilesCode(string FileName)

@@ -453,7 +453,7 @@ namespace JalleVel
             long lusergroupcode = 0;
             try
             {
-                string strSql = "SELECT GROUPCODE FROM USERMASTER,\"GROUP\" WHERE USERMASTER.GROUPCODE = \"GROUP\".GROUPCODE AND USERMASTER.USERCODE = " + GetUserCode(LogInUser);
+                string strSql = "SELECT USERMASTER.GROUPCODE FROM USERMASTER,\"GROUP\" WHERE USERMASTER.GROUPCODE = \"GROUP\".GROUPCODE AND USERMASTER.USERCODE = " + GetUserCode(LogInUser);
                 DataTable dtResult = GetUserInformation(Connectionstring, strSql);
                 if (dtResult.Rows.Count > 0) lusergroupcode = Convert.ToInt64(dtResult.Rows[0][0]); else lusergroupcode = 0;
              }
