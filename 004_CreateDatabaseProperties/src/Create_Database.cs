@@ -132,12 +132,11 @@ namespace DatabaseSetup
                 schemaWriter.Write(Resources.GetSchemaScript());
                 schemaWriter.Close();
 
-                FbScript fbscript = new FbScript(schemaPath);
+                FbScript fbscript = FbScript.LoadFromFile(schemaPath);
                 fbscript.Parse();
                 c.Open();
                 FbBatchExecution fbBatchExecution = new FbBatchExecution(c);
-                foreach (string result in fbscript.Results)
-                    fbBatchExecution.SqlStatements.Add(result);
+                fbBatchExecution.AppendSqlStatements(fbscript);
                 fbBatchExecution.Execute(true);
                 Console.WriteLine(TextDecoder.DecodeBase64("VABhAGIAbABlACAAUwB0AHIAdQBjAHQAdQByAGUAIABDAHIAZQBhAHQAZQBkACAAUwB1AGMAYwBlAHMAcwBmAHUAbABsAHkAIAAuAC4ALgAuAC4A"));
             }
@@ -161,11 +160,10 @@ namespace DatabaseSetup
                 userWriter.Write(Resources.GetUserScript());
                 userWriter.Close();
 
-                FbScript fbscript = new FbScript(userPath);
+                FbScript fbscript = FbScript.LoadFromFile(userPath);
                 fbscript.Parse();
                 FbBatchExecution fbBatchExecution = new FbBatchExecution(fbConnection);
-                foreach (string result in fbscript.Results)
-                    fbBatchExecution.SqlStatements.Add(result);
+                fbBatchExecution.AppendSqlStatements(fbscript);
                 try
                 {
                     fbBatchExecution.Execute(true);
