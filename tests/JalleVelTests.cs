@@ -25,8 +25,8 @@ namespace Tests
             TestDatabase.CreateFromSchema("jallevel");
             new JalleVel.Database().ConnecttoDatabase(TestDatabase.Location("jallevel"), TestDatabase.User, TestDatabase.Password);
             Cs = JalleVel.Database.Connectionstring;
-            new Groups().AddGroup("STAFF", 1, "", 1);
-            new Users(Cs).AddUser("tester", "pw", "Tess", "", "Ter", "555", "4711", Now, 0, Now, "", new Groups().GetGroupCode("STAFF"), 1, "", "", "", 25, "t@x.org", "Clerk", "", 0, "", "", "", "");
+            new Groups().AddGroup("Staff", 1, "", 1);
+            new Users(Cs).AddUser("tester", "pw", "Tess", "", "Ter", "555", "4711", Now, 0, Now, "", new Groups().GetGroupCode("Staff"), 1, "", "", "", 25, "t@x.org", "Clerk", "", 0, "", "", "", "");
             User = new Users(Cs).GetUserCode("tester");
             Cabinet = Convert.ToInt64(Ex.LoadCabinet().Rows[0][0]);
         }
@@ -84,6 +84,9 @@ namespace Tests
             long binder = Ex.GetObjectCode("DR", drawer, "B1");
             Assert.True(Ex.AddFolder("F1", "BNDR", binder, 0, Now, "tester", true));
             long folder = Ex.GetObjectCode("BNDR", binder, "F1");
+            Assert.True(Ex.UpdateFolder_AsBinder(folder, "F1", "FLDR", drawer, 0));
+            Assert.True(Ex.UpdateBinder_AsFolder(Ex.GetObjectCode("DR", drawer, "F1"), "F1", "BNDR", "BNDR", binder, 0));
+            folder = Ex.GetObjectCode("BNDR", binder, "F1");
             Assert.True(Ex.CheckforDuplication("BNDR", binder, "F1"));
             Assert.True(Ex.Rename(binder, "B2", 2, "tester", "", "", "B1"));
             Assert.True(Ex.UpdateDroppedFiles(file, folder, "FLDR", false, User, 0));
@@ -147,8 +150,8 @@ namespace Tests
             long file = StoredFile("Recent", out drawer, "recent.txt");
             users.AddtoMyRecentDocumentList(User, file, 0);
             Assert.Equal(file, Convert.ToInt64(users.GetMyRecentDocumentList(User).Rows[0][0]));
-            Assert.Equal("STAFF", users.GetUserGroup(User));
-            Assert.Equal(new Groups().GetGroupCode("STAFF"), users.GetUserGroupCode("tester"));
+            Assert.Equal("Staff", users.GetUserGroup(User));
+            Assert.Equal(new Groups().GetGroupCode("Staff"), users.GetUserGroupCode("tester"));
         }
 
         [Fact]

@@ -105,7 +105,7 @@ namespace JalleVel
 
         public long GetGroupCode(string GroupName)
         {
-            string strSql = "SELECT GROUPCODE FROM \"GROUP\" WHERE GROUPNAME='" + EscapeSql(GroupName.ToUpper()) + "'";
+            string strSql = "SELECT GROUPCODE FROM \"GROUP\" WHERE UPPER(GROUPNAME)='" + EscapeSql(GroupName.ToUpper()) + "'";
             DataTable dt = base.GetGroupValues(Database.Connectionstring, strSql);
             return Convert.ToInt64(dt.Rows[0][0].ToString());
         }
