@@ -212,6 +212,19 @@ namespace Tests
         }
 
         [Fact]
+        public void RecycleBin_DeletingADrawerSparesFilesOfOtherObjectsWithItsCode()
+        {
+            long drawer;
+            long gone = StoredFile("Gone", out drawer, "gone.txt");
+            Assert.True(Ex.AddFiles("kept.txt", Now, "BNDR", drawer, User, false));
+            var cabinet = new TreeNode { Name = Cabinet.ToString() };
+            cabinet.Nodes.Add(new TreeNode { Name = drawer.ToString() });
+            Assert.True(new RecycleBin(Cs).UpdateChildNodes(cabinet, User));
+            Assert.StartsWith("RECYCLEBIN", Ex.GetPresentLocation(gone));
+            Assert.NotEqual(0, Ex.GetFileCodefromLocation("BNDR", drawer, "kept.txt"));
+        }
+
+        [Fact]
         public void Inbox_CheckOutAndCheckIn()
         {
             long drawer;

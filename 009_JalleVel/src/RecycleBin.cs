@@ -70,7 +70,7 @@ namespace JalleVel
                 {
                     if (HasFiles(Convert.ToInt64(node.Name), objExplorer.GetParentType(node.Level)))
                     {
-                        string strSqlQuery = "UPDATE \"FILE\" SET DELETED = 1, PLACINGUSER = " + UserCode + " WHERE PARENTCODE =" + Convert.ToInt64(node.Name) + "";
+                        string strSqlQuery = "UPDATE \"FILE\" SET DELETED = 1, PLACINGUSER = " + UserCode + " WHERE PARENTCODE =" + Convert.ToInt64(node.Name) + " AND PARENTTYPE = '" + EscapeSql(objExplorer.GetParentType(node.Level)) + "'";
                         result = explorer_obj.CommonOperation(Connectionstring, strSqlQuery);
                     }
                     if(objExplorer.HasChild(Convert.ToInt64(node.Name),node.Level) > 0)
