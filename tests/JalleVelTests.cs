@@ -225,6 +225,18 @@ namespace Tests
         }
 
         [Fact]
+        public void ColdStorage_ListedForExportAndRestored()
+        {
+            long drawer;
+            long file = StoredFile("Cold", out drawer, "cold.txt");
+            Assert.True(Ex.CommonOperation(Cs, "UPDATE \"FILE\" SET TOCOLDSTORAGE = 1 WHERE FILECODE = " + file)); // as 010 sends it
+            Assert.Equal(file, Convert.ToInt64(Ex.LoadFilesForColdStorageExport(drawer, "DR").Rows[0][0]));
+            Assert.StartsWith("COLDSTORAGE", Ex.GetPresentLocation(file));
+            Assert.True(new JalleVel.FileOperation(Cs).RestoreFileFromColdstorage(file));
+            Assert.EndsWith("\\Cold\\cold.txt", Ex.GetPresentLocation(file));
+        }
+
+        [Fact]
         public void Inbox_CheckOutAndCheckIn()
         {
             long drawer;
