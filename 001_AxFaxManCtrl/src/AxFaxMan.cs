@@ -1695,6 +1695,18 @@ namespace AxFaxManCtrl {
             }
         }
         
+        // Where no COM runtime creates the control (Mono), a caller hands it in here: it is attached as
+        // AttachInterfaces would, and its events are joined through its connection point as CreateSink would.
+        public void AttachControl(FaxManCtrl._DFaxMan control) {
+            this.ocx = control;
+            this.eventMulticaster = new AxFaxManEventMulticaster(this);
+            System.Guid iid = typeof(_DFaxManEvents).GUID;
+            System.Runtime.InteropServices.ComTypes.IConnectionPoint point;
+            ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(control)).FindConnectionPoint(ref iid, out point);
+            int sinkCookie;
+            point.Advise(this.eventMulticaster, out sinkCookie);
+        }
+        
         internal void RaiseOnColWidthChanged(object sender, _DFaxManEvents_ColWidthChangedEvent e) {
             if ((this.ColWidthChanged != null)) {
                 this.ColWidthChanged(sender, e);

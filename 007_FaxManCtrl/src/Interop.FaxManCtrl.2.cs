@@ -68,6 +68,19 @@ namespace FaxManCtrl
     [ComVisible(false)]
     public delegate void _DFaxManEvents_MouseUpEventHandler(short Button, short Shift, [ComAliasName("stdole.OLE_XPOS_PIXELS")] int X, [ComAliasName("stdole.OLE_YPOS_PIXELS")] int Y);
 
+    // The coclass interface that FaxManClass is created through.
+    [ComImport, Guid("54679BB1-49A7-11D2-B96B-00A0243D54A2"), CoClass(typeof(FaxManClass))]
+    public interface FaxMan : _DFaxMan, _DFaxManEvents_Event
+    {
+    }
+
+    // The events interface, joined to its provider. It declares no events: FaxManClass implements it
+    // without any, and the provider offers them as add_/remove_ methods.
+    [ComEventInterface(typeof(_DFaxManEvents), typeof(_DFaxManEvents_EventProvider)), ComVisible(false)]
+    public interface _DFaxManEvents_Event
+    {
+    }
+
     public enum enumLog
     {
         Pending = 0,

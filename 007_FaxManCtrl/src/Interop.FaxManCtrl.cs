@@ -471,5 +471,135 @@ namespace FaxManCtrl {
         /// </summary>
         [DispId(-552)]
         void AboutBox();
+        
+        /// <summary>
+        /// The control's own properties, DispIds 1 to 39, that the fax and log members above read:
+        /// the fax to send, the log view, the server option and the grid font.
+        /// </summary>
+        [DispId(1)]
+        string FaxComments { get; set; }
+        
+        [DispId(2)]
+        string FaxDate { get; set; }
+        
+        [DispId(3)]
+        string FaxFiles { get; set; }
+        
+        [DispId(4)]
+        int FaxLogID { get; set; }
+        
+        [DispId(5)]
+        string FaxNumber { get; set; }
+        
+        [DispId(6)]
+        string FaxName { get; set; }
+        
+        [DispId(7)]
+        enumRes FaxResolution { get; set; }
+        
+        [DispId(8)]
+        short FaxRetries { get; set; }
+        
+        [DispId(9)]
+        short FaxRetryInterval { get; set; }
+        
+        [DispId(10)]
+        string FaxSubject { get; set; }
+        
+        [DispId(11)]
+        string FaxTime { get; set; }
+        
+        [DispId(12)]
+        string FaxCompany { get; set; }
+        
+        [DispId(13)]
+        string FaxUserData { get; set; }
+        
+        [DispId(14)]
+        string InputFiles { get; set; }
+        
+        [DispId(15)]
+        int LogIndex { get; set; }
+        
+        [DispId(16)]
+        string ServerOption { get; set; }
+        
+        [DispId(17)]
+        short FaxPriority { get; set; }
+        
+        [DispId(18)]
+        short FaxQueue { get; set; }
+        
+        [DispId(19)]
+        short FaxPort { get; set; }
+        
+        [DispId(20)]
+        string FaxBanner { get; set; }
+        
+        [DispId(21)]
+        string FaxCoverPage { get; set; }
+        
+        [DispId(22)]
+        string FaxID { get; set; }
+        
+        [DispId(23)]
+        string UserCompany { get; set; }
+        
+        [DispId(24)]
+        string UserFaxNumber { get; set; }
+        
+        [DispId(25)]
+        string UserName { get; set; }
+        
+        [DispId(26)]
+        string UserVoiceNumber { get; set; }
+        
+        [DispId(27)]
+        int LogSelectedRow { get; set; }
+        
+        [DispId(28)]
+        string LogQuery { get; set; }
+        
+        [DispId(29)]
+        short Action { get; set; }
+        
+        [DispId(30)]
+        short DeviceCount { get; set; }
+        
+        [DispId(31)]
+        enumLog Log { get; set; }
+        
+        [DispId(32)]
+        int LogEntries { get; set; }
+        
+        [DispId(33)]
+        string FontName { get; set; }
+        
+        [DispId(34)]
+        bool FontBold { get; set; }
+        
+        [DispId(35)]
+        bool FontItalic { get; set; }
+        
+        [DispId(36)]
+        bool FontStrikethru { get; set; }
+        
+        [DispId(37)]
+        bool FontUnderline { get; set; }
+        
+        [DispId(38)]
+        float FontSize { get; set; }
+        
+        [DispId(39)]
+        string ServerOptionSetting { get; set; }
+        
+        [DispId(-512)]
+        stdole.StdFont Font { get; set; }
+        
+        [DispId(49)]
+        short get_ColWidth([In()] short index);
+        
+        [DispId(49)]
+        void set_ColWidth([In()] short index, [In()] short p1);
     }
 }
