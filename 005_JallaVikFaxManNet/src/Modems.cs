@@ -83,7 +83,7 @@ namespace JallaVik.FaxManNet
 					}
 				}
 			}
-			if (index == base.Count)
+			if (index == base.Count && (short)device.Flags != 0)
 			{
 				base.Add (newmodem);
 				if (l != null) 
