@@ -1,0 +1,153 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using AxFaxManCtrl;
+using FaxManCtrl;
+using FaxManCtrl.Host;
+using JallaVik.FaxManNet;
+using FaxMan = JallaVik.FaxManNet.FaxMan;
+using Xunit;
+
+namespace Tests
+{
+    // The fax control's wrapper (001 over 007) and the managed fax API (005), both on the fax library stand-in,
+    // each test in a fresh spool folder.
+    public class FaxTests
+    {
+        static string NewSpool()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "faxtest-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            Environment.SetEnvironmentVariable("FAXMAN_SPOOL", dir);
+            return dir;
+        }
+
+        static AxFaxMan Control()
+        {
+            AxFaxMan fax = new AxFaxMan();
+            fax.AttachControl(new FaxManHost());
+            return fax;
+        }
+
+        [Fact]
+        public void AxFaxMan_SendFax_RaisesStatusEventsAndLogsTheFax()
+        {
+            string spool = NewSpool();
+            string page = Path.Combine(spool, "page.txt");
+            File.WriteAllText(page, "page");
+            AxFaxMan fax = Control();
+            List<short> statuses = new List<short>();
+            int logged = 0;
+            fax.FaxStatus += (s, e) => statuses.Add(e.status);
+            fax.FaxLogAdd += (s, e) => logged = e.faxID;
+            fax.AddDevice(1);
+            fax.FaxNumber = "555 0100";
+            fax.FaxName = "Dr Who";
+            fax.FaxFiles = page + ";" + page;
+            fax.SendFax();
+            Assert.Equal(new short[] { 5, 7, 14, 14, 18 }, statuses);
+            Assert.Equal(fax.FaxLogID, logged);
+            Assert.Equal(2, Directory.GetFiles(Path.Combine(spool, "outbox", "555 0100")).Length);
+            fax.Log = enumLog.Completed;
+            Assert.Equal(1, fax.LogEntries);
+            Assert.Equal("Dr Who", fax.get_LogToName(0));
+            Assert.Equal(2, fax.get_LogPagesSent(0));
+        }
+
+        [Fact]
+        public void AxFaxMan_AddConfigureRemoveDevices()
+        {
+            NewSpool();
+            AxFaxMan fax = Control();
+            fax.AddDevice(2);
+            fax.AddDevice(3);
+            fax.set_DeviceMaxSpeed(1, 9600);
+            fax.set_DeviceClass2(1, true);
+            fax.RemoveDevice(2);
+            Assert.Equal(1, fax.DeviceCount);
+            Assert.Equal(3, fax.get_DevicePort(0));
+            Assert.Equal(9600, fax.get_DeviceMaxSpeed(0));
+            Assert.True(fax.get_DeviceClass2(0));
+        }
+
+        [Fact]
+        public void FaxMan_Modems_AddUpdateRemove_ReachTheLibraryWithoutPhantoms()
+        {
+            NewSpool();
+            using (FaxMan fm = new FaxMan())
+            {
+                fm.Modems.AddModem(1);
+                fm.Modems.AddModem(2);
+                Modem m = fm.Modems.Port(2);
+                m.MaxSpeed = 9600;
+                m.IsClass2 = true;
+                m.Update();
+                fm.Modems.Remove(1);
+                Assert.Equal(1, fm.Modems.Count);
+            }
+            using (FaxMan fm = new FaxMan())
+            {
+                Assert.Equal(1, fm.Modems.Count);
+                Assert.Equal(9600, fm.Modems[0].MaxSpeed);
+                Assert.True(fm.Modems[0].IsClass2);
+            }
+        }
+
+        [Fact]
+        public void FaxMan_Modem_UpdateOfAModemGoneElsewhere_ThrowsFaxError()
+        {
+            NewSpool();
+            using (FaxMan one = new FaxMan())
+            using (FaxMan two = new FaxMan())
+            {
+                one.Modems.AddModem(1);
+                Modem m = one.Modems.Port(1);
+                two.Modems.Remove(1);
+                Assert.Equal(0, one.Modems.Count);
+                m.MaxSpeed = 2400;
+                Exception e = Assert.Throws<ApplicationException>(() => m.Update());
+                Assert.Contains("BadFaxmodem", e.Message);
+            }
+        }
+
+        [Fact]
+        public void FaxMan_ServerOptions_AreKeptByTheLibrary()
+        {
+            NewSpool();
+            using (FaxMan fm = new FaxMan())
+            {
+                Assert.False(fm.Server.AutoReceive);
+                fm.Server.AutoReceive = true;
+                fm.Server.ReceivePath = "/var/fax/in";
+            }
+            using (FaxMan fm = new FaxMan())
+            {
+                Assert.True(fm.Server.AutoReceive);
+                Assert.Equal("/var/fax/in", fm.Server["ReceivePath"]);
+            }
+        }
+
+        [Fact]
+        public void FaxMan_Log_ListsFaxesSentAndDropsDeletedOnes()
+        {
+            string spool = NewSpool();
+            string page = Path.Combine(spool, "page.txt");
+            File.WriteAllText(page, "page");
+            using (FaxMan fm = new FaxMan())
+            {
+                fm.Modems.AddModem(1);
+                AxFaxMan fax = Control();
+                fax.FaxNumber = "555 0101";
+                fax.FaxFiles = page;
+                fax.SendFax();
+                Assert.Equal(1, fm.Log.Count);
+                Assert.Equal("555 0101", fm.Log[0].Number);
+                Assert.Equal(FaxLog.Complete, fm.Log[0].Log);
+                Assert.Equal(JallaVik.FaxManNet.FaxStatus.Complete, fm.Log[0].Status);
+                fax.Log = enumLog.Completed;
+                fax.DeleteLogEntry(0);
+                Assert.Equal(0, fm.Log.Count);
+            }
+        }
+    }
+}
