@@ -3,8 +3,8 @@
 // properties (its pages are copied to the spool's outbox/<number>/), the Device members read and configure
 // the library's modems by index, the Log members read the fax log in the view chosen by Log (enumLog), and
 // the library's messages come back as FaxStatus, FaxLogAdd and FaxLogRemove to the sinks advised through its
-// connection point. Members with nothing behind them here (scheduling, cancel, import, log and status
-// setters, the about box) throw NotSupportedException.
+// connection point. Faxes go at once (FaxDate/FaxTime are kept, not used). Members with nothing behind them
+// here (cancel, import, shutdown, log and status setters, the about box) throw NotSupportedException.
 using System;
 using System.Collections.Generic;
 using System.Linq;
