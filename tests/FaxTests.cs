@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
 using AxFaxManCtrl;
 using FaxManCtrl;
@@ -128,7 +129,7 @@ namespace Tests
         }
 
         [Fact]
-        public void FaxMan_Log_ListsFaxesSentAndDropsDeletedOnes()
+        public void FaxMan_Log_ListsFaxesSentAndDropsDeletedOnes_TellingBoundViews()
         {
             string spool = NewSpool();
             string page = Path.Combine(spool, "page.txt");
@@ -136,6 +137,8 @@ namespace Tests
             using (FaxMan fm = new FaxMan())
             {
                 fm.Modems.AddModem(1);
+                List<ListChangedType> changes = new List<ListChangedType>();
+                ((IBindingList)fm.Log).ListChanged += (s, e) => changes.Add(e.ListChangedType);
                 AxFaxMan fax = Control();
                 fax.FaxNumber = "555 0101";
                 fax.FaxFiles = page;
@@ -147,6 +150,7 @@ namespace Tests
                 fax.Log = enumLog.Completed;
                 fax.DeleteLogEntry(0);
                 Assert.Equal(0, fm.Log.Count);
+                Assert.Equal(new List<ListChangedType> { ListChangedType.ItemAdded, ListChangedType.ItemDeleted }, changes);
             }
         }
     }

@@ -23,7 +23,8 @@ namespace JallaVik.FaxManNet
 		//-------------------------------------------------
 		internal void Add (Fax fx)
 		{
-			base.Add (fx);
+			int index = base.Add (fx);
+			OnListChanged (new ListChangedEventArgs(ListChangedType.ItemAdded, index));
 		}
 		//-------------------------------------------------
 		public override void RemoveAt (int index)
