@@ -12,7 +12,7 @@ namespace Tests
         // Main Cabinet > D1 (1) > B1 (1) > F1 (1) > a.pdf (1); Main Cabinet > D2 (2) > B2 (2); D2 > b.pdf (2).
         string Tree(string name)
         {
-            string cs = TestDatabase.CreateFromSchema(name);
+            string cs = TestDatabase.CreateFromSchema("schema_" + name);
             foreach (string q in new[] {
                 "INSERT INTO DRAWER (DRAWERNAME, PARENTCODE, RESTRICTIONLEVEL, CREATION_DATE, PERSONALTO) VALUES ('D1',1,0, '12/18/2026 10:00:00', 0)",
                 "INSERT INTO DRAWER (DRAWERNAME, PARENTCODE, RESTRICTIONLEVEL, CREATION_DATE, PERSONALTO) VALUES ('D2',1,0, '12/18/2026 10:00:00', 0)",
@@ -30,7 +30,7 @@ namespace Tests
         [Fact]
         public void Scripts_LoadIntoFreshDatabase_WithCabinetsRecycleBinSettingsAndAdministrator()
         {
-            string cs = TestDatabase.CreateFromSchema("schema");
+            string cs = TestDatabase.CreateFromSchema("schema_seed");
             DataTable cabinets = db.LoadNodes(cs, "SELECT * from CABINET");
             Assert.Equal(6, cabinets.Rows.Count);
             Assert.Equal("Recycle Bin", cabinets.Rows[5][1]);
