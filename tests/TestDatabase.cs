@@ -34,15 +34,18 @@ namespace Tests
 
         public static string Folder => Environment.GetEnvironmentVariable("TEST_DB_DIR") ?? "/var/lib/firebird/3.0/data";
 
+        // One file a name and test run, so runs side by side never share a database.
+        static string FilePath(string name) => Path.Combine(Folder, "test_" + name + "_" + Process.GetCurrentProcess().Id + ".fdb");
+
         // Location as Melmeza.config holds it: host:path.
-        public static string Location(string name) => "localhost:" + Path.Combine(Folder, "test_" + name + ".fdb");
+        public static string Location(string name) => "localhost:" + FilePath(name);
 
         public static string ConnectionString(string name) => "Database=" + Location(name) + ";User=" + User + ";Password=" + Password + ";";
 
         // Creates (or re-creates) the database and applies the given scripts; no scripts gives an empty database.
         public static string Create(string name, params string[] scripts)
         {
-            string file = Path.Combine(Folder, "test_" + name + ".fdb");
+            string file = FilePath(name);
             if (File.Exists(file)) File.Delete(file);
             Isql(null, "CREATE DATABASE '" + Location(name) + "' USER '" + User + "' PASSWORD '" + Password + "' DEFAULT CHARACTER SET UTF8;\n");
             foreach (string script in scripts)
