@@ -1,6 +1,5 @@
 namespace AxOfficeViewer
 {
-    using OfficeViewer;
     using System;
     using System.Drawing.Design;
     using System.Runtime.InteropServices;

@@ -329,5 +329,15 @@ namespace OfficeViewer {
         [DispId(111)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern OpenedFileType GetOpenedFileType();
+
+        public virtual extern event _DOfficeViewerEvents_OnFileCommandEventHandler OnFileCommand;
+        public virtual extern event _DOfficeViewerEvents_OnDocumentOpenedEventHandler OnDocumentOpened;
+        public virtual extern event _DOfficeViewerEvents_OnDocumentClosedEventHandler OnDocumentClosed;
+        public virtual extern event _DOfficeViewerEvents_OnActivationChangeEventHandler OnActivationChange;
+        public virtual extern event _DOfficeViewerEvents_BeforeDocumentClosedEventHandler BeforeDocumentClosed;
+        public virtual extern event _DOfficeViewerEvents_BeforeDocumentSavedEventHandler BeforeDocumentSaved;
+        public virtual extern event _DOfficeViewerEvents_OnPrintPreviewExitEventHandler OnPrintPreviewExit;
+        public virtual extern event _DOfficeViewerEvents_OnSaveCompletedEventHandler OnSaveCompleted;
+        public virtual extern event _DOfficeViewerEvents_NotifyCtrlReadyEventHandler NotifyCtrlReady;
     }
 }

@@ -620,9 +620,8 @@ namespace OfficeViewer
 
 		public void Dispose()
 		{
-			// Runs the finalizer's cleanup now, then suppresses the finalizer so that cleanup
-			// doesn't run a second time on collection.
-			Finalize();
+			// Unadvises every sink now; the class has no finalizer.
+			UnadviseAll();
 			GC.SuppressFinalize(this);
 		}
 	}
