@@ -151,6 +151,14 @@ namespace AxFmPrint {
             return returnValue;
         }
         
+        // Mono has no COM, so AxHost never creates the control: a managed one is handed in here in its place,
+        // and its PrintComplete is joined to the multicaster as the connection point would join it.
+        public void Attach(FmPrint.FmPrinter control) {
+            this.ocx = control;
+            this.eventMulticaster = new AxFmPrinterEventMulticaster(this);
+            control.PrintComplete += new FmPrint._IFmPrinterEvents_PrintCompleteEventHandler(this.eventMulticaster.PrintComplete);
+        }
+        
         protected override void CreateSink() {
             try {
                 this.eventMulticaster = new AxFmPrinterEventMulticaster(this);

@@ -61,6 +61,24 @@ namespace FmPrint
         [return: MarshalAs(UnmanagedType.IDispatch)]
         public virtual extern object PrinterDefaults();
 
+        [DispId(4)]
+        public virtual extern bool LogPrinterInstallation { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] set; }
+
+        [DispId(5)]
+        public virtual extern string PrinterName { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] set; }
+
+        [DispId(6)]
+        public virtual extern int PrintJobCount { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
+
+        [DispId(8)]
+        public virtual extern string LastErrorString { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
+
+        [DispId(9)]
+        public virtual extern int LastError { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
+
+        [DispId(10)]
+        public virtual extern string PrintFilesPath { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] set; }
+
         public virtual extern event _IFmPrinterEvents_PrintCompleteEventHandler PrintComplete;
     }
     [ComImport]
@@ -89,6 +107,24 @@ namespace FmPrint
         [DispId(3)]
         [return: MarshalAs(UnmanagedType.IDispatch)]
         object PrinterDefaults();
+
+        [DispId(4)]
+        bool LogPrinterInstallation { get; set; }
+
+        [DispId(5)]
+        string PrinterName { get; set; }
+
+        [DispId(6)]
+        int PrintJobCount { get; }
+
+        [DispId(8)]
+        string LastErrorString { get; }
+
+        [DispId(9)]
+        int LastError { get; }
+
+        [DispId(10)]
+        string PrintFilesPath { get; set; }
     }
     public enum Orientations
     {
@@ -230,7 +266,23 @@ namespace FmPrint
 
         public void Dispose()
         {
-            Finalize();
+            // Unadvises every sink still connected and releases the connection point; the class has no finalizer.
+            Monitor.Enter(this);
+            try
+            {
+                if (this.m_ConnectionPoint != null)
+                {
+                    foreach (_IFmPrinterEvents_SinkHelper item in this.m_aEventSinkHelpers)
+                        this.m_ConnectionPoint.Unadvise(item.m_dwCookie);
+                    Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                    this.m_ConnectionPoint = null;
+                    this.m_aEventSinkHelpers = null;
+                }
+            }
+            finally
+            {
+                Monitor.Exit(this);
+            }
             GC.SuppressFinalize(this);
         }
     }
