@@ -59,6 +59,8 @@ namespace Tests
             db.setCurrentDatabaseVersion(7);
             Assert.Equal(7, db.getDatabaseVersion());
             Assert.Equal("secret", Encryption.DecryptString(Encryption.EncryptString("secret")));
+            db.ConnecttoDatabase(TestDatabase.Location("jallevel").Substring("localhost:".Length), TestDatabase.User, TestDatabase.Password);
+            Assert.True(db.CheckDatabase());
         }
 
         [Fact]

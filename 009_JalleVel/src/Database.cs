@@ -77,6 +77,9 @@ namespace JalleVel
 		}
 		public void ConnecttoDatabase(string Location,string User,string Password)
 		{
+			// FirebirdClient reaches a database only through a server (host:path); a bare path is on this machine.
+			if(Location.IndexOf(':')<2)
+				Location="localhost:"+Location;
 			StreamWriter objWriter=File.CreateText(Application.StartupPath+@"\Melmeza.config");
 			objWriter.WriteLine("<Melmeza>"); 
 			objWriter.WriteLine("<Database>"+Encryption.EncryptString(Location)+"</Database>");
