@@ -56,8 +56,8 @@ namespace Tests
             Assert.Equal(TestDatabase.Location("jallevel"), JalleVel.Database.getDatabaseLocation());
             Assert.Equal(TestDatabase.ConnectionString("jallevel"), db.GetConnectionString());
             Assert.True(db.CheckDatabase());
-            db.setCurrentDatabaseVersion(7);
-            Assert.Equal(7, db.getDatabaseVersion());
+            db.setCurrentDatabaseVersion(8);
+            Assert.Equal(8, db.getDatabaseVersion());
             Assert.Equal("secret", Encryption.DecryptString(Encryption.EncryptString("secret")));
             db.ConnecttoDatabase(TestDatabase.Location("jallevel").Substring("localhost:".Length), TestDatabase.User, TestDatabase.Password);
             Assert.True(db.CheckDatabase());
@@ -251,6 +251,9 @@ namespace Tests
             Assert.True(inbox.CheckInObject(drawer, 1, User, 1));
             Assert.False(inbox.IsCheckedOut(1, drawer));
             Assert.Equal("None", new FileStatus(Cs).FileCheckedoutBy(file));
+            Assert.True(inbox.MoveToUserInBox(User, file, Now, "CHECKOUT", "Out"));
+            Assert.True(inbox.CheckInFile(file, User));
+            Assert.False(inbox.IsCheckedOutFile(file));
         }
 
         [Fact]
