@@ -9,7 +9,7 @@ namespace JalleVel
 {
 	public class TreeNodeUtilities
 	{
-		private delegate void SortNodesDelegate(TreeNode treeNode, bool recurse);
+		public delegate void SortNodesDelegate(TreeNode treeNode, bool recurse);
 
 		private struct TVITEM
 		{

@@ -8,16 +8,16 @@ namespace MEDREC
         /// <summary>
         /// Table name; the fields below name its columns.
         /// </summary>
-        public static string BACKUPINFO = b.n("QgBBAEMASwBVAFAASQBOAEYATwA=");
+        public static string BACKUPINFO = StringDecoder.DecodeUnicodeBase64("QgBBAEMASwBVAFAASQBOAEYATwA=");
 
-        public static string WEEKOFDAY = b.n("VwBFAEUASwBPAEYARABBAFkA");
+        public static string WEEKOFDAY = StringDecoder.DecodeUnicodeBase64("VwBFAEUASwBPAEYARABBAFkA");
 
-        public static string TIMEOFBACKUP = b.n("VABJAE0ARQBPAEYAQgBBAEMASwBVAFAA");
+        public static string TIMEOFBACKUP = StringDecoder.DecodeUnicodeBase64("VABJAE0ARQBPAEYAQgBBAEMASwBVAFAA");
 
-        public static string LOCATION = b.n("TABPAEMAQQBUAEkATwBOAA==");
+        public static string LOCATION = StringDecoder.DecodeUnicodeBase64("TABPAEMAQQBUAEkATwBOAA==");
 
-        public static string BACKUPSTOREDATE = b.n("QgBBAEMASwBVAFAAUwBUAE8AUgBFAEQAQQBUAEUA");
+        public static string BACKUPSTOREDATE = StringDecoder.DecodeUnicodeBase64("QgBBAEMASwBVAFAAUwBUAE8AUgBFAEQAQQBUAEUA");
 
-        public static string TAKEBACKUP = b.n("VABBAEsARQBCAEEAQwBLAFUAUAA=");
+        public static string TAKEBACKUP = StringDecoder.DecodeUnicodeBase64("VABBAEsARQBCAEEAQwBLAFUAUAA=");
     }
 }

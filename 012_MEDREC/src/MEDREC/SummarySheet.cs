@@ -22,7 +22,7 @@ namespace MEDREC
             {
               if (templateItem.Font.Bold)
               {
-                templateItem.Font = new System.Drawing.Font(b.n("TQBpAGMAcgBvAHMAbwBmAHQAIABTAGEAbgBzACAAUwBlAHIAaQBmAA=="), 8, System.Drawing.FontStyle.Regular);
+                templateItem.Font = new System.Drawing.Font(StringDecoder.DecodeUnicodeBase64("TQBpAGMAcgBvAHMAbwBmAHQAIABTAGEAbgBzACAAUwBlAHIAaQBmAA=="), 8, System.Drawing.FontStyle.Regular);
               }
             }
           }
@@ -32,7 +32,7 @@ namespace MEDREC
           string extension;
           if (updateMode)
           {
-            string nodeKey = System.Convert.ToDateTime(documentDate).ToString(b.n("TQBNAC8AZABkAC8AeQB5AHkAeQAgAGgAaAA6AG0AbQA6AHMAcwAgAHQAdAA="));
+            string nodeKey = System.Convert.ToDateTime(documentDate).ToString(StringDecoder.DecodeUnicodeBase64("TQBNAC8AZABkAC8AeQB5AHkAeQAgAGgAaAA6AG0AbQA6AHMAcwAgAHQAdAA="));
             dateNodes = Gvb0eTPilP.Nodes.Find(nodeKey, true);
             documentNode = new System.Windows.Forms.TreeNode();
             documentNode.Name = documentID.ToString();
@@ -47,15 +47,15 @@ namespace MEDREC
               dateNode.Text = nodeKey;
               dateNode.ForeColor = System.Drawing.Color.Black;
               dateNode.ImageIndex = 0;
-              if (extension == b.n("") || extension == b.n(""))
+              if (extension == StringDecoder.DecodeUnicodeBase64("") || extension == StringDecoder.DecodeUnicodeBase64(""))
               {
                 documentNode.ImageIndex = 2;
               }
-              else if (extension == b.n(""))
+              else if (extension == StringDecoder.DecodeUnicodeBase64(""))
               {
                 documentNode.ImageIndex = 1;
               }
-              else if (extension.ToLower() == b.n("") || extension.ToLower() == b.n(""))
+              else if (extension.ToLower() == StringDecoder.DecodeUnicodeBase64("") || extension.ToLower() == StringDecoder.DecodeUnicodeBase64(""))
               {
                 documentNode.ImageIndex = 3;
               }
@@ -64,27 +64,27 @@ namespace MEDREC
             else
             {
               dateNode = dateNodes[0];
-              if (extension == b.n("") || extension == b.n(""))
+              if (extension == StringDecoder.DecodeUnicodeBase64("") || extension == StringDecoder.DecodeUnicodeBase64(""))
               {
                 documentNode.ImageIndex = 2;
               }
-              else if (extension == b.n(""))
+              else if (extension == StringDecoder.DecodeUnicodeBase64(""))
               {
                 documentNode.ImageIndex = 1;
               }
-              else if (extension.ToLower() == b.n("") || extension == b.n(""))
+              else if (extension.ToLower() == StringDecoder.DecodeUnicodeBase64("") || extension == StringDecoder.DecodeUnicodeBase64(""))
               {
                 documentNode.ImageIndex = 3;
               }
-              else if (extension.ToLower() == b.n("LgBiAG0AcAA="))
+              else if (extension.ToLower() == StringDecoder.DecodeUnicodeBase64("LgBiAG0AcAA="))
               {
                 documentNode.ImageIndex = 6;
               }
-              else if (extension.ToLower() == b.n(""))
+              else if (extension.ToLower() == StringDecoder.DecodeUnicodeBase64(""))
               {
                 documentNode.ImageIndex = 7;
               }
-              else if (extension.ToLower() == b.n("") || extension.ToLower() == b.n(""))
+              else if (extension.ToLower() == StringDecoder.DecodeUnicodeBase64("") || extension.ToLower() == StringDecoder.DecodeUnicodeBase64(""))
               {
                 documentNode.ImageIndex = 8;
               }
@@ -104,7 +104,7 @@ namespace MEDREC
       }
       catch (System.Exception ex)
       {
-        ErrorLogger.addNewLogEntry(b.n("TQBFAEQAUgBFAEMA"), b.n("UwB1AG0AbQBhAHIAeQBTAGgAZQBlAHQA"), b.n(""), ex.Message);
+        ErrorLogger.addNewLogEntry(StringDecoder.DecodeUnicodeBase64("TQBFAEQAUgBFAEMA"), StringDecoder.DecodeUnicodeBase64("UwB1AG0AbQBhAHIAeQBTAGgAZQBlAHQA"), StringDecoder.DecodeUnicodeBase64(""), ex.Message);
       }
     }
     
@@ -118,21 +118,21 @@ namespace MEDREC
       try
       {
         KDIy1pcGMb.ReadOnly = true;
-        if (REqyYvtRZG.SelectedTab.Text != b.n("UwB1AG0AbQBhAHIAeQAgAFMAaABlAGUAdAA=")
-          && REqyYvtRZG.SelectedTab.Text != b.n("UAByAG8AZwByAGUAcwBzACAATgBvAHQAZQBzAA==")
-          && REqyYvtRZG.SelectedTab.Text != b.n("")
-          && REqyYvtRZG.SelectedTab.Text != b.n(""))
+        if (REqyYvtRZG.SelectedTab.Text != StringDecoder.DecodeUnicodeBase64("UwB1AG0AbQBhAHIAeQAgAFMAaABlAGUAdAA=")
+          && REqyYvtRZG.SelectedTab.Text != StringDecoder.DecodeUnicodeBase64("UAByAG8AZwByAGUAcwBzACAATgBvAHQAZQBzAA==")
+          && REqyYvtRZG.SelectedTab.Text != StringDecoder.DecodeUnicodeBase64("")
+          && REqyYvtRZG.SelectedTab.Text != StringDecoder.DecodeUnicodeBase64(""))
         {
           if (System.IO.File.Exists(ht))
           {
-            if (System.Windows.Forms.MessageBox.Show(b.n("RABvACAAeQBvAHUAIAB3AGEAbgB0ACAAdABvACAAcwBhAHYAZQAgAFAAYQB0AGkAZQBuAHQAJwBzACAAaQBuAGYAbwByAG0AYQB0AGkAbwBuACAAaQBuAHQAbwAgAHQAaABlACAARgBpAGwAZQAgAFIAbwBvAG0APwA="), fWYekkGkDw, System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
+            if (System.Windows.Forms.MessageBox.Show(StringDecoder.DecodeUnicodeBase64("RABvACAAeQBvAHUAIAB3AGEAbgB0ACAAdABvACAAcwBhAHYAZQAgAFAAYQB0AGkAZQBuAHQAJwBzACAAaQBuAGYAbwByAG0AYQB0AGkAbwBuACAAaQBuAHQAbwAgAHQAaABlACAARgBpAGwAZQAgAFIAbwBvAG0APwA="), fWYekkGkDw, System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
             {
               j3FEjKGbO(sender, e);
             }
             else
             {
               DocViewer viewer = new DocViewer(fWYekkGkDw, hs, dL2yGqtTMd);
-              DocViewer.visitingDt = System.Convert.ToDateTime(visitDate).ToString(b.n("TQBNAC8AZABkAC8AeQB5AHkAeQAgAEgASAA6AG0AbQA6AHMAcwA="));
+              DocViewer.visitingDt = System.Convert.ToDateTime(visitDate).ToString(StringDecoder.DecodeUnicodeBase64("TQBNAC8AZABkAC8AeQB5AHkAeQAgAEgASAA6AG0AbQA6AHMAcwA="));
               DocViewer.PatientID = Fi0ys0BZG8;
               DocViewer.VisitingID = oNky9UvsCc;
               viewer.Close(hs.ConnectionString);
@@ -141,7 +141,7 @@ namespace MEDREC
               dM7ev0Pmgq.clearValues(BgaEvdjX2s);
               Sk4ePgtpCc();
               BgP0Pb4CZM.SelectedIndex = 0;
-              REqyYvtRZG.SelectTab(b.n("UwB1AG0AbQBhAHIAeQAgAFMAaABlAGUAdAA="));
+              REqyYvtRZG.SelectTab(StringDecoder.DecodeUnicodeBase64("UwB1AG0AbQBhAHIAeQAgAFMAaABlAGUAdAA="));
               viewer.username = hs.USERNAME;
               viewer.Set_Quick += new MEDREC.DocViewer.QuickRefresh(DocumentQuickRefresh);
             }
@@ -152,11 +152,11 @@ namespace MEDREC
             Fi0ys0BZG8 = 0;
             hApypQIq1a = 0;
             mSJyaRCUoL = 0;
-            kY4EjGo1Qn.Value = System.Convert.ToDateTime(T57yPia6V0.GetDateTimeofServer().ToString(b.n("TQBNAC8AZABkAC8AeQB5AHkAeQAgAEgASAA6AG0AbQA6AHMAcwA=")));
-            ((System.Windows.Forms.Control)txtVistingDate).Text = T57yPia6V0.GetDateTimeofServer().ToString(b.n("TQBNAC8AZABkAC8AeQB5AHkAeQAgAEgASAA6AG0AbQA6AHMAcwA="));
+            kY4EjGo1Qn.Value = System.Convert.ToDateTime(T57yPia6V0.GetDateTimeofServer().ToString(StringDecoder.DecodeUnicodeBase64("TQBNAC8AZABkAC8AeQB5AHkAeQAgAEgASAA6AG0AbQA6AHMAcwA=")));
+            ((System.Windows.Forms.Control)txtVistingDate).Text = T57yPia6V0.GetDateTimeofServer().ToString(StringDecoder.DecodeUnicodeBase64("TQBNAC8AZABkAC8AeQB5AHkAeQAgAEgASAA6AG0AbQA6AHMAcwA="));
             visitDate = ((System.Windows.Forms.Control)txtVistingDate).Text;
-            ((System.Windows.Forms.Control)txtVistingDate).Text = System.Convert.ToDateTime(visitDate).ToString(b.n("TQBNAC8AZABkAC8AeQB5AHkAeQA="));
-            qe5yjGUAY9.Value = System.Convert.ToDateTime(T57yPia6V0.GetDateTimeofServer().ToString(b.n("TQBNAC8AZABkAC8AeQB5AHkAeQA=")));
+            ((System.Windows.Forms.Control)txtVistingDate).Text = System.Convert.ToDateTime(visitDate).ToString(StringDecoder.DecodeUnicodeBase64("TQBNAC8AZABkAC8AeQB5AHkAeQA="));
+            qe5yjGUAY9.Value = System.Convert.ToDateTime(T57yPia6V0.GetDateTimeofServer().ToString(StringDecoder.DecodeUnicodeBase64("TQBNAC8AZABkAC8AeQB5AHkAeQA=")));
             ((System.Windows.Forms.Control)id).Text = "";
             SetSummarySheet();
             hx = true;
@@ -172,8 +172,8 @@ namespace MEDREC
             Sk4ePgtpCc();
             ((System.Windows.Forms.Control)KDIy1pcGMb).Text = "";
             BgP0Pb4CZM.SelectedIndex = 0;
-            REqyYvtRZG.SelectTab(b.n("UwB1AG0AbQBhAHIAeQAgAFMAaABlAGUAdAA="));
-            if (((object)opMode).ToString() != b.n("QQBkAGQAUABhAHQAaQBlAG4AdAA="))
+            REqyYvtRZG.SelectTab(StringDecoder.DecodeUnicodeBase64("UwB1AG0AbQBhAHIAeQAgAFMAaABlAGUAdAA="));
+            if (((object)opMode).ToString() != StringDecoder.DecodeUnicodeBase64("QQBkAGQAUABhAHQAaQBlAG4AdAA="))
             {
               SetReadOnly(true, Dhs0pCBpNg);
               SetReadOnly(true, etH0DxkOOQ);
@@ -196,10 +196,10 @@ namespace MEDREC
           Fi0ys0BZG8 = 0;
           hApypQIq1a = 0;
           mSJyaRCUoL = 0;
-          kY4EjGo1Qn.Value = System.Convert.ToDateTime(T57yPia6V0.GetDateTimeofServer().ToString(b.n("TQBNAC8AZABkAC8AeQB5AHkAeQAgAEgASAA6AG0AbQA6AHMAcwA=")));
-          ((System.Windows.Forms.Control)txtVistingDate).Text = T57yPia6V0.GetDateTimeofServer().ToString(b.n("TQBNAC8AZABkAC8AeQB5AHkAeQAgAEgASAA6AG0AbQA6AHMAcwA="));
+          kY4EjGo1Qn.Value = System.Convert.ToDateTime(T57yPia6V0.GetDateTimeofServer().ToString(StringDecoder.DecodeUnicodeBase64("TQBNAC8AZABkAC8AeQB5AHkAeQAgAEgASAA6AG0AbQA6AHMAcwA=")));
+          ((System.Windows.Forms.Control)txtVistingDate).Text = T57yPia6V0.GetDateTimeofServer().ToString(StringDecoder.DecodeUnicodeBase64("TQBNAC8AZABkAC8AeQB5AHkAeQAgAEgASAA6AG0AbQA6AHMAcwA="));
           visitDate = ((System.Windows.Forms.Control)txtVistingDate).Text;
-          ((System.Windows.Forms.Control)txtVistingDate).Text = System.Convert.ToDateTime(visitDate).ToString(b.n("TQBNAC8AZABkAC8AeQB5AHkAeQA="));
+          ((System.Windows.Forms.Control)txtVistingDate).Text = System.Convert.ToDateTime(visitDate).ToString(StringDecoder.DecodeUnicodeBase64("TQBNAC8AZABkAC8AeQB5AHkAeQA="));
           ((System.Windows.Forms.Control)id).Text = "";
           SetSummarySheet();
           BgP0Pb4CZM.SelectedIndex = 0;
@@ -219,9 +219,9 @@ namespace MEDREC
           gM0EQXmalI.Rows.Clear();
           Kcn07f1ZWp.Rows.Clear();
           Sk4ePgtpCc();
-          qe5yjGUAY9.Value = System.Convert.ToDateTime(T57yPia6V0.GetDateTimeofServer().ToString(b.n("TQBNAC8AZABkAC8AeQB5AHkAeQA=")));
-          kY4EjGo1Qn.Value = System.Convert.ToDateTime(T57yPia6V0.GetDateTimeofServer().ToString(b.n("TQBNAC8AZABkAC8AeQB5AHkAeQAgAEgASAA6AG0AbQA6AHMAcwA=")));
-          if (((object)opMode).ToString() != b.n("QQBkAGQAUABhAHQAaQBlAG4AdAA="))
+          qe5yjGUAY9.Value = System.Convert.ToDateTime(T57yPia6V0.GetDateTimeofServer().ToString(StringDecoder.DecodeUnicodeBase64("TQBNAC8AZABkAC8AeQB5AHkAeQA=")));
+          kY4EjGo1Qn.Value = System.Convert.ToDateTime(T57yPia6V0.GetDateTimeofServer().ToString(StringDecoder.DecodeUnicodeBase64("TQBNAC8AZABkAC8AeQB5AHkAeQAgAEgASAA6AG0AbQA6AHMAcwA=")));
+          if (((object)opMode).ToString() != StringDecoder.DecodeUnicodeBase64("QQBkAGQAUABhAHQAaQBlAG4AdAA="))
           {
             SetReadOnly(true, Dhs0pCBpNg);
             SetReadOnly(true, etH0DxkOOQ);
@@ -240,7 +240,7 @@ namespace MEDREC
       }
       catch (System.Exception ex)
       {
-        ErrorLogger.addNewLogEntry(b.n("TQBFAEQAUgBFAEMA"), b.n("UwB1AG0AbQBhAHIAeQBTAGgAZQBlAHQA"), b.n(""), ex.Message);
+        ErrorLogger.addNewLogEntry(StringDecoder.DecodeUnicodeBase64("TQBFAEQAUgBFAEMA"), StringDecoder.DecodeUnicodeBase64("UwB1AG0AbQBhAHIAeQBTAGgAZQBlAHQA"), StringDecoder.DecodeUnicodeBase64(""), ex.Message);
       }
     }
     
@@ -257,7 +257,7 @@ namespace MEDREC
       }
       catch (System.Exception ex)
       {
-        ErrorLogger.addNewLogEntry(b.n("TQBFAEQAUgBFAEMA"), b.n("UwB1AG0AbQBhAHIAeQBTAGgAZQBlAHQA"), b.n(""), ex.Message);
+        ErrorLogger.addNewLogEntry(StringDecoder.DecodeUnicodeBase64("TQBFAEQAUgBFAEMA"), StringDecoder.DecodeUnicodeBase64("UwB1AG0AbQBhAHIAeQBTAGgAZQBlAHQA"), StringDecoder.DecodeUnicodeBase64(""), ex.Message);
       }
     }
     
@@ -274,7 +274,7 @@ namespace MEDREC
       }
       catch (System.Exception ex)
       {
-        ErrorLogger.addNewLogEntry(b.n("TQBFAEQAUgBFAEMA"), b.n("UwB1AG0AbQBhAHIAeQBTAGgAZQBlAHQA"), b.n(""), ex.Message);
+        ErrorLogger.addNewLogEntry(StringDecoder.DecodeUnicodeBase64("TQBFAEQAUgBFAEMA"), StringDecoder.DecodeUnicodeBase64("UwB1AG0AbQBhAHIAeQBTAGgAZQBlAHQA"), StringDecoder.DecodeUnicodeBase64(""), ex.Message);
       }
     }
     
@@ -291,7 +291,7 @@ namespace MEDREC
       }
       catch (System.Exception ex)
       {
-        ErrorLogger.addNewLogEntry(b.n("TQBFAEQAUgBFAEMA"), b.n("UwB1AG0AbQBhAHIAeQBTAGgAZQBlAHQA"), b.n("dABiAE0AYQBpAG4AXwBEAHIAYQB3AEkAdABlAG0A"), ex.Message);
+        ErrorLogger.addNewLogEntry(StringDecoder.DecodeUnicodeBase64("TQBFAEQAUgBFAEMA"), StringDecoder.DecodeUnicodeBase64("UwB1AG0AbQBhAHIAeQBTAGgAZQBlAHQA"), StringDecoder.DecodeUnicodeBase64("dABiAE0AYQBpAG4AXwBEAHIAYQB3AEkAdABlAG0A"), ex.Message);
       }
     }
     private void DrawTabItem(System.Windows.Forms.DrawItemEventArgs e)
@@ -302,7 +302,7 @@ namespace MEDREC
         System.Drawing.Brush backBrush, textBrush;
         if (e.Index == REqyYvtRZG.SelectedIndex)
         {
-          tabFont = new System.Drawing.Font(b.n("TQBpAGMAcgBvAHMAbwBmAHQAIABTAGEAbgBzACAAUwBlAHIAaQBmAA=="), 8, System.Drawing.FontStyle.Bold);
+          tabFont = new System.Drawing.Font(StringDecoder.DecodeUnicodeBase64("TQBpAGMAcgBvAHMAbwBmAHQAIABTAGEAbgBzACAAUwBlAHIAaQBmAA=="), 8, System.Drawing.FontStyle.Bold);
           backBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Yellow);
           textBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Crimson);
         }
@@ -335,7 +335,7 @@ namespace MEDREC
       }
       catch (System.Exception ex)
       {
-        ErrorLogger.addNewLogEntry(b.n("TQBFAEQAUgBFAEMA"), b.n("UwB1AG0AbQBhAHIAeQBTAGgAZQBlAHQA"), b.n(""), ex.Message);
+        ErrorLogger.addNewLogEntry(StringDecoder.DecodeUnicodeBase64("TQBFAEQAUgBFAEMA"), StringDecoder.DecodeUnicodeBase64("UwB1AG0AbQBhAHIAeQBTAGgAZQBlAHQA"), StringDecoder.DecodeUnicodeBase64(""), ex.Message);
       }
     }
     
@@ -362,11 +362,11 @@ namespace MEDREC
       {
         unwG4GEe7Ctooi5i43.NVKPhUXTB3tvNihTwo sessionData = new unwG4GEe7Ctooi5i43.NVKPhUXTB3tvNihTwo(hs.ConnectionString);
         sessionData.oCgKU7Sxp(hs.USERCODE);
-        c0YeQkrhS2.Invoke(b.n("VwBvAHIAawBpAG4AZwAgAG8AbgAgAGMAaABhAHIAdAAgAGYAbwByADoAIAA="));
+        c0YeQkrhS2.Invoke(StringDecoder.DecodeUnicodeBase64("VwBvAHIAawBpAG4AZwAgAG8AbgAgAGMAaABhAHIAdAAgAGYAbwByADoAIAA="));
       }
       catch (System.Exception ex)
       {
-        ErrorLogger.addNewLogEntry(b.n("TQBFAEQAUgBFAEMA"), b.n("UwB1AG0AbQBhAHIAeQBTAGgAZQBlAHQA"), b.n(""), ex.Message);
+        ErrorLogger.addNewLogEntry(StringDecoder.DecodeUnicodeBase64("TQBFAEQAUgBFAEMA"), StringDecoder.DecodeUnicodeBase64("UwB1AG0AbQBhAHIAeQBTAGgAZQBlAHQA"), StringDecoder.DecodeUnicodeBase64(""), ex.Message);
       }
     }
     
@@ -384,16 +384,16 @@ namespace MEDREC
       {
         unwG4GEe7Ctooi5i43.NVKPhUXTB3tvNihTwo templateData;
         int index;
-        if (jLoySKZiXl == MEDREC.SummarySheet.DeletionType.Templates)
+        if (jLoySKZiXl == MEDREC.DeletionType.Templates)
         {
           if (ip.SelectedItems.Count == 1)
           {
             if (ip.SelectedItems[0].Font.Bold)
             {
-              System.Windows.Forms.MessageBox.Show(ip.SelectedItems[0].Text + b.n("IABpAHMAIABvAHAAZQBuAGUAZAAgAGYAcgBvAG0AIABRAHUAaQBjAGsAIABUAGUAbQBwAGwAYQB0AGUALgAgAEMAbABvAHMAZQAgAGkAdAAgAGIAZQBmAG8AcgBlACAAZABlAGwAZQB0AGUALgA="), fWYekkGkDw, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+              System.Windows.Forms.MessageBox.Show(ip.SelectedItems[0].Text + StringDecoder.DecodeUnicodeBase64("IABpAHMAIABvAHAAZQBuAGUAZAAgAGYAcgBvAG0AIABRAHUAaQBjAGsAIABUAGUAbQBwAGwAYQB0AGUALgAgAEMAbABvAHMAZQAgAGkAdAAgAGIAZQBmAG8AcgBlACAAZABlAGwAZQB0AGUALgA="), fWYekkGkDw, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
               return;
             }
-            if (System.Windows.Forms.MessageBox.Show(b.n("QQByAGUAIAB5AG8AdQAgAHMAdQByAGUALAAgAHkAbwB1ACAAdwBhAG4AdAAgAHQAbwAgAGQAZQBsAGUAdABlACAA") + ip.SelectedItems[0].Text + b.n(""), fWYekkGkDw, System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
+            if (System.Windows.Forms.MessageBox.Show(StringDecoder.DecodeUnicodeBase64("QQByAGUAIAB5AG8AdQAgAHMAdQByAGUALAAgAHkAbwB1ACAAdwBhAG4AdAAgAHQAbwAgAGQAZQBsAGUAdABlACAA") + ip.SelectedItems[0].Text + StringDecoder.DecodeUnicodeBase64(""), fWYekkGkDw, System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
             {
               templateData = new unwG4GEe7Ctooi5i43.NVKPhUXTB3tvNihTwo(hs.ConnectionString);
               if (templateData.at1Bx5D95(System.Convert.ToInt64(ip.SelectedItems[0].Name)))
@@ -413,11 +413,11 @@ namespace MEDREC
             {
               if (ip.SelectedItems[index].Font.Bold)
               {
-                System.Windows.Forms.MessageBox.Show(ip.SelectedItems[index].Text + b.n("IABpAHMAIABvAHAAZQBuAGUAZAAgAGYAcgBvAG0AIABRAHUAaQBjAGsAIABUAGUAbQBwAGwAYQB0AGUALgAgAEMAbABvAHMAZQAgAGkAdAAgAGIAZQBmAG8AcgBlACAAZABlAGwAZQB0AGUALgA="), fWYekkGkDw, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+                System.Windows.Forms.MessageBox.Show(ip.SelectedItems[index].Text + StringDecoder.DecodeUnicodeBase64("IABpAHMAIABvAHAAZQBuAGUAZAAgAGYAcgBvAG0AIABRAHUAaQBjAGsAIABUAGUAbQBwAGwAYQB0AGUALgAgAEMAbABvAHMAZQAgAGkAdAAgAGIAZQBmAG8AcgBlACAAZABlAGwAZQB0AGUALgA="), fWYekkGkDw, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
                 return;
               }
             }
-            if (System.Windows.Forms.MessageBox.Show(b.n("QQByAGUAIAB5AG8AdQAgAHMAdQByAGUALAAgAHkAbwB1ACAAdwBhAG4AdAAgAHQAbwAgAGQAZQBsAGUAdABlACAA") + ip.SelectedItems.Count + b.n("IAB0AGUAbQBwAGwAYQB0AGUAcwAgAGYAcgBvAG0AIABRAHUAaQBjAGsAIABUAGUAbQBwAGwAYQB0AGUAPwA="), fWYekkGkDw, System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
+            if (System.Windows.Forms.MessageBox.Show(StringDecoder.DecodeUnicodeBase64("QQByAGUAIAB5AG8AdQAgAHMAdQByAGUALAAgAHkAbwB1ACAAdwBhAG4AdAAgAHQAbwAgAGQAZQBsAGUAdABlACAA") + ip.SelectedItems.Count + StringDecoder.DecodeUnicodeBase64("IAB0AGUAbQBwAGwAYQB0AGUAcwAgAGYAcgBvAG0AIABRAHUAaQBjAGsAIABUAGUAbQBwAGwAYQB0AGUAPwA="), fWYekkGkDw, System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
             {
               templateData = new unwG4GEe7Ctooi5i43.NVKPhUXTB3tvNihTwo(hs.ConnectionString);
               index = ip.Items.Count - 1;
@@ -438,13 +438,13 @@ namespace MEDREC
             }
           }
         }
-        else if (jLoySKZiXl == MEDREC.SummarySheet.DeletionType.MedicationAllergies || jLoySKZiXl == MEDREC.SummarySheet.DeletionType.FoodAllergies || jLoySKZiXl == MEDREC.SummarySheet.DeletionType.EnviornmentalAllergies)
+        else if (jLoySKZiXl == MEDREC.DeletionType.MedicationAllergies || jLoySKZiXl == MEDREC.DeletionType.FoodAllergies || jLoySKZiXl == MEDREC.DeletionType.EnviornmentalAllergies)
         {
-          if (System.Windows.Forms.MessageBox.Show(b.n("QQByAGUAIAB5AG8AdQAgAHMAdQByAGUAIAB5AG8AdQAgAHcAYQBuAHQAIAB0AG8AIABkAGUAbABlAHQAZQAgAHMAZQBsAGUAYwB0AGUAZAAgAEEAbABsAGUAcgBnAHkAIABEAGUAdABhAGkAbAA/AA=="), fWYekkGkDw, System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
+          if (System.Windows.Forms.MessageBox.Show(StringDecoder.DecodeUnicodeBase64("QQByAGUAIAB5AG8AdQAgAHMAdQByAGUAIAB5AG8AdQAgAHcAYQBuAHQAIAB0AG8AIABkAGUAbABlAHQAZQAgAHMAZQBsAGUAYwB0AGUAZAAgAEEAbABsAGUAcgBnAHkAIABEAGUAdABhAGkAbAA/AA=="), fWYekkGkDw, System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
           {
             Allergies allergies = new Allergies(hs);
             int cellIndex;
-            if (jLoySKZiXl == MEDREC.SummarySheet.DeletionType.MedicationAllergies)
+            if (jLoySKZiXl == MEDREC.DeletionType.MedicationAllergies)
             {
               index = 0;
               for (; index < HsN0HwyvJx.Rows.Count; index++)
@@ -462,7 +462,7 @@ namespace MEDREC
                 }
               }
             }
-            else if (jLoySKZiXl == MEDREC.SummarySheet.DeletionType.FoodAllergies)
+            else if (jLoySKZiXl == MEDREC.DeletionType.FoodAllergies)
             {
               index = 0;
               for (; index < gM0EQXmalI.Rows.Count; index++)
@@ -480,7 +480,7 @@ namespace MEDREC
                 }
               }
             }
-            else if (jLoySKZiXl == MEDREC.SummarySheet.DeletionType.EnviornmentalAllergies)
+            else if (jLoySKZiXl == MEDREC.DeletionType.EnviornmentalAllergies)
             {
               index = 0;
               for (; index < Kcn07f1ZWp.Rows.Count; index++)
@@ -503,7 +503,7 @@ namespace MEDREC
       }
       catch (System.Exception ex)
       {
-        ErrorLogger.addNewLogEntry(b.n("TQBFAEQAUgBFAEMA"), b.n("UwB1AG0AbQBhAHIAeQBTAGgAZQBlAHQA"), b.n(""), ex.Message);
+        ErrorLogger.addNewLogEntry(StringDecoder.DecodeUnicodeBase64("TQBFAEQAUgBFAEMA"), StringDecoder.DecodeUnicodeBase64("UwB1AG0AbQBhAHIAeQBTAGgAZQBlAHQA"), StringDecoder.DecodeUnicodeBase64(""), ex.Message);
       }
     }
     
@@ -522,14 +522,14 @@ namespace MEDREC
         {
           if (e.Button == System.Windows.Forms.MouseButtons.Right)
           {
-            jLoySKZiXl = MEDREC.SummarySheet.DeletionType.Templates;
+            jLoySKZiXl = MEDREC.DeletionType.Templates;
             xSu0Ri0vw9.Show(ip, e.X, e.Y);
           }
         }
       }
       catch (System.Exception ex)
       {
-        ErrorLogger.addNewLogEntry(b.n("TQBFAEQAUgBFAEMA"), b.n("UwB1AG0AbQBhAHIAeQBTAGgAZQBlAHQA"), b.n("bAB2AFEAdQBpAGMAawBUAGUAbQBwAGwAYQB0AGUAXwBNAG8AdQBzAGUAVQBwAA=="), ex.Message);
+        ErrorLogger.addNewLogEntry(StringDecoder.DecodeUnicodeBase64("TQBFAEQAUgBFAEMA"), StringDecoder.DecodeUnicodeBase64("UwB1AG0AbQBhAHIAeQBTAGgAZQBlAHQA"), StringDecoder.DecodeUnicodeBase64("bAB2AFEAdQBpAGMAawBUAGUAbQBwAGwAYQB0AGUAXwBNAG8AdQBzAGUAVQBwAA=="), ex.Message);
       }
     }
     
@@ -555,7 +555,7 @@ namespace MEDREC
       }
       catch (System.Exception ex)
       {
-        ErrorLogger.addNewLogEntry(b.n("TQBFAEQAUgBFAEMA"), b.n("UwB1AG0AbQBhAHIAeQBTAGgAZQBlAHQA"), b.n(""), ex.Message);
+        ErrorLogger.addNewLogEntry(StringDecoder.DecodeUnicodeBase64("TQBFAEQAUgBFAEMA"), StringDecoder.DecodeUnicodeBase64("UwB1AG0AbQBhAHIAeQBTAGgAZQBlAHQA"), StringDecoder.DecodeUnicodeBase64(""), ex.Message);
       }
     }
     
@@ -573,7 +573,7 @@ namespace MEDREC
       }
       catch (System.Exception ex)
       {
-        ErrorLogger.addNewLogEntry(b.n("TQBFAEQAUgBFAEMA"), b.n("UwB1AG0AbQBhAHIAeQBTAGgAZQBlAHQA"), b.n(""), ex.Message);
+        ErrorLogger.addNewLogEntry(StringDecoder.DecodeUnicodeBase64("TQBFAEQAUgBFAEMA"), StringDecoder.DecodeUnicodeBase64("UwB1AG0AbQBhAHIAeQBTAGgAZQBlAHQA"), StringDecoder.DecodeUnicodeBase64(""), ex.Message);
       }
     }
    
@@ -589,7 +589,7 @@ namespace MEDREC
       }
       catch (System.Exception ex)
       {
-        ErrorLogger.addNewLogEntry(b.n("TQBFAEQAUgBFAEMA"), b.n("UwB1AG0AbQBhAHIAeQBTAGgAZQBlAHQA"), b.n("dAB4AHQATQBOAGEAbQBlAF8AVABlAHgAdABDAGgAYQBuAGcAZQBkAA=="), ex.Message);
+        ErrorLogger.addNewLogEntry(StringDecoder.DecodeUnicodeBase64("TQBFAEQAUgBFAEMA"), StringDecoder.DecodeUnicodeBase64("UwB1AG0AbQBhAHIAeQBTAGgAZQBlAHQA"), StringDecoder.DecodeUnicodeBase64("dAB4AHQATQBOAGEAbQBlAF8AVABlAHgAdABDAGgAYQBuAGcAZQBkAA=="), ex.Message);
       }
     }
     
@@ -607,7 +607,7 @@ namespace MEDREC
       }
       catch (System.Exception ex)
       {
-        ErrorLogger.addNewLogEntry(b.n("TQBFAEQAUgBFAEMA"), b.n("UwB1AG0AbQBhAHIAeQBTAGgAZQBlAHQA"), b.n("dAB4AHQATABOAGEAbQBlAF8AVABlAHgAdABDAGgAYQBuAGcAZQBkAA=="), ex.Message);
+        ErrorLogger.addNewLogEntry(StringDecoder.DecodeUnicodeBase64("TQBFAEQAUgBFAEMA"), StringDecoder.DecodeUnicodeBase64("UwB1AG0AbQBhAHIAeQBTAGgAZQBlAHQA"), StringDecoder.DecodeUnicodeBase64("dAB4AHQATABOAGEAbQBlAF8AVABlAHgAdABDAGgAYQBuAGcAZQBkAA=="), ex.Message);
       }
     }
     
@@ -623,7 +623,7 @@ namespace MEDREC
       }
       catch (System.Exception ex)
       {
-        ErrorLogger.addNewLogEntry(b.n("TQBFAEQAUgBFAEMA"), b.n("UwB1AG0AbQBhAHIAeQBTAGgAZQBlAHQA"), b.n("dAB4AHQAQQBnAGUAXwBUAGUAeAB0AEMAaABhAG4AZwBlAGQA"), ex.Message);
+        ErrorLogger.addNewLogEntry(StringDecoder.DecodeUnicodeBase64("TQBFAEQAUgBFAEMA"), StringDecoder.DecodeUnicodeBase64("UwB1AG0AbQBhAHIAeQBTAGgAZQBlAHQA"), StringDecoder.DecodeUnicodeBase64("dAB4AHQAQQBnAGUAXwBUAGUAeAB0AEMAaABhAG4AZwBlAGQA"), ex.Message);
       }
     }
     
@@ -639,7 +639,7 @@ namespace MEDREC
       }
       catch (System.Exception ex)
       {
-        ErrorLogger.addNewLogEntry(b.n("TQBFAEQAUgBFAEMA"), b.n("UwB1AG0AbQBhAHIAeQBTAGgAZQBlAHQA"), b.n("dAB4AHQAQQBkAGQAcgBlAHMAcwBfAFQAZQB4AHQAQwBoAGEAbgBnAGUAZAA="), ex.Message);
+        ErrorLogger.addNewLogEntry(StringDecoder.DecodeUnicodeBase64("TQBFAEQAUgBFAEMA"), StringDecoder.DecodeUnicodeBase64("UwB1AG0AbQBhAHIAeQBTAGgAZQBlAHQA"), StringDecoder.DecodeUnicodeBase64("dAB4AHQAQQBkAGQAcgBlAHMAcwBfAFQAZQB4AHQAQwBoAGEAbgBnAGUAZAA="), ex.Message);
       }
     }
     
@@ -655,7 +655,7 @@ namespace MEDREC
       }
       catch (System.Exception ex)
       {
-        ErrorLogger.addNewLogEntry(b.n("TQBFAEQAUgBFAEMA"), b.n("UwB1AG0AbQBhAHIAeQBTAGgAZQBlAHQA"), b.n("dAB4AHQAQwBpAHQAeQBfAFQAZQB4AHQAQwBoAGEAbgBnAGUAZAA="), ex.Message);
+        ErrorLogger.addNewLogEntry(StringDecoder.DecodeUnicodeBase64("TQBFAEQAUgBFAEMA"), StringDecoder.DecodeUnicodeBase64("UwB1AG0AbQBhAHIAeQBTAGgAZQBlAHQA"), StringDecoder.DecodeUnicodeBase64("dAB4AHQAQwBpAHQAeQBfAFQAZQB4AHQAQwBoAGEAbgBnAGUAZAA="), ex.Message);
       }
     }
     
@@ -671,7 +671,7 @@ namespace MEDREC
       }
       catch (System.Exception ex)
       {
-        ErrorLogger.addNewLogEntry(b.n("TQBFAEQAUgBFAEMA"), b.n("UwB1AG0AbQBhAHIAeQBTAGgAZQBlAHQA"), b.n("dAB4AHQAWgBpAHAAQwBvAGQAZQBfAFQAZQB4AHQAQwBoAGEAbgBnAGUAZAA="), ex.Message);
+        ErrorLogger.addNewLogEntry(StringDecoder.DecodeUnicodeBase64("TQBFAEQAUgBFAEMA"), StringDecoder.DecodeUnicodeBase64("UwB1AG0AbQBhAHIAeQBTAGgAZQBlAHQA"), StringDecoder.DecodeUnicodeBase64("dAB4AHQAWgBpAHAAQwBvAGQAZQBfAFQAZQB4AHQAQwBoAGEAbgBnAGUAZAA="), ex.Message);
       }
     }
     
@@ -687,7 +687,7 @@ namespace MEDREC
       }
       catch (System.Exception ex)
       {
-        ErrorLogger.addNewLogEntry(b.n("TQBFAEQAUgBFAEMA"), b.n("UwB1AG0AbQBhAHIAeQBTAGgAZQBlAHQA"), b.n(""), ex.Message);
+        ErrorLogger.addNewLogEntry(StringDecoder.DecodeUnicodeBase64("TQBFAEQAUgBFAEMA"), StringDecoder.DecodeUnicodeBase64("UwB1AG0AbQBhAHIAeQBTAGgAZQBlAHQA"), StringDecoder.DecodeUnicodeBase64(""), ex.Message);
       }
     }
   }

@@ -10,7 +10,7 @@ namespace MEDREC
 	{
 		#region Fields (1) 
 
-		private CompareNodesHandler _compareFunction;
+		private JalleVel.CompareNodesHandler _compareFunction;
 
 		#endregion Fields 
 
@@ -23,7 +23,7 @@ namespace MEDREC
 		{
 			// The delegate is created once and kept in a field, so every read of Comparer returns
 			// the same instance for the native sort to call.
-			_compareFunction =new CompareNodesHandler(CompareNodesFunction);
+			_compareFunction =new JalleVel.CompareNodesHandler(CompareNodesFunction);
 		}
 
 		#endregion Constructors 
@@ -33,7 +33,7 @@ namespace MEDREC
 		/// <summary>
 		/// Compare function
 		/// </summary>
-		public CompareNodesHandler Comparer
+		public JalleVel.CompareNodesHandler Comparer
 		{
 			get { return _compareFunction; }
 		}

@@ -40,7 +40,7 @@ public partial class TreeNodeUtilities
        /// back during the sort.
        /// </summary>
        [MarshalAs(UnmanagedType.FunctionPtr)]
-       public CompareNodesHandler lpfnCompare;
+       public JalleVel.CompareNodesHandler lpfnCompare;
        public int lParam;
     }
 
@@ -94,8 +94,8 @@ public partial class TreeNodeUtilities
 		if (rootNode.TreeView.InvokeRequired)
 		{
 			// generate a delegate...
-			SortNodesHandler handler = new 
-				SortNodesHandler(SortNodes);
+			JalleVel.TreeNodeUtilities.SortNodesDelegate handler = new 
+				JalleVel.TreeNodeUtilities.SortNodesDelegate(SortNodes);
 			// Invoke runs the sort on the thread that owns the control and blocks the caller until
 			// it finishes, since the handle-based calls below must run there.
 			rootNode.TreeView.Invoke(handler, 

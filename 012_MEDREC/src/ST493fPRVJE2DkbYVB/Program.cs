@@ -7,13 +7,13 @@ namespace ST493fPRVJE2DkbYVB
         {
             try
             {
-                string s = b.n("TQBFAEQAUgBFAEMA");
-                System.Threading.Mutex mutex = new System.Threading.Mutex(true, b.n("TQBFAEQAUgBFAEMA"));
+                string s = StringDecoder.DecodeUnicodeBase64("TQBFAEQAUgBFAEMA");
+                System.Threading.Mutex mutex = new System.Threading.Mutex(true, StringDecoder.DecodeUnicodeBase64("TQBFAEQAUgBFAEMA"));
                 if (mutex.WaitOne(0, false))
                 {
-                    PureComponents.EntrySet.Licensing.RunTimeLicenseKey = b.n("QwAyADgAHiRuSDNWFlQsWXkZYKZIILJUHcYHCG0LSoLWWKjVQyIjRHZNWoWvOHMOZON9GLJKIEPTLG2DKSX6XUsWEXPjNPGAPWZDQXSRTFNdDLIIUUQFXD3YFjVoHAOOBkOhTPIWVmO3SBmUVJEbOMXACZMsDW==");
-                    PureComponents.ScheduleSet.Licensing.RunTimeLicenseKey = b.n("QwAyADgAHiRuSDNWFlQsWXkZYKZIILJUHcYHCG0LSoLWWKjVQyIjRHZNWoWvOHMOZON9GLJKIEPTLG2DKSX6XUsWEXPjNPGAPWZDQXSRTFNdDLIIUUQFXD3YFjVoHAOOBkOhTPIWVmO3SBmUVJEbOMXACZMsDW==");
-                    PureComponents.ActionSet.Licensing.RunTimeLicenseKey = b.n("QwAyADgAHiRuSDNWFlQsWXkZYKZIILJUHcYHCG0LSoLWWKjVQyIjRHZNWoWvOHMOZON9GLJKIEPTLG2DKSX6XUsWEXPjNPGAPWZDQXSRTFNdDLIIUUQFXD3YFjVoHAOOBkOhTPIWVmO3SBmUVJEbOMXACZMsDW==");
+                    PureComponents.EntrySet.Licensing.RunTimeLicenseKey = StringDecoder.DecodeUnicodeBase64("QwAyADgAHiRuSDNWFlQsWXkZYKZIILJUHcYHCG0LSoLWWKjVQyIjRHZNWoWvOHMOZON9GLJKIEPTLG2DKSX6XUsWEXPjNPGAPWZDQXSRTFNdDLIIUUQFXD3YFjVoHAOOBkOhTPIWVmO3SBmUVJEbOMXACZMsDW==");
+                    PureComponents.ScheduleSet.Licensing.RunTimeLicenseKey = StringDecoder.DecodeUnicodeBase64("QwAyADgAHiRuSDNWFlQsWXkZYKZIILJUHcYHCG0LSoLWWKjVQyIjRHZNWoWvOHMOZON9GLJKIEPTLG2DKSX6XUsWEXPjNPGAPWZDQXSRTFNdDLIIUUQFXD3YFjVoHAOOBkOhTPIWVmO3SBmUVJEbOMXACZMsDW==");
+                    PureComponents.ActionSet.Licensing.RunTimeLicenseKey = StringDecoder.DecodeUnicodeBase64("QwAyADgAHiRuSDNWFlQsWXkZYKZIILJUHcYHCG0LSoLWWKjVQyIjRHZNWoWvOHMOZON9GLJKIEPTLG2DKSX6XUsWEXPjNPGAPWZDQXSRTFNdDLIIUUQFXD3YFjVoHAOOBkOhTPIWVmO3SBmUVJEbOMXACZMsDW==");
                     System.Windows.Forms.Application.EnableVisualStyles();
                     System.Windows.Forms.Application.SetCompatibleTextRenderingDefault(false);
                     System.Windows.Forms.Application.Run(new MEDREC.Start_Up());
@@ -27,7 +27,7 @@ namespace ST493fPRVJE2DkbYVB
                 }
                 else
                 {
-                    System.Windows.Forms.MessageBox.Show(b.n("UwBvAGYAdAB3AGEAcgBlACAAaQBzACAAYQBsAHIAZQBhAGQAeQAgAFIAdQBuAG4AaQBuAGcAIQAhACEA"), s, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
+                    System.Windows.Forms.MessageBox.Show(StringDecoder.DecodeUnicodeBase64("UwBvAGYAdAB3AGEAcgBlACAAaQBzACAAYQBsAHIAZQBhAGQAeQAgAFIAdQBuAG4AaQBuAGcAIQAhACEA"), s, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
                 }
             }
             catch { }

@@ -1,0 +1,77 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Windows.Forms;
+
+namespace MEDREC
+{
+    /// <summary>
+    /// Shows a stored document of the patient's visit. Its content is loaded through FileContentData;
+    /// closing the document reports it through Set_Quick, so the summary sheet files it under the visit date.
+    /// </summary>
+    public class DocViewer : Form
+    {
+        public delegate void QuickRefresh(long documentID, bool resetOpenedFonts, string documentDate, bool updateMode, long tabID);
+        public event QuickRefresh Set_Quick;
+
+        public static string visitingDt = "";
+        public static long PatientID;
+        public static long VisitingID;
+        public long TabID;
+        public string username = "";
+
+        private readonly UserContext session;
+        private readonly long documentID;
+        private string documentFile = "";
+        private readonly Panel viewer = new Panel { Dock = DockStyle.Fill };
+
+        public DocViewer(string title, UserContext session, long documentID)
+        {
+            this.session = session;
+            this.documentID = documentID;
+            Text = title;
+            ClientSize = new System.Drawing.Size(800, 600);
+            Controls.Add(viewer);
+            Load += (sender, e) => OpenDocument();
+        }
+
+        /// <summary>
+        /// The file the document's content was written to for the viewer; "" when none is open.
+        /// </summary>
+        public string DocumentFile
+        {
+            get { return documentFile; }
+        }
+
+        private void OpenDocument()
+        {
+            if (documentID == 0)
+            {
+                return;
+            }
+            DataTable content = new xv5xG0hP81PFDwwJPf.FileContentData(session.ConnectionString).GetFileContent(documentID);
+            if (content == null || content.Rows.Count == 0 || !(content.Rows[0][0] is byte[]))
+            {
+                return;
+            }
+            documentFile = Path.Combine(Path.GetTempPath(), documentID + "_" + Path.GetFileName(new Database().Get_FileName(documentID, session.ConnectionString)));
+            File.WriteAllBytes(documentFile, (byte[])content.Rows[0][0]);
+        }
+
+        /// <summary>
+        /// Closes the open document and reports it for the visit date.
+        /// </summary>
+        public void Close(string conn)
+        {
+            if (documentFile == "")
+            {
+                return;
+            }
+            documentFile = "";
+            if (Set_Quick != null)
+            {
+                Set_Quick(documentID, true, visitingDt, true, TabID);
+            }
+        }
+    }
+}

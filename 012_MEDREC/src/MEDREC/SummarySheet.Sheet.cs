@@ -1,0 +1,100 @@
+namespace MEDREC
+{
+  public partial class SummarySheet
+  {
+    /// <summary>
+    /// Sets the sheet up for the patient and visit in the fields
+    /// </summary>
+    private void SetSummarySheet()
+    {
+      Text = fWYekkGkDw + " - " + ((System.Windows.Forms.Control)txtVistingDate).Text;
+      SetReadOnly(false, Kiwy7uEoJZ);
+      SetReadOnly(false, BgaEvdjX2s);
+    }
+
+    /// <summary>
+    /// Makes the entry controls inside the container read-only or editable
+    /// </summary>
+    private void SetReadOnly(bool readOnly, System.Windows.Forms.Control container)
+    {
+      foreach (System.Windows.Forms.Control control in container.Controls)
+      {
+        if (control is System.Windows.Forms.TextBoxBase)
+        {
+          ((System.Windows.Forms.TextBoxBase)control).ReadOnly = readOnly;
+        }
+        else if (control is System.Windows.Forms.DataGridView)
+        {
+          ((System.Windows.Forms.DataGridView)control).ReadOnly = readOnly;
+        }
+        SetReadOnly(readOnly, control);
+      }
+    }
+
+    /// <summary>
+    /// Loads the quick templates and the patient's allergies
+    /// </summary>
+    private void Sk4ePgtpCc()
+    {
+      try
+      {
+        Database database = new Database();
+        ip.Items.Clear();
+        System.Data.DataTable templates = database.getData("SELECT TEMPLATECODE, TEMPLATENAME FROM TEMPLATE ORDER BY TEMPLATENAME", hs.ConnectionString);
+        if (templates != null)
+        {
+          foreach (System.Data.DataRow row in templates.Rows)
+          {
+            ip.Items.Add(row[0].ToString(), row[1].ToString(), -1);
+          }
+        }
+        HsN0HwyvJx.Rows.Clear();
+        gM0EQXmalI.Rows.Clear();
+        Kcn07f1ZWp.Rows.Clear();
+        System.Data.DataTable allergies = database.getData("SELECT ALLERGYID, ALLERGYTYPE, ALLERGY FROM PATIENTALLERGY WHERE PATIENTID=@p0 ORDER BY ALLERGYID", hs.ConnectionString, Fi0ys0BZG8);
+        if (allergies != null)
+        {
+          foreach (System.Data.DataRow row in allergies.Rows)
+          {
+            System.Windows.Forms.DataGridView grid = AllergyGrid((MEDREC.DeletionType)System.Convert.ToInt32(row[1]));
+            int index = grid.Rows.Add(row[2].ToString());
+            grid.Rows[index].Tag = row[0];
+          }
+        }
+      }
+      catch (System.Exception ex)
+      {
+        ErrorLogger.addNewLogEntry("MEDREC", "SummarySheet", "Sk4ePgtpCc", ex.Message);
+      }
+    }
+
+    private System.Windows.Forms.DataGridView AllergyGrid(MEDREC.DeletionType type)
+    {
+      if (type == MEDREC.DeletionType.MedicationAllergies)
+      {
+        return HsN0HwyvJx;
+      }
+      return type == MEDREC.DeletionType.FoodAllergies ? gM0EQXmalI : Kcn07f1ZWp;
+    }
+
+    /// <summary>
+    /// Run on Yes to the prompt before a new visit. What it is to do is told only by that prompt, a hidden
+    /// string, so nothing is done here (see README).
+    /// </summary>
+    private void j3FEjKGbO(object sender, System.EventArgs e)
+    {
+    }
+
+    /// <summary>
+    /// Right click on an allergy grid: marks the allergy type for deletion and shows the Delete menu
+    /// </summary>
+    private void AllergyGrid_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
+    {
+      if (e.Button == System.Windows.Forms.MouseButtons.Right)
+      {
+        jLoySKZiXl = sender == HsN0HwyvJx ? MEDREC.DeletionType.MedicationAllergies : sender == gM0EQXmalI ? MEDREC.DeletionType.FoodAllergies : MEDREC.DeletionType.EnviornmentalAllergies;
+        xSu0Ri0vw9.Show((System.Windows.Forms.Control)sender, e.X, e.Y);
+      }
+    }
+  }
+}
