@@ -80,8 +80,8 @@ namespace JalleVel
 			StreamWriter objWriter=File.CreateText(Application.StartupPath+@"\Melmeza.config");
 			objWriter.WriteLine("<Melmeza>"); 
 			objWriter.WriteLine("<Database>"+Encryption.EncryptString(Location)+"</Database>");
-			objWriter.WriteLine("<User>"+Encryption.EncryptString("SYSDBA")+"</User>");
-			objWriter.WriteLine("<Password>"+Encryption.EncryptString("YOUR_DATABASE_PASSWORD")+"</Password>");
+			objWriter.WriteLine("<User>"+Encryption.EncryptString(User)+"</User>");
+			objWriter.WriteLine("<Password>"+Encryption.EncryptString(Password)+"</Password>");
 			objWriter.WriteLine("</Melmeza>"); 
 			objWriter.Close();
 		}

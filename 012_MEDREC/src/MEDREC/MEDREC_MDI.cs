@@ -12,7 +12,7 @@ namespace MEDREC
     {
         public static bool Restart;
 
-        private readonly ToolStripTextBox txtPatientID = new ToolStripTextBox { Name = "txtPatientID", Text = "1" };
+        private readonly ToolStripTextBox txtPatientID = new ToolStripTextBox { Name = "txtPatientID", Text = "1", Width = 80 };
         private readonly ToolStripStatusLabel lblStatus = new ToolStripStatusLabel();
 
         public MEDREC_MDI()

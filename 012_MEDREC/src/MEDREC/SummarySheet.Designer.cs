@@ -43,7 +43,11 @@ namespace MEDREC
       Fi0ys0BZG8 = patientID;
       Text = title;
       id.Text = patientID.ToString();
-      Load += (sender, e) => Sk4ePgtpCc();
+      Load += (sender, e) =>
+      {
+        VPc0CKDLhb.SplitterDistance = 200;
+        Sk4ePgtpCc();
+      };
     }
 
     protected override void Dispose(bool disposing)
@@ -74,7 +78,7 @@ namespace MEDREC
       xSu0Ri0vw9.Items.Add("Delete", null, DeleteMenuItem_Click).Name = "DeleteMenuItem";
       ip = new System.Windows.Forms.ListView { Dock = System.Windows.Forms.DockStyle.Bottom, Height = 160, View = System.Windows.Forms.View.List };
       ip.MouseUp += QuickTemplateList_MouseUp;
-      VPc0CKDLhb = new System.Windows.Forms.SplitContainer { Dock = System.Windows.Forms.DockStyle.Fill, SplitterDistance = 180 };
+      VPc0CKDLhb = new System.Windows.Forms.SplitContainer { Dock = System.Windows.Forms.DockStyle.Fill };
       VPc0CKDLhb.Panel1.Controls.Add(Gvb0eTPilP);
       VPc0CKDLhb.Panel1.Controls.Add(ip);
 
@@ -85,37 +89,38 @@ namespace MEDREC
       REqyYvtRZG.TabPages.Add(summaryPage);
       VPc0CKDLhb.Panel2.Controls.Add(REqyYvtRZG);
 
-      Kiwy7uEoJZ = Group("Patient", 8, 8, 600, 110);
-      id = Field(Kiwy7uEoJZ, "Patient ID", 10, 20);
-      txtVistingDate = Field(Kiwy7uEoJZ, "Visit Date", 300, 20);
-      txtFName = Field(Kiwy7uEoJZ, "First Name", 10, 48);
-      txtLName = Field(Kiwy7uEoJZ, "Last Name", 300, 48);
+      System.Windows.Forms.GroupBox visitGroup = Group("Visit", 8, 8, 600, 80);
+      id = Field(visitGroup, "Patient ID", 10, 20);
+      txtVistingDate = Field(visitGroup, "Visit Date", 300, 20);
       kY4EjGo1Qn = new System.Windows.Forms.DateTimePicker { Format = System.Windows.Forms.DateTimePickerFormat.Custom, CustomFormat = "MM/dd/yyyy HH:mm:ss" };
-      kY4EjGo1Qn.SetBounds(10, 78, 180, 22);
+      kY4EjGo1Qn.SetBounds(10, 50, 180, 22);
       qe5yjGUAY9 = new System.Windows.Forms.DateTimePicker { Format = System.Windows.Forms.DateTimePickerFormat.Short };
-      qe5yjGUAY9.SetBounds(200, 78, 120, 22);
+      qe5yjGUAY9.SetBounds(200, 50, 120, 22);
       BgP0Pb4CZM = new System.Windows.Forms.ComboBox { DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList };
       BgP0Pb4CZM.Items.AddRange(new object[] { "", "1", "2" });
-      BgP0Pb4CZM.SetBounds(330, 78, 80, 22);
+      BgP0Pb4CZM.SetBounds(330, 50, 80, 22);
       KDIy1pcGMb = new System.Windows.Forms.TextBox();
-      KDIy1pcGMb.SetBounds(420, 78, 170, 22);
+      KDIy1pcGMb.SetBounds(420, 50, 170, 22);
       KDIy1pcGMb.KeyPress += Control_KeyPress;
-      Kiwy7uEoJZ.Controls.AddRange(new System.Windows.Forms.Control[] { kY4EjGo1Qn, qe5yjGUAY9, BgP0Pb4CZM, KDIy1pcGMb });
+      visitGroup.Controls.AddRange(new System.Windows.Forms.Control[] { kY4EjGo1Qn, qe5yjGUAY9, BgP0Pb4CZM, KDIy1pcGMb });
+      Kiwy7uEoJZ = Group("Patient", 8, 92, 600, 50);
+      txtFName = Field(Kiwy7uEoJZ, "First Name", 10, 20);
+      txtLName = Field(Kiwy7uEoJZ, "Last Name", 300, 20);
       txtFName.TextChanged += FirstNameCopy_TextChanged;
       txtLName.TextChanged += LastNameCopy_TextChanged;
 
-      BgaEvdjX2s = Group("Patient (copy)", 8, 122, 600, 50);
+      BgaEvdjX2s = Group("Patient (copy)", 8, 146, 600, 50);
       txtFName2 = Field(BgaEvdjX2s, "First Name", 10, 20);
       txtLName2 = Field(BgaEvdjX2s, "Last Name", 300, 20);
       txtFName2.TextChanged += FirstNameCrossReference_TextChanged;
       jx = new System.Windows.Forms.Panel();
-      jx.SetBounds(8, 176, 600, 4);
+      jx.SetBounds(8, 198, 600, 2);
 
-      Dhs0pCBpNg = Group("Medication Allergies", 8, 184, 196, 150);
-      etH0DxkOOQ = Group("Food Allergies", 210, 184, 196, 150);
-      MbS0rCOSjN = Group("Environmental Allergies", 412, 184, 196, 150);
-      JKlyIr004V = Group("Medications", 8, 338, 298, 130);
-      IPKyzou6sD = Group("History", 310, 338, 298, 130);
+      Dhs0pCBpNg = Group("Medication Allergies", 8, 202, 196, 140);
+      etH0DxkOOQ = Group("Food Allergies", 210, 202, 196, 140);
+      MbS0rCOSjN = Group("Environmental Allergies", 412, 202, 196, 140);
+      JKlyIr004V = Group("Medications", 8, 346, 298, 120);
+      IPKyzou6sD = Group("History", 310, 346, 298, 120);
       HsN0HwyvJx = Grid(Dhs0pCBpNg, "Allergy");
       gM0EQXmalI = Grid(etH0DxkOOQ, "Allergy");
       Kcn07f1ZWp = Grid(MbS0rCOSjN, "Allergy");
@@ -127,9 +132,9 @@ namespace MEDREC
       HsN0HwyvJx.MouseUp += AllergyGrid_MouseUp;
       gM0EQXmalI.MouseUp += AllergyGrid_MouseUp;
       Kcn07f1ZWp.MouseUp += AllergyGrid_MouseUp;
-      summaryPage.Controls.AddRange(new System.Windows.Forms.Control[] { Kiwy7uEoJZ, BgaEvdjX2s, jx, Dhs0pCBpNg, etH0DxkOOQ, MbS0rCOSjN, JKlyIr004V, IPKyzou6sD });
+      summaryPage.Controls.AddRange(new System.Windows.Forms.Control[] { visitGroup, Kiwy7uEoJZ, BgaEvdjX2s, jx, Dhs0pCBpNg, etH0DxkOOQ, MbS0rCOSjN, JKlyIr004V, IPKyzou6sD });
 
-      ClientSize = new System.Drawing.Size(840, 540);
+      ClientSize = new System.Drawing.Size(880, 560);
       Controls.Add(VPc0CKDLhb);
       Controls.Add(toolStrip);
       Name = "SummarySheet";
@@ -156,7 +161,7 @@ namespace MEDREC
 
     private static System.Windows.Forms.DataGridView Grid(System.Windows.Forms.Control parent, string column)
     {
-      System.Windows.Forms.DataGridView grid = new System.Windows.Forms.DataGridView { Dock = System.Windows.Forms.DockStyle.Fill, RowHeadersVisible = false, AllowUserToAddRows = false, AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill };
+      System.Windows.Forms.DataGridView grid = new System.Windows.Forms.DataGridView { Dock = System.Windows.Forms.DockStyle.Fill, RowHeadersVisible = false, AllowUserToAddRows = false, ReadOnly = true, SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect, AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill };
       grid.Columns.Add(column, column);
       parent.Controls.Add(grid);
       return grid;
