@@ -6,7 +6,7 @@ using System.Windows.Forms;
 namespace MEDREC
 {
     /// <summary>
-    /// Shows a stored document of the patient's visit. Its content is loaded through FileContentData;
+    /// Shows a stored document of the patient's visit through the Office-viewer part (AxOfficeViewer). Its content is loaded through FileContentData;
     /// closing the document reports it through Set_Quick, so the summary sheet files it under the visit date.
     /// </summary>
     public class DocViewer : Form
@@ -23,7 +23,8 @@ namespace MEDREC
         private readonly UserContext session;
         private readonly long documentID;
         private string documentFile = "";
-        private readonly Panel viewer = new Panel { Dock = DockStyle.Fill };
+        private readonly OfficeViewerControl.StandInViewer viewerControl = new OfficeViewerControl.StandInViewer { Dock = DockStyle.Fill };
+        private readonly AxOfficeViewer.AxOfficeViewer viewer = new AxOfficeViewer.AxOfficeViewer();
 
         public DocViewer(string title, UserContext session, long documentID)
         {
@@ -31,7 +32,8 @@ namespace MEDREC
             this.documentID = documentID;
             Text = title;
             ClientSize = new System.Drawing.Size(800, 600);
-            Controls.Add(viewer);
+            Controls.Add(viewerControl);
+            viewer.Attach(viewerControl);
             Load += (sender, e) => OpenDocument();
         }
 
@@ -56,6 +58,7 @@ namespace MEDREC
             }
             documentFile = Path.Combine(Path.GetTempPath(), documentID + "_" + Path.GetFileName(new Database().Get_FileName(documentID, session.ConnectionString)));
             File.WriteAllBytes(documentFile, (byte[])content.Rows[0][0]);
+            viewer.Open(documentFile);
         }
 
         /// <summary>
@@ -67,6 +70,7 @@ namespace MEDREC
             {
                 return;
             }
+            viewer.Close();
             documentFile = "";
             if (Set_Quick != null)
             {
