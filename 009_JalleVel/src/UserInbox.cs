@@ -80,7 +80,7 @@ namespace JalleVel
         }
         public System.Data.DataTable LoadFilesName(long FileCode)
         {
-            string sqlStr = "SELECT \"FILE\".FILENAME FROM \"FILE\",USERTASKBOX WHERE FILECODE = " + FileCode + " AND \"FILE\".FILECODE = USERTASKBOX.FILECODE";
+            string sqlStr = "SELECT \"FILE\".FILENAME FROM \"FILE\",USERTASKBOX WHERE \"FILE\".FILECODE = " + FileCode + " AND \"FILE\".FILECODE = USERTASKBOX.FILECODE";
             return LoadFiles(connectionstring, sqlStr);
         }
         public string LoadFilesCode(string FileName)
@@ -177,6 +177,7 @@ namespace JalleVel
             string SqlDelete = "DELETE FROM USERTASKBOX WHERE FILECODE =" + FileCode;
             if (CommonOperation(connectionstring, SqlDelete))
             {
+                blnCheckInFile = true;
             }
             return blnCheckInFile;
         }
@@ -188,6 +189,7 @@ namespace JalleVel
             string SqlDelete = "DELETE FROM USERTASKBOX WHERE FILECODE =" + FileCode;
             if (CommonOperation(connectionstring, SqlDelete))
             {
+                blnCheckInFile = true;
             }
             return blnCheckInFile;
         }

@@ -210,7 +210,7 @@ namespace JalleVel
         }
         public long GetFaxNo(string UserName)
         {
-            int nFaxNo = 0;
+            long nFaxNo = Convert.ToInt64(Sql.Value(Connectionstring, "SELECT FAXNO FROM USERMASTER WHERE USERLOGINNAME = @p0", UserName));
             return nFaxNo;
         }
         public bool AddUser(string UserName, string password, string FirstName, string MiddleName, string LastName, string contactno, string FaxNo, string LastLogin, int LoginCount, string CreationDate, string RightsCode, long GroupCode, int AccessLevel, string SMTPServerUserName, string SMTPServerPassword, string SMTPServerAddress, int SMTPPort, string EMail, string JobTitle, string Notes, int SSL,string City,string State,string Country,string ZIPCode)
@@ -453,7 +453,7 @@ namespace JalleVel
             long lusergroupcode = 0;
             try
             {
-                string strSql = "SELECT GROUPCODE FROM USERMASTER,\"GROUP\" WHERE USERMASTER.GROUPCODE = \"GROUP\".GROUPCODE AND USERMASTER.USERCODE = " + GetUserCode(LogInUser);
+                string strSql = "SELECT USERMASTER.GROUPCODE FROM USERMASTER,\"GROUP\" WHERE USERMASTER.GROUPCODE = \"GROUP\".GROUPCODE AND USERMASTER.USERCODE = " + GetUserCode(LogInUser);
                 DataTable dtResult = GetUserInformation(Connectionstring, strSql);
                 if (dtResult.Rows.Count > 0) lusergroupcode = Convert.ToInt64(dtResult.Rows[0][0]); else lusergroupcode = 0;
              }
@@ -465,7 +465,7 @@ namespace JalleVel
         }
         public void MakeUsersLastLoginTimeEntry(long UserCode,string LastLoginDateTime)
         {
-            
+            Sql.Execute(Connectionstring, "UPDATE USERMASTER SET LASTLOGIN = @p0 WHERE USERCODE = @p1", LastLoginDateTime, UserCode);
         }
         public bool GetUserName(string UserName)
         {
