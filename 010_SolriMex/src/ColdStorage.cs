@@ -88,7 +88,7 @@ namespace SolriMex
 				strSql = "SELECT COLDSTORAGE.FILECODE, \"FILE\".FILENAME FROM COLDSTORAGE, \"FILE\" WHERE COLDSTORAGE.PLACINGUSER =" + UserCode +" AND \"FILE\".TOCOLDSTORAGE = 1 AND COLDSTORAGE.FILECODE = \"FILE\".FILECODE";
 
 				IxmeRia.Explorer objExplorer = new IxmeRia.Explorer();
-				objDataTable = objExplorer.LoadNodes(IxmeRia.Database.Connectionstring,strSql);
+				objDataTable = objExplorer.LoadNodes(Database.Connectionstring,strSql);
 				iRecords = objDataTable.Rows.Count;
 
 				for (int i = 0; i < objDataTable.Rows.Count; i++)
@@ -111,10 +111,10 @@ namespace SolriMex
 			
 			strSql = "DELETE FROM COLDSTORAGE WHERE FILECODE = "  + FileCode;
 
-			if(objExplorer.CommonOperation(IxmeRia.Database.Connectionstring,strSql))
+			if(objExplorer.CommonOperation(Database.Connectionstring,strSql))
 			{
 				strSql = "DELETE FROM \"FILE\" WHERE FILECODE = "  + FileCode;
-					deleteStatus = objExplorer.CommonOperation(IxmeRia.Database.Connectionstring,strSql);
+					deleteStatus = objExplorer.CommonOperation(Database.Connectionstring,strSql);
 			}
 
 			return deleteStatus;
@@ -136,19 +136,19 @@ namespace SolriMex
 			Explorer objExplorerExp = new Explorer();
 
 
-			DataTable objDataTable =objExplorer1.LoadNodes(IxmeRia.Database.Connectionstring,strSql);
+			DataTable objDataTable =objExplorer1.LoadNodes(Database.Connectionstring,strSql);
 			for(int i=0; i < objDataTable.Rows.Count; i++)
 			{
 				if(Convert.ToInt32(objDataTable.Rows[i][1]) == 1)
 				{
 					strSql = "DELETE FROM \"FILE\" WHERE FILECODE = " + Convert.ToInt64(objDataTable.Rows[i][0]);
-					if(objExplorer1.CommonOperation(IxmeRia.Database.Connectionstring,strSql))
+					if(objExplorer1.CommonOperation(Database.Connectionstring,strSql))
 						objMessenger.SetAlerts(objUsers.GetUserCode("ADMINISTRATOR"),"DELETE COLD STORAGE''S EXPIRED DOCUMENTS : "+objDataTable.Rows[i][2].ToString(),0,objGeneralUtility.GetDateTimeAsString());
 				}
 				else
 				{
 					strSql = "DELETE FROM COLDSTORAGE WHERE FILECODE = " + Convert.ToInt64(objDataTable.Rows[i][0]);
-					if(objExplorer1.CommonOperation(IxmeRia.Database.Connectionstring,strSql))
+					if(objExplorer1.CommonOperation(Database.Connectionstring,strSql))
 					{
 						string res = objExplorerExp.GetFileName(Convert.ToInt64(objDataTable.Rows[i][0]));
 						if(CheckDuplication(Convert.ToInt64(objDataTable.Rows[i][0]), ref res))

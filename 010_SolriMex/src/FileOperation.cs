@@ -211,7 +211,7 @@ namespace SolriMex
             long lngFileCode = 0;
             string strQuery = "SELECT FILECODE FROM \"FILE\" WHERE FILENAME='" + EscapeSql(FileName) + "'";
             IxmeRia.FileOperation obKixoFileOpr = new IxmeRia.FileOperation();
-            System.Data.DataTable dtFileInfo = obKixoFileOpr.GetFileInformation(IxmeRia.Database.Connectionstring, strQuery);
+            System.Data.DataTable dtFileInfo = obKixoFileOpr.GetFileInformation(Database.Connectionstring, strQuery);
 
             if (dtFileInfo.Rows.Count > 0)
             {
@@ -230,7 +230,7 @@ namespace SolriMex
             string strQuery = "SELECT \"FILE\".FILECODE FROM \"FILE\",WORKFLOW WHERE \"FILE\".FILECODE=WORKFLOW.DOCUMENT AND WORKFLOW.WORKFLOWNAME='" + EscapeSql(workflowName) + "'";
 
             IxmeRia.FileOperation obKixoFileOpr = new IxmeRia.FileOperation();
-            System.Data.DataTable dtFileInfo = obKixoFileOpr.GetFileInformation(IxmeRia.Database.Connectionstring, strQuery);
+            System.Data.DataTable dtFileInfo = obKixoFileOpr.GetFileInformation(Database.Connectionstring, strQuery);
 
             if (dtFileInfo.Rows.Count > 0)
             {

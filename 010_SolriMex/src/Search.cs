@@ -5,7 +5,7 @@ using SolriMex;
 
 namespace SolriMex
 {
-    public class Search
+    public partial class Search
     {
         private static string EscapeSql(string value)
         {

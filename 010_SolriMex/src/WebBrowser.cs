@@ -42,19 +42,19 @@ namespace SolriMex
         public bool SetListHistoryData(Int64 UserCode, String History, String Hdate)
         {
             string strQry = "INSERT INTO BROWSER (USERCODE,HISTORY,HISTORYDATE) VALUES("+ UserCode +", '"+ EscapeSql(History) +"', '"+ EscapeSql(Hdate) +"')";            
-            return base.AddListOfData(IxmeRia.Database.Connectionstring, strQry);
+            return base.AddListOfData(Database.Connectionstring, strQry);
         }
 
         public DataTable GetListFavoritesData(Int64 UserCode)
         {
             string strQry = "SELECT DISTINCT(FAVORITE) FROM BROWSER WHERE USERCODE = " + UserCode + " AND FAVORITE != ''";            
-            return base.GetListOfData(IxmeRia.Database.Connectionstring, strQry);
+            return base.GetListOfData(Database.Connectionstring, strQry);
         }
 
         public bool SetListFavoritesData(Int64 UserCode,String Favorite)
         {
             string strQry = "INSERT INTO BROWSER (USERCODE,FAVORITE) VALUES(" + UserCode + ", '" + EscapeSql(Favorite) + "')";           
-            return base.AddListOfData(IxmeRia.Database.Connectionstring, strQry);
+            return base.AddListOfData(Database.Connectionstring, strQry);
         }
 
         public void GetListAddressbarData(string UserCode)

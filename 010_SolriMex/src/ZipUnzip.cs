@@ -1,5 +1,5 @@
 /*-----------------------------------------Zip And Unzip Utility-----------------------------------*/
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 using ICSharpCode.SharpZipLib.GZip;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Windows.Forms;
