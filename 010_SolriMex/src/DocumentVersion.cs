@@ -77,22 +77,26 @@ namespace SolriMex
 
 		public int GetActiveVersion( long FileCode)
 		{
-			return (0);
+			return (Convert.ToInt32(Sql.Value("SELECT VERSIONNO FROM DOCUMENTVERSION WHERE FILECODE = @p0 AND ACTIVEVERSION = 1", FileCode)));
 		}
 
 		public bool SaveVersionInformation ( long FileCode, int VersionNo,byte[] BlobData,int ActiveVersion)
 		{
+			Sql.Execute("INSERT INTO DOCUMENTVERSION (FILECODE, VERSIONNO, FILECONTENT, ACTIVEVERSION) VALUES (@p0, @p1, @p2, 0)", FileCode, VersionNo, BlobData);
+			if (ActiveVersion == 1)
+				SetActiveVersion(FileCode, VersionNo);
 			return (true);
 		}
 
 		public void SetActiveVersion ( long FileCode , int VersionNo)
 		{
+			Sql.Execute("UPDATE DOCUMENTVERSION SET ACTIVEVERSION = 0 WHERE FILECODE = @p0", FileCode);
+			Sql.Execute("UPDATE DOCUMENTVERSION SET ACTIVEVERSION = 1 WHERE FILECODE = @p0 AND VERSIONNO = @p1", FileCode, VersionNo);
 		}
 	
 		public DataTable GetAvailableVersions( long FileCode )
 		{
-			System.Data.DataTable VersionDataTable = new System.Data.DataTable();
-			
+			System.Data.DataTable VersionDataTable = Sql.Select("SELECT VERSIONNO, ACTIVEVERSION FROM DOCUMENTVERSION WHERE FILECODE = @p0 ORDER BY VERSIONNO", FileCode);
 			return (VersionDataTable);
 		}
 

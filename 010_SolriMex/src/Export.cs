@@ -75,7 +75,7 @@ namespace SolriMex {
 
 		public bool ExportToWorkflow(long FileCode)
 		{
-			bool result=false;
+			bool result = Sql.Execute("UPDATE \"FILE\" SET PARENTCODE = 0, PARENTTYPE = 'WF' WHERE FILECODE = @p0", FileCode) > 0;
 
 			return result;
 		}

@@ -56,7 +56,7 @@ namespace SolriMex
         // to get the FileNameWithoutExtension
         public string GetFileNameWithoutExtension(long FileCode)
         {
-            string FileNameWithoutExtn = "";
+            string FileNameWithoutExtn = Path.GetFileNameWithoutExtension(GetFileNameWithExtension(FileCode));
             return FileNameWithoutExtn;
         } 
 
@@ -100,7 +100,7 @@ namespace SolriMex
         // to get file Extension
         public string GetFileExtenstion(long FileCode)
         {
-            string Extension = "";
+            string Extension = Path.GetExtension(GetFileNameWithExtension(FileCode));
             return Extension;
 
         }
@@ -108,14 +108,13 @@ namespace SolriMex
         // to get the created Date
         public System.DateTime GetFileCreationDate(long FileCode)
         {
-            DateTime createdDate = new DateTime();
-           
+            DateTime createdDate = Convert.ToDateTime(Sql.Value("SELECT FILECREATIONDATE FROM \"FILE\" WHERE FILECODE = @p0", FileCode));
             return createdDate;
         }       
 
         public string GetAuthorofFile(long FileCode)
         {
-            string Author = "";
+            string Author = new Users().GetUserLoginName(Convert.ToInt64(Sql.Value("SELECT AUTHOR FROM FILEMASTER WHERE FILECODE = @p0", FileCode)));
             return Author;
         }
 
@@ -144,13 +143,13 @@ namespace SolriMex
 
         public int statusofFile(long FileCode)
         {
-            int status = 0;           
+            int status = new FileStatus().GetFileMode(FileCode);
             return status;
         }
         
         public string FileLockedBy(long FileCode)
         {
-            string strLockedBy = "";            
+            string strLockedBy = new FileStatus().GetLokingUserName(FileCode);
             return strLockedBy;
 
         }
@@ -166,20 +165,18 @@ namespace SolriMex
         }
         public DateTime LastModifiedTime(long FileCode)
         {
-            DateTime dateModified = new DateTime();           
+            DateTime dateModified = Convert.ToDateTime(Sql.Value("SELECT LAST_MODIFICATIONDATE FROM FILEMASTER WHERE FILECODE = @p0", FileCode));
             return dateModified;
         }
         public string GetRestrictionLevel(long FileCode)
         {
-            string Restriction = "";
-            
+            string Restriction = new Password().GetRestrictionLevel(-1, FileCode).ToString();
             return Restriction;
         }
 
         public string GetPassword(long ObjectCode)
         {
-            string Password = "";
-            
+            string Password = new Password().GetPassword(ObjectCode);
             return Password;
         }
 
@@ -189,21 +186,24 @@ namespace SolriMex
 
         public void RemovePassword(long ObjectCode)
         {
+            new Password().RemovePassword(ObjectCode);
         }
 
         public int getFileExportCount(long FileCode)
         {
-            int exportCount = 0;
+            int exportCount = Convert.ToInt32(Sql.Value("SELECT EXPORTCOUNT FROM FILEMASTER WHERE FILECODE = @p0", FileCode));
             return exportCount;
         }
 
         // to Restrict the file       
         public void RestrictFile(long FileCode, string RestrictionLevel, string UserName)
         {
+            new Password().SetUpdateRestrictionLevel(-1, Convert.ToInt32(RestrictionLevel), FileCode);
         }
         //to release the object lock
         public void ReleaseFile(long FileCode)
         {
+            new Password().SetUpdateRestrictionLevel(-1, 0, FileCode);
         }
 
         public long GetFileCode(string FileName)

@@ -51,18 +51,17 @@ namespace SolriMex
 
         public string GetNewUser()
         {
-            string Username = null;
+            string Username = (string)Sql.Value("SELECT FIRST 1 USERMASTER.USERLOGINNAME FROM LOGININFO, USERMASTER WHERE LOGININFO.USERCODE = USERMASTER.USERCODE ORDER BY LOGININFO.LASTLOGINTIME DESCENDING");
             return Username;
         }
         public DateTime GetUserLoginTime(string UserName)
         {
-            DateTime LoginTime = new DateTime();
-
+            DateTime LoginTime = Convert.ToDateTime(Sql.Value("SELECT LASTLOGINTIME FROM LOGININFO WHERE USERCODE = (SELECT USERCODE FROM USERMASTER WHERE USERLOGINNAME = @p0)", UserName));
             return LoginTime;
         }
         public DateTime GetUserLogoutTime(string UserName)
         {
-            DateTime LogoutTime = new DateTime();
+            DateTime LogoutTime = Convert.ToDateTime(Sql.Value("SELECT LASTLOGOUTTIME FROM LOGININFO WHERE USERCODE = (SELECT USERCODE FROM USERMASTER WHERE USERLOGINNAME = @p0)", UserName));
             return LogoutTime;
 
         }
@@ -70,6 +69,8 @@ namespace SolriMex
         public string GetOfflineMessages(string UserName)
         {
             string Offlinemessages = "";
+            foreach (DataRow row in GetHistoryMessage(new Users().GetUserCode(UserName)).Rows)
+                Offlinemessages += row[0] + " (" + row[1] + "): " + row[2] + Environment.NewLine;
             return Offlinemessages;
         }
 

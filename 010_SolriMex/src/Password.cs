@@ -319,7 +319,8 @@ namespace SolriMex
        }
        public bool ReleaseAll()
        {
-           bool Result = false;
+           bool Result = Sql.Execute("UPDATE \"FILE\" SET RESTRICTIONLEVEL = 0") >= 0 && Sql.Execute("UPDATE DRAWER SET RESTRICTIONLEVEL = 0") >= 0
+               && Sql.Execute("UPDATE BINDER SET RESTRICTIONLEVEL = 0") >= 0 && Sql.Execute("UPDATE FOLDER SET RESTRICTIONLEVEL = 0") >= 0;
            return Result;
        }
     }

@@ -448,7 +448,8 @@ namespace SolriMex
         /// <param name="FileCode"></param>
         public void RestoreFromGlobalRecycleBin(string FileCode)
         {
-
+            RestoreFromRecycleBin(Convert.ToInt64(FileCode), 1, 0);
+            UpdateFiles(Convert.ToInt64(FileCode));
         }
 
         /// <summary>

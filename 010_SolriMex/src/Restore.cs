@@ -329,6 +329,10 @@ namespace SolriMex
 
         public void RestoreFile(string FileCode, string path)
         {
+            long code = Convert.ToInt64(FileCode);
+            if (RestoreDeletedFiles(code))
+                new ActionLog().AddActionLog(code, new Users().GetUserCode(UserName), new GeneralUtility().GetDateTimeAsString(),
+                    MelmezaConstants.Act_FileRestoredFromRecycleBin, new UserInbox().LoadFileNameLocation(code), "Recycle Bin", path);
         }
 
         public bool UpdateAfterRestore(long FileCode)

@@ -74,18 +74,18 @@ namespace SolriMex
 
 		public bool  hasAccessRights (string Action , string UserCode)
 		{
-			bool hasAccess = true ;
+			bool hasAccess = UserHasRights(new Users().GetUserLoginName(Convert.ToInt64(UserCode)), Action);
 			return (hasAccess);
 		}
 
 		public void RemoveAllUserRithts(string UserCode)
 		{
-			
+			Sql.Execute("UPDATE USERMASTER SET RIGHTSCODE = '' WHERE USERCODE = @p0", Convert.ToInt64(UserCode));
 		}
 
 		public void RemoveAllGroupRights( string GroupCode)
 		{
-
+			Sql.Execute("UPDATE \"GROUP\" SET RIGHTSCODE = '' WHERE GROUPCODE = @p0", Convert.ToInt64(GroupCode));
 		}
 
 		public string GetRightsName(int RighstCode)

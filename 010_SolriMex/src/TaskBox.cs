@@ -36,7 +36,7 @@ namespace SolriMex
         }
         public bool MoveInboxValue(string FileCode, string FromUserCode, string ToUserCode)
         {
-            bool IfOk = true;
+            bool IfOk = Sql.Execute("UPDATE USERTASKBOX SET USERCODE = @p0 WHERE FILECODE = @p1 AND USERCODE = @p2", Convert.ToInt64(ToUserCode), Convert.ToInt64(FileCode), Convert.ToInt64(FromUserCode)) > 0;
             return IfOk;
         }
     }

@@ -138,7 +138,7 @@ namespace SolriMex
 
         public long GetFaxNo(String UserName)
         {
-            int FaxNo = 0;
+            long FaxNo = Convert.ToInt64(Sql.Value("SELECT FAXNO FROM USERMASTER WHERE USERLOGINNAME = @p0", UserName));
             return FaxNo;
         }
 
@@ -441,7 +441,7 @@ namespace SolriMex
 
         public void MakeUsersLastLoginTimeEntry(long UserCode, string LastLoginDateTime)
         {
-
+            Sql.Execute("UPDATE USERMASTER SET LASTLOGIN = @p0 WHERE USERCODE = @p1", LastLoginDateTime, UserCode);
         }
 
 

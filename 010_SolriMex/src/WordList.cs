@@ -57,12 +57,12 @@ namespace SolriMex
 		}
 		public bool IsWordListAssignedtoRule(string wordLisCode)
 		{
-			bool IsAssignedtoRule = false;
+			bool IsAssignedtoRule = Convert.ToInt32(Sql.Value("SELECT COUNT(*) FROM RULEFIELD WHERE WORDLISTVALUE = (SELECT WORDLISTNAME FROM WORDLISTMASTER WHERE WORDLISTCODE = @p0)", Convert.ToInt64(wordLisCode))) > 0;
 			return IsAssignedtoRule;
 		}
 		public DateTime GetWordListLastModifiedDatetime(string WordListCode)
 		{
-			DateTime D = new DateTime();
+			DateTime D = Convert.ToDateTime(Sql.Value("SELECT LASTMODIFIEDDATETIME FROM WORDLISTMASTER WHERE WORDLISTCODE = @p0", Convert.ToInt64(WordListCode)));
 			return D;
 		}
 		public void EditWordList(long WordListCode, ArrayList List)

@@ -168,7 +168,7 @@ namespace SolriMex
         //方法用于获取特定工作流的安全级别
         public string GetWorkflowSecurityLevel(string WorkflowName)
         {
-            string query = "";
+            string query = Convert.ToString(Sql.Value("SELECT SECURITYLEVEL FROM WORKFLOW WHERE WORKFLOWNAME = @p0", WorkflowName));
             return query;
         }
 
@@ -183,14 +183,14 @@ namespace SolriMex
         //方法用于检查用户是否是一个特定的工作流建立者
         public bool isAuthorofWorkflow(string WorkflowName, string UserName)
         {
-            bool flag = false;
+            bool flag = GetAuthorofWorkflow(WorkflowName) == UserName;
             return flag;
         }
 
         //方法用于检查特定的工作流是否延时
         public bool isworkflowLate(string WorkflowName)
         {
-            bool flag = false;
+            bool flag = StatusofWorkflow(WorkflowName) == 3;
             return flag;
         }
 
@@ -205,29 +205,48 @@ namespace SolriMex
         //方法用于检查工作流是否处于编辑状态
         public bool isWorkflowUnderEdit(string WorkflowName)
         {
-            bool flag = false;
+            bool flag = Convert.ToInt32(Sql.Value("SELECT UNDEREDIT FROM WORKFLOW WHERE WORKFLOWNAME = @p0", WorkflowName)) == 1;
             return flag;
         }
 
         //方法用于获取工作流下一个用户
         public string[] GetNextUsersofWorkflow(string WorkflowName)
         {
-            string[] next = null;
+            string[] next = TaskUsers(WorkflowName, "WORKFLOWTASK.STARTDATE > CAST('NOW' AS TIMESTAMP)");
             return next;
         }
 
         //方法用于获取工作流中前一个用户
         public string[] GetPreviousUsersofWorkflow(string WorkflowName)
         {
-            string[] previous = null;
+            string[] previous = TaskUsers(WorkflowName, "WORKFLOWTASK.ENDDATE < CAST('NOW' AS TIMESTAMP)");
             return previous;
         }
 
         //方法用于获取工作流中当前处于活动循环的用户
         public string[] GetActiveUsersofWorkflow(string WorkflowName)
         {
-            string[] active = null;
+            string[] active = TaskUsers(WorkflowName, "WORKFLOWTASK.STARTDATE <= CAST('NOW' AS TIMESTAMP) AND WORKFLOWTASK.ENDDATE >= CAST('NOW' AS TIMESTAMP)");
             return active;
+        }
+
+        // The login names of the workflow's task users whose task dates meet the condition, in task order.
+        private string[] TaskUsers(string WorkflowName, string Condition)
+        {
+            DataTable dt = Sql.Select("SELECT USERMASTER.USERLOGINNAME FROM WORKFLOWTASK, USERMASTER WHERE WORKFLOWTASK.USERCODE = USERMASTER.USERCODE AND WORKFLOWTASK.WORKFLOWCODE = @p0 AND " + Condition + " ORDER BY WORKFLOWTASK.\"ORDER\"", GetWorkflowcode(WorkflowName));
+            string[] names = new string[dt.Rows.Count];
+            for (int i = 0; i < names.Length; i++)
+                names[i] = dt.Rows[i][0].ToString();
+            return names;
+        }
+
+        // Whether the task just before (Direction "<") or after (">") the user's own in the workflow's order is bypassed.
+        private bool NeighbourBypassed(string WorkflowName, string UserName, string Direction)
+        {
+            long code = GetWorkflowcode(WorkflowName);
+            string query = "SELECT FIRST 1 BYPASSED FROM WORKFLOWTASK WHERE WORKFLOWCODE = @p0 AND \"ORDER\" " + Direction +
+                           " (SELECT MIN(\"ORDER\") FROM WORKFLOWTASK WHERE WORKFLOWCODE = @p1 AND USERCODE = @p2) ORDER BY \"ORDER\" " + (Direction == "<" ? "DESC" : "ASC");
+            return Convert.ToInt32(Sql.Value(query, code, code, users.GetUserCode(UserName))) == 1;
         }
 
         //方法用于检索特定工作流的所有内容
@@ -328,15 +347,14 @@ namespace SolriMex
         //方法用于检查工作流中前一个用户是否处理
         public bool IsPreviousUserbypassed(string WorkflowName, string UserName)
         {
-            bool flag = false;
-
+            bool flag = NeighbourBypassed(WorkflowName, UserName, "<");
             return flag;
         }
 
         //方法用于检查工作流中下一个用户是否处理
         public bool IsNextUserbypassed(string WorkflowName, string UserName)
         {
-            bool flag = false;
+            bool flag = NeighbourBypassed(WorkflowName, UserName, ">");
             return flag;
         }
 
@@ -397,20 +415,20 @@ namespace SolriMex
         //方法用于将相当于工作流存储及跟踪状态的工作流标记为Complete
         public void MarkWorkflowasComplete(string WorkflowName)
         {
+            Sql.Execute("UPDATE WORKFLOWTASK SET STATUS = 1 WHERE WORKFLOWCODE = @p0", GetWorkflowcode(WorkflowName));
         }
 
         //方法用于检索用户电子邮件通知
         public bool IsUserEmailNotified(string UserName)
         {
-            bool flag = false;
+            bool flag = Convert.ToInt32(Sql.Value("SELECT COUNT(*) FROM WORKFLOWTASK WHERE USERCODE = @p0 AND EMAILNOTIFIED = 1", users.GetUserCode(UserName))) > 0;
             return flag;
         }
 
         //方法用于检查电子邮件是否已经发送至用户，通知其工作流
         public bool IsEmailNotificatonSent(string WorkflowName, string UserName)
         {
-            bool flag = false;
-
+            bool flag = Convert.ToInt32(Sql.Value("SELECT COUNT(*) FROM WORKFLOWTASK WHERE WORKFLOWCODE = @p0 AND USERCODE = @p1 AND EMAILNOTIFIED = 1", GetWorkflowcode(WorkflowName), users.GetUserCode(UserName))) > 0;
             return flag;
         }
 
