@@ -52,8 +52,8 @@ namespace SolriMex
             StreamWriter SourceStream = File.CreateText(Application.StartupPath + "\\Melmeza.config");
             SourceStream.WriteLine("<Melmeza>");
             SourceStream.WriteLine("<Database>" + Encryption.EncryptString(Location) + "</Database>");
-            SourceStream.WriteLine("<User>" + Encryption.EncryptString("SYSDBA") + "</User>");
-            SourceStream.WriteLine("<Password>" + Encryption.EncryptString("masterkey") + "</Password>");
+            SourceStream.WriteLine("<User>" + Encryption.EncryptString(User) + "</User>");
+            SourceStream.WriteLine("<Password>" + Encryption.EncryptString(Password) + "</Password>");
             SourceStream.WriteLine("</Melmeza>");
             SourceStream.Close();
         }
