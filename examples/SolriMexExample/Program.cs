@@ -57,7 +57,7 @@ class Program
         ZipUnzip zip = new ZipUnzip();
         zip.ZipFile(exported, exported + ".zip");
         Directory.CreateDirectory(Path.Combine(args[7], "unzipped"));
-        zip.UnZipFile(exported + ".zip", Path.Combine(args[7], "unzipped"));
+        zip.UnZipFile(exported + ".zip", Path.Combine(args[7], "unzipped") + Path.DirectorySeparatorChar);
         Console.WriteLine("unzipped equals exported: " + (File.ReadAllText(Path.Combine(args[7], "unzipped", Path.GetFileName(args[5]))) == File.ReadAllText(exported)));
 
         // Versions, search, workflow.
