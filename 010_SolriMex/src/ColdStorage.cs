@@ -143,7 +143,7 @@ namespace SolriMex
 				{
 					strSql = "DELETE FROM \"FILE\" WHERE FILECODE = " + Convert.ToInt64(objDataTable.Rows[i][0]);
 					if(objExplorer1.CommonOperation(Database.Connectionstring,strSql))
-						objMessenger.SetAlerts(objUsers.GetUserCode("ADMINISTRATOR"),"DELETE COLD STORAGE''S EXPIRED DOCUMENTS : "+objDataTable.Rows[i][2].ToString(),0,objGeneralUtility.GetDateTimeAsString());
+						objMessenger.SetAlerts(objUsers.GetUserCode("ADMINISTRATOR"),"DELETE COLD STORAGE'S EXPIRED DOCUMENTS : "+objDataTable.Rows[i][2].ToString(),0,objGeneralUtility.GetDateTimeAsString());
 				}
 				else
 				{
@@ -151,10 +151,10 @@ namespace SolriMex
 					if(objExplorer1.CommonOperation(Database.Connectionstring,strSql))
 					{
 						string res = objExplorerExp.GetFileName(Convert.ToInt64(objDataTable.Rows[i][0]));
-						if(CheckDuplication(Convert.ToInt64(objDataTable.Rows[i][0]), ref res))
+						CheckDuplication(Convert.ToInt64(objDataTable.Rows[i][0]), ref res);
 						{
 							if(objRestore.RestoreStoragedFiles(Convert.ToInt64(objDataTable.Rows[i][0])))
-								objMessenger.SetAlerts(objUsers.GetUserCode("ADMINISTRATOR"),"RESTORE COLD STORAGE''S EXPIRED DOCUMENTS : "+res,0,objGeneralUtility.GetDateTimeAsString());
+								objMessenger.SetAlerts(objUsers.GetUserCode("ADMINISTRATOR"),"RESTORE COLD STORAGE'S EXPIRED DOCUMENTS : "+res,0,objGeneralUtility.GetDateTimeAsString());
 						}
 					}
 				}
@@ -175,13 +175,13 @@ namespace SolriMex
 				DataTable dtTable=objExplorer.LoadNodes(Database.Connectionstring,strSql);
 				if(dtTable.Rows.Count>0)
 				{
-					strSql = "SELECT FILENAME, PARENTTYPE FROM \"FILE\" WHERE PARENTCODE ="+Convert.ToInt64(dtTable.Rows[0][0]);
+					strSql = "SELECT FILENAME, PARENTTYPE, FILECODE FROM \"FILE\" WHERE PARENTCODE ="+Convert.ToInt64(dtTable.Rows[0][0]);
 					DataTable dtFiles = objExplorer.LoadNodes(Database.Connectionstring,strSql);
 					string strLocaldedString="";
 					int level = 0;
 					for(int i=0; i < dtFiles.Rows.Count; i++)
 					{
-						if(objExplor.GetName("FILE",Convert.ToInt64(Filecode)) == dtFiles.Rows[i][0].ToString())
+						if(objExplor.GetName("FILE",Convert.ToInt64(Filecode)) == dtFiles.Rows[i][0].ToString() && Convert.ToInt64(dtFiles.Rows[i][2]) != Filecode)
 						{
 							strLocaldedString =System.IO.Path.GetFileNameWithoutExtension(dtFiles.Rows[i][0].ToString())+objGeneralUtility.GetDateTimeAsStringFormat()+System.IO.Path.GetExtension(dtFiles.Rows[i][0].ToString());
 							level=objExplor.GetLevel(dtFiles.Rows[i][1].ToString());

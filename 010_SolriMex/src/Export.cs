@@ -393,7 +393,7 @@ namespace SolriMex {
 
 					OCRSH.tempLocation = generalutility.GetTempPath();
 					OCRSH.OnProgress += new simOCR.Simple_OCR_Handler.progress(sh_OnProgress);
-					OCRSH.DoOCR(FileName);
+					OCRSH.DoOCR(BrowseFrom);
                     
 					if(OCRSH.Successed)
 					{

@@ -24,10 +24,13 @@ class Program
         db.ConnecttoDatabase(args[0], args[1], args[2]);
         Console.WriteLine("database reachable: " + db.CheckDatabase());
         Users users = new Users();
-        if (!users.VerifyUser(args[3], args[4])) { Console.WriteLine("login refused for " + args[3]); return 1; }
-        long user = users.GetUserCode(args[3]);
         GeneralUtility util = new GeneralUtility();
         string now = util.GetDateTimeAsString();
+        if (users.GetUserCode(args[3]) == 0)
+            Console.WriteLine("user added: " + users.AddUser(args[3], args[4], args[3], "", "", "", "0", now, 0, now, new Rights().GetGroupRights("ADMINISTRATORS"),
+                new Groups().GetGroupCode("ADMINISTRATORS"), 1, "", "", "", 0, "", "", "", 0, "", "", "", ""));
+        if (!users.VerifyUser(args[3], args[4])) { Console.WriteLine("login refused for " + args[3]); return 1; }
+        long user = users.GetUserCode(args[3]);
 
         // The tree: a drawer in the first cabinet, a binder in it.
         Explorer explorer = new Explorer();
