@@ -90,6 +90,11 @@ class Program
         new Restore().RestoreDeletedFiles(doc);
         Console.WriteLine("after restore: " + bin.LoadFilesForRecycle(user).Rows.Count + ", location " + explorer.GetPresentLocation(doc));
 
+        // A password on the drawer: TreeExplorer asks for it before the drawer opens.
+        Password password = new Password();
+        password.SetUpdatePassword(drawer, args[3], "open", true);
+        Console.WriteLine("drawer password protected: " + password.IsPasswordProtected(drawer));
+
         // Messenger.
         Messenger messenger = new Messenger();
         messenger.SaveChatHistory(user, user, "hello");
