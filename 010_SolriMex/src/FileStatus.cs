@@ -12,7 +12,7 @@ namespace SolriMex
             bool retValue = false;
             try
             {
-                string sql = "INSERT INTO FILESTATUS VALUES (" + FileCode + ", " + PlacingUser + ", " + ReadOnly + ")";
+                string sql = "INSERT INTO FILESTATUS (FILECODE, LOCKBYUSER, FILEMODE) VALUES (" + FileCode + ", " + PlacingUser + ", " + ReadOnly + ")";
                 Explorer obj = new Explorer();
                 retValue = obj.CommonOperation(Database.Connectionstring, sql);
             }

@@ -275,7 +275,7 @@ namespace SolriMex
         {
              string strDelQry = null;
 
-             strDelQry = "INSERT INTO DELETEINFO VALUES ("+ DeletedObjCode + ", "+ ToGlobalRecycle + ", " + Scanned +", "+UserCode+", '"+EscapeSql(DeletedObjectType)+"')";
+             strDelQry = "INSERT INTO DELETEINFO (DELETEDOBJECTCODE, DELETEDTOGLOBAL, SCANNED, USERCODE, DELETEDOBJECTTYPE) VALUES ("+ DeletedObjCode + ", "+ ToGlobalRecycle + ", " + Scanned +", "+UserCode+", '"+EscapeSql(DeletedObjectType)+"')";
 
              IxmeRia.Explorer dbOperation = new IxmeRia.Explorer();
 

@@ -1,0 +1,192 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using FirebirdSql.Data.FirebirdClient;
+using SolriMex;
+using Xunit;
+
+namespace Tests
+{
+    // One database for the class, named in Melmeza.config as the program would (SolriMex reads it beside the runner).
+    public class SolriMexFixture
+    {
+        public readonly string ConnectionString = TestDatabase.CreateFromSchema("solrimex");
+        public readonly long User;
+        public readonly long Drawer;
+
+        public SolriMexFixture()
+        {
+            new Database().ConnecttoDatabase(TestDatabase.Location("solrimex"), TestDatabase.User, TestDatabase.Password);
+            string now = new GeneralUtility().GetDateTimeAsString();
+            new Users().AddUser("clerk", "secret", "Clerk", "", "", "", "0", now, 0, now, "", new Groups().GetGroupCode("ADMINISTRATORS"), 1, "", "", "", 0, "", "", "", 0, "", "", "", "");
+            User = new Users().GetUserCode("clerk");
+            Explorer explorer = new Explorer();
+            explorer.AddDrawer("Archive", 1, 0, "clerk", true);
+            Drawer = Convert.ToInt64(explorer.GetCode("DRAWER", "Archive", 1));
+        }
+    }
+
+    public class SolriMexTests : IClassFixture<SolriMexFixture>
+    {
+        readonly SolriMexFixture db;
+        readonly string now = new GeneralUtility().GetDateTimeAsString();
+
+        public SolriMexTests(SolriMexFixture fixture) { db = fixture; }
+
+        object Scalar(string sql)
+        {
+            using (var c = new FbConnection(db.ConnectionString))
+            {
+                c.Open();
+                return new FbCommand(sql, c).ExecuteScalar();
+            }
+        }
+
+        long Import(string path)
+        {
+            new Export().SaveFile(Path.GetFileName(path), now, "DR", db.Drawer, db.User, false, path, true);
+            return Convert.ToInt64(new Explorer().GetCode("FILE", Path.GetFileName(path), db.Drawer));
+        }
+
+        static string TempFile(string name, string text)
+        {
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), name);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllText(path, text);
+            return path;
+        }
+
+        [Fact]
+        public void Config_LoginChecksPassword()
+        {
+            Assert.True(new Database().CheckDatabase());
+            Assert.True(new Users().VerifyUser("clerk", "secret"));
+            Assert.False(new Users().VerifyUser("clerk", "wrong"));
+        }
+
+        [Fact]
+        public void Import_StoresDocumentAndItsText_ExportWritesItBack()
+        {
+            string path = TempFile("minutes.txt", "Minutes about archive budgets");
+            long file = Import(path);
+            Assert.Equal("Main Cabinet\\Archive\\minutes.txt", new Explorer().GetPresentLocation(file));
+            Assert.Contains("ARCHIVE BUDGETS", Scalar("SELECT CAST(FILECONTENT AS VARCHAR(200)) FROM FILE_CONTENT WHERE FILECODE = " + file).ToString().ToUpper());
+
+            string outDir = Path.GetDirectoryName(TempFile("x", ""));
+            new Export(file, outDir, false);
+            Assert.Equal("Minutes about archive budgets", File.ReadAllText(Path.Combine(outDir, "minutes.txt")));
+            Assert.Equal(1, new FileOperation().getFileExportCount(file));
+        }
+
+        [Fact]
+        public void Import_OfAScannedImage_KeepsItsOcrTextPerPage()
+        {
+            string path = Path.Combine(Path.GetDirectoryName(TempFile("x", "")), "scan.tif");
+            using (var bmp = new Bitmap(500, 120))
+            using (var g = Graphics.FromImage(bmp))
+            {
+                g.Clear(Color.White);
+                g.DrawString("INVOICE 4711", new Font(FontFamily.GenericSansSerif, 28), Brushes.Black, 10, 30);
+                bmp.Save(path, ImageFormat.Tiff);
+            }
+            long file = Import(path);
+            Assert.Contains("INVOICE 4711", new OCR().GetOCRData(file, 1));
+        }
+
+        [Fact]
+        public void PdfText_ComesFromThePdf()
+        {
+            string path = Path.Combine(Path.GetDirectoryName(TempFile("x", "")), "report.pdf");
+            using (var stream = new FileStream(path, FileMode.Create))
+            {
+                var doc = new iTextSharp.text.Document();
+                iTextSharp.text.pdf.PdfWriter.GetInstance(doc, stream);
+                doc.Open();
+                doc.Add(new iTextSharp.text.Paragraph("Quarterly report"));
+                doc.Close();
+            }
+            Assert.Contains("Quarterly report", new FileOperation().GetTextFromPDF(path));
+        }
+
+        [Fact]
+        public void ColdStorage_ExpiredFileComesBackUnderItsOwnName()
+        {
+            long file = Import(TempFile("contract.txt", "contract"));
+            GeneralUtility util = new GeneralUtility();
+            ColdStorage cold = new ColdStorage();
+            cold.MoveToColdStorage(file, util.GetDateAsString(DateTime.Today), db.User, util.GetDateAsString(DateTime.Today.AddDays(-1)), 0);
+            cold.FilesToColdStorage(file);
+            Assert.Equal(1, Convert.ToInt32(Scalar("SELECT TOCOLDSTORAGE FROM \"FILE\" WHERE FILECODE = " + file)));
+
+            cold.AutoUpdateFilesFromColdStorage(db.User);
+            Assert.Equal(0, Convert.ToInt32(Scalar("SELECT TOCOLDSTORAGE FROM \"FILE\" WHERE FILECODE = " + file)));
+            Assert.Equal("contract.txt", new Explorer().GetFileName(file));
+            Assert.Equal("RESTORE COLD STORAGE'S EXPIRED DOCUMENTS : contract.txt", Scalar("SELECT FIRST 1 ALERTMESSAGE FROM ALERTS ORDER BY ALERTDATETIME DESC"));
+        }
+
+        [Fact]
+        public void RecycleBin_DeleteAndRestore()
+        {
+            long file = Import(TempFile("memo.txt", "memo"));
+            RecycleBin bin = new RecycleBin();
+            Assert.True(bin.FilesToRecycleBin(file, db.User, "Main Cabinet\\Archive"));
+            Assert.Equal(1, Convert.ToInt32(Scalar("SELECT DELETED FROM \"FILE\" WHERE FILECODE = " + file)));
+            Assert.True(new Restore().RestoreDeletedFiles(file));
+            Assert.Equal(0, Convert.ToInt32(Scalar("SELECT DELETED FROM \"FILE\" WHERE FILECODE = " + file)));
+            Assert.Equal(0, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM DELETEINFO WHERE DELETEDOBJECTCODE = " + file)));
+        }
+
+        [Fact]
+        public void Workflow_UsersByTaskDates_LateAndBypass()
+        {
+            long file = Import(TempFile("plan.txt", "plan"));
+            Workflow wf = new Workflow();
+            Assert.True(wf.AddNewWorkflow("Review", file, "clerk", "", DateTime.Now.AddDays(-2), DateTime.Now.AddDays(2), 3, 2, "", true, 0, "DR"));
+            wf.AddWorkflowtask("Review", "ADMINISTRATOR", "1", DateTime.Now.AddDays(-2), DateTime.Now.AddDays(-1), 0, 0, 1, "");
+            wf.AddWorkflowtask("Review", "clerk", "2", DateTime.Now.AddHours(-1), DateTime.Now.AddDays(1), 1, 0, 0, "");
+            Assert.Equal(new[] { "ADMINISTRATOR" }, wf.GetPreviousUsersofWorkflow("Review"));
+            Assert.Equal(new[] { "clerk" }, wf.GetActiveUsersofWorkflow("Review"));
+            Assert.Empty(wf.GetNextUsersofWorkflow("Review"));
+            Assert.True(wf.IsPreviousUserbypassed("Review", "clerk"));
+            Assert.False(wf.IsNextUserbypassed("Review", "ADMINISTRATOR"));
+            Assert.True(wf.isworkflowLate("Review"));
+            Assert.True(wf.isWorkflowUnderEdit("Review"));
+            Assert.True(wf.isAuthorofWorkflow("Review", "clerk"));
+            Assert.True(wf.IsEmailNotificatonSent("Review", "clerk"));
+            Assert.False(wf.IsEmailNotificatonSent("Review", "ADMINISTRATOR"));
+        }
+
+        [Fact]
+        public void Versions_OnlyTheChosenOneIsActive()
+        {
+            long file = Import(TempFile("draft.txt", "draft"));
+            DocumentVersion versions = new DocumentVersion();
+            versions.SaveVersionInformation(file, 1, new byte[] { 1 }, 1);
+            versions.SaveVersionInformation(file, 2, new byte[] { 2 }, 1);
+            Assert.Equal(2, versions.GetActiveVersion(file));
+            versions.SetActiveVersion(file, 1);
+            Assert.Equal(1, versions.GetActiveVersion(file));
+            Assert.Equal(2, versions.GetAvailableVersions(file).Rows.Count);
+        }
+
+        [Fact]
+        public void Zip_RoundTrip()
+        {
+            string path = TempFile("letter.txt", "Dear reader");
+            ZipUnzip zip = new ZipUnzip();
+            zip.ZipFile(path, path + ".zip");
+            string outDir = Path.GetDirectoryName(TempFile("x", "")) + Path.DirectorySeparatorChar;
+            zip.UnZipFile(path + ".zip", outDir);
+            Assert.Equal("Dear reader", File.ReadAllText(outDir + "letter.txt"));
+        }
+
+        [Fact]
+        public void Forms_OpenWithTheirResources()
+        {
+            using (var tree = new TreeExplorer()) Assert.Equal("Explorer", tree.Text);
+            using (var add = new Add()) Assert.NotNull(add);
+            using (var scan = new ScannPassword()) Assert.NotNull(scan);
+        }
+    }
+}
