@@ -173,7 +173,7 @@ namespace SolriMex
 
 		public bool RemoveCustomPropertiesValues(string path)
 		{
-            string sql = "DELETE FROM CUSTOMPROPERTIESVALUES WHERE PATH = '" + SqlText(path) + "'";
+            string sql = "DELETE FROM CUSTOMPROPERTIESVALUES WHERE CUSTOMPATH = '" + SqlText(path) + "'";
             return base.AddCustomField(Database.Connectionstring,sql);
 		}		
 

@@ -130,7 +130,7 @@ namespace SolriMex
         public bool MakeAlters(long RUserCode, String AlertMessage, long SUserCode)
         {
             GeneralUtility generalUtility = new GeneralUtility();
-            String query = "INSERT INTO ALERTS(ALERTSTO,ALERTMESSAGE,ALERTFROM,ALERTDATETIME) VALUE ("
+            String query = "INSERT INTO ALERTS(ALERTSTO,ALERTMESSAGE,ALERTFROM,ALERTDATETIME) VALUES ("
                 + RUserCode + ", '" + EscapeSql(AlertMessage) + "', " + SUserCode + ",'" + generalUtility.GetDateTimeAsString() + "')";
             IxmeRia.OnlineUsers onlineUser = new IxmeRia.OnlineUsers();
             return onlineUser.AddRemoveOnlineUser(Database.Connectionstring, query);

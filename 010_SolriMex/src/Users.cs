@@ -424,7 +424,7 @@ namespace SolriMex
             Int64 GroupCode = 0;
             try
             {
-                string Query = "SELECT GROUPCODE FROM USERMASTER,\"GROUP\" WHERE USERMASTER.GROUPCODE = \"GROUP\".GROUPCODE AND USERMASTER.USERCODE = " + GetUserCode(LogInUser);
+                string Query = "SELECT USERMASTER.GROUPCODE FROM USERMASTER,\"GROUP\" WHERE USERMASTER.GROUPCODE = \"GROUP\".GROUPCODE AND USERMASTER.USERCODE = " + GetUserCode(LogInUser);
                 DataTable dt = base.GetUserInformation(Database.Connectionstring, Query);
                 if (dt.Rows.Count > 0)
                     GroupCode = Convert.ToInt64(dt.Rows[0][0]);
