@@ -211,7 +211,7 @@ namespace SolriMex
         public void UpdateRuleModificationDate(long RuleCode)
         {
             GeneralUtility TimeStamp = new GeneralUtility();
-            string Query = "update RULEMASTER SET LASTMODIFIEDDATE = '" + TimeStamp.GetDateTimeAsString() + "' WHERE RULECODE = " + RuleCode + " ";
+            string Query = "update RULEMASTER SET LASTMODIFICATIONDATE = '" + TimeStamp.GetDateTimeAsString() + "' WHERE RULECODE = " + RuleCode + " ";
             IxmeRia.Rule Update = new IxmeRia.Rule();
             Update.AddRemoveUpdateRule(Database.Connectionstring, Query);
         }

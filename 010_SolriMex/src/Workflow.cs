@@ -130,7 +130,7 @@ namespace SolriMex
         public bool DeleteUserFromworkflow(string workflowname, string username)
         {
             Workflow work = new Workflow();
-            string query = "DELETE FROM WORKFLOW_USER WHERE WORKFLOWCODE = " + GetWorkflowcode(workflowname) + " AND USERNAME = '" + SqlText(username) + "'";
+            string query = "DELETE FROM WORKFLOW_USER WHERE WORKFLOWCODE = " + GetWorkflowcode(workflowname) + " AND USERCODE = " + users.GetUserCode(username);
             return AddUpdateDeleteWorkflow(Database.Connectionstring, query);
         }
 
@@ -531,7 +531,7 @@ namespace SolriMex
                            "',\"ORDER\" = '" + SqlText(order) + "',STARTDATE = '" + datestring(startdate) +
                            "',ENDDATE ='" + datestring(enddate) + "',EMAILNOTIFIED = " + emailnotified +
                            ",STATUS = " + status + ",BYPASSED=" + bypassed + ", INSTRUCTIONS = '" + SqlText(instruction) + "' WHERE WORKFLOWCODE = '" +
-                           workflow.GetWorkflowcode(workflowname) + "'";
+                           workflow.GetWorkflowcode(workflowname) + "' AND \"ORDER\" = '" + SqlText(order) + "'";
             return AddUpdateDeleteWorkflow(Database.Connectionstring, query);
         }
 
