@@ -138,7 +138,7 @@ namespace SolriMex
 
         public long GetFaxNo(String UserName)
         {
-            int FaxNo = 0;
+            long FaxNo = Convert.ToInt64(Sql.Value("SELECT FAXNO FROM USERMASTER WHERE USERLOGINNAME = @p0", UserName));
             return FaxNo;
         }
 
@@ -424,7 +424,7 @@ namespace SolriMex
             Int64 GroupCode = 0;
             try
             {
-                string Query = "SELECT GROUPCODE FROM USERMASTER,\"GROUP\" WHERE USERMASTER.GROUPCODE = \"GROUP\".GROUPCODE AND USERMASTER.USERCODE = " + GetUserCode(LogInUser);
+                string Query = "SELECT USERMASTER.GROUPCODE FROM USERMASTER,\"GROUP\" WHERE USERMASTER.GROUPCODE = \"GROUP\".GROUPCODE AND USERMASTER.USERCODE = " + GetUserCode(LogInUser);
                 DataTable dt = base.GetUserInformation(Database.Connectionstring, Query);
                 if (dt.Rows.Count > 0)
                     GroupCode = Convert.ToInt64(dt.Rows[0][0]);
@@ -441,7 +441,7 @@ namespace SolriMex
 
         public void MakeUsersLastLoginTimeEntry(long UserCode, string LastLoginDateTime)
         {
-
+            Sql.Execute("UPDATE USERMASTER SET LASTLOGIN = @p0 WHERE USERCODE = @p1", LastLoginDateTime, UserCode);
         }
 
 
