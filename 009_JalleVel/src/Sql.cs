@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using FirebirdSql.Data.FirebirdClient;
 
@@ -6,9 +7,9 @@ namespace JalleVel
 	/// <summary>
 	/// Runs a query with its values bound as parameters @p0, @p1, ...
 	/// </summary>
-	internal static class Sql
+	public static class Sql
 	{
-		internal static DataTable Select(string ConnectionString, string Query, params object[] Values)
+		public static DataTable Select(string ConnectionString, string Query, params object[] Values)
 		{
 			DataTable Result = new DataTable();
 			using (FbConnection Connection = new FbConnection(ConnectionString))
@@ -17,13 +18,13 @@ namespace JalleVel
 			return Result;
 		}
 
-		internal static object Value(string ConnectionString, string Query, params object[] Values)
+		public static object Value(string ConnectionString, string Query, params object[] Values)
 		{
 			DataTable Result = Select(ConnectionString, Query, Values);
 			return Result.Rows.Count > 0 ? Result.Rows[0][0] : null;
 		}
 
-		internal static int Execute(string ConnectionString, string Query, params object[] Values)
+		public static int Execute(string ConnectionString, string Query, params object[] Values)
 		{
 			using (FbConnection Connection = new FbConnection(ConnectionString))
 			{
@@ -36,7 +37,7 @@ namespace JalleVel
 		{
 			FbCommand Command = new FbCommand(Query, Connection);
 			for (int i = 0; i < Values.Length; i++)
-				Command.Parameters.AddWithValue("@p" + i, Values[i]);
+				Command.Parameters.AddWithValue("@p" + i, Values[i] ?? DBNull.Value);
 			return Command;
 		}
 	}

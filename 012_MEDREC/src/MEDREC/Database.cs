@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using FirebirdSql.Data.FirebirdClient;
 
 namespace MEDREC
 {
@@ -14,14 +13,7 @@ namespace MEDREC
         {
             try
             {
-                using (FbConnection connection = new FbConnection(conn))
-                using (FbCommand command = CreateCommand(sql, connection, values))
-                using (FbDataAdapter adapter = new FbDataAdapter(command))
-                {
-                    DataTable table = new DataTable();
-                    adapter.Fill(table);
-                    return table;
-                }
+                return JalleVel.Sql.Select(conn, sql, values);
             }
             catch (Exception ex)
             {
@@ -34,13 +26,8 @@ namespace MEDREC
         {
             try
             {
-                using (FbConnection connection = new FbConnection(conn))
-                using (FbCommand command = CreateCommand(sql, connection, values))
-                {
-                    connection.Open();
-                    command.ExecuteNonQuery();
-                    return true;
-                }
+                JalleVel.Sql.Execute(conn, sql, values);
+                return true;
             }
             catch (Exception ex)
             {
@@ -53,14 +40,6 @@ namespace MEDREC
         {
             DataTable table = getData("SELECT FILENAME FROM \"FILE\" WHERE FILECODE=@p0", conn, fileCode);
             return (table != null && table.Rows.Count > 0) ? table.Rows[0][0].ToString() : "";
-        }
-
-        private static FbCommand CreateCommand(string sql, FbConnection connection, object[] values)
-        {
-            FbCommand command = new FbCommand(sql, connection);
-            for (int i = 0; i < values.Length; i++)
-                command.Parameters.AddWithValue("@p" + i, values[i] ?? DBNull.Value);
-            return command;
         }
     }
 }
