@@ -35,7 +35,7 @@ namespace Tests
             Assert.Equal(1, Count(s, "SELECT COUNT(*) FROM ONLINEUSERS WHERE USERCODE=@p0", s.USERCODE));
 
             string status = null;
-            SummarySheet sheet = new SummarySheet(s, "Summary Sheet", text => status = text, 1);
+            SummarySheet sheet = new SummarySheet(s, "Patient", text => status = text, 1);
             sheet.Show();
             sheet.Close();
             Assert.NotNull(status);
@@ -57,7 +57,7 @@ namespace Tests
             UserContext s = SignedIn("medrec_visit");
             Db.UpdateDatabase("INSERT INTO PATIENTALLERGY (PATIENTID, ALLERGYTYPE, ALLERGY) VALUES (@p0, @p1, @p2)", s.ConnectionString, 5L, (int)DeletionType.FoodAllergies, "Peanuts");
             Db.UpdateDatabase("INSERT INTO TEMPLATE (TEMPLATENAME) VALUES (@p0)", s.ConnectionString, "Follow-up");
-            SummarySheet sheet = new SummarySheet(s, "Summary Sheet", text => { }, 5);
+            SummarySheet sheet = new SummarySheet(s, "Patient", text => { }, 5);
             sheet.Show();
             DataGridView food = Field<DataGridView>(sheet, "gM0EQXmalI");
             Assert.Equal(1, food.Rows.Count);
@@ -109,14 +109,14 @@ namespace Tests
             UserContext s = SignedIn("medrec_document");
             Db.UpdateDatabase("INSERT INTO \"FILE\" (FILECODE, FILENAME) VALUES (@p0, @p1)", s.ConnectionString, 7L, "note.txt");
             Assert.True(new JalleVel.FileOperation(s.ConnectionString).AddFilesInFileMaster(7, "txt", s.USERCODE, System.Text.Encoding.ASCII.GetBytes("visit note"), DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss")));
-            SummarySheet sheet = new SummarySheet(s, "Summary Sheet", text => { }, 1);
+            SummarySheet sheet = new SummarySheet(s, "Patient", text => { }, 1);
             sheet.Show();
 
-            DocViewer viewer = new DocViewer("Summary Sheet", s, 7);
+            DocViewer viewer = new DocViewer("Patient", s, 7);
             viewer.Set_Quick += (DocViewer.QuickRefresh)Delegate.CreateDelegate(typeof(DocViewer.QuickRefresh), sheet, "DocumentQuickRefresh");
             DocViewer.visitingDt = "12/18/2026 10:00:00";
             viewer.Show();
-            Assert.Equal("visit note", System.IO.File.ReadAllText(viewer.DocumentFile));
+            Assert.Equal("visit note", Field<OfficeViewerControl.StandInViewer>(viewer, "viewerControl").Text);
             viewer.Close(s.ConnectionString);
 
             TreeView tree = Field<TreeView>(sheet, "Gvb0eTPilP");

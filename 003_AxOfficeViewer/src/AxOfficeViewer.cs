@@ -41,20 +41,6 @@ namespace AxOfficeViewer
             this.ocx.Open(document, Missing.Value, Missing.Value, Missing.Value);
         }
 
-        public virtual void Save()
-        {
-            if (this.ocx == null)
-                throw new AxHost.InvalidActiveXStateException("Save", AxHost.ActiveXInvokeKind.MethodInvoke);
-            this.ocx.Save(Missing.Value, Missing.Value, Missing.Value, Missing.Value);
-        }
-
-        public virtual void Save(object saveAsDocument, object overwriteExisting)
-        {
-            if (this.ocx == null)
-                throw new AxHost.InvalidActiveXStateException("Save", AxHost.ActiveXInvokeKind.MethodInvoke);
-            this.ocx.Save(saveAsDocument, overwriteExisting, Missing.Value, Missing.Value);
-        }
-
         public virtual void SaveAs(string filePath)
         {
             if (this.ocx == null)
@@ -67,13 +53,6 @@ namespace AxOfficeViewer
             if (this.ocx == null)
                 throw new AxHost.InvalidActiveXStateException("Close", AxHost.ActiveXInvokeKind.MethodInvoke);
             this.ocx.Close();
-        }
-
-        public virtual void PrintOut()
-        {
-            if (this.ocx == null)
-                throw new AxHost.InvalidActiveXStateException("PrintOut", AxHost.ActiveXInvokeKind.MethodInvoke);
-            this.ocx.PrintOut(Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
         }
 
         public virtual void PrintOut(object promptUser, object printerName, object copies, object fromPage, object toPage, object outputFile)

@@ -49,8 +49,7 @@ namespace Signature_Pad
             last = e.Location;
         }
 
-        /// <summary>Draws one stroke of the signature.</summary>
-        public void DrawLine(Point from, Point to)
+        private void DrawLine(Point from, Point to)
         {
             using (Graphics g = Graphics.FromImage(image))
             using (Pen pen = new Pen(Color.Black, 2))

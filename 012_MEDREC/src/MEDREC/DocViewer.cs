@@ -37,14 +37,6 @@ namespace MEDREC
             Load += (sender, e) => OpenDocument();
         }
 
-        /// <summary>
-        /// The file the document's content was written to for the viewer; "" when none is open.
-        /// </summary>
-        public string DocumentFile
-        {
-            get { return documentFile; }
-        }
-
         private void OpenDocument()
         {
             if (documentID == 0)

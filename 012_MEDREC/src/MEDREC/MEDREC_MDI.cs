@@ -47,7 +47,7 @@ namespace MEDREC
 
         public SummarySheet OpenSummarySheet(long patientID)
         {
-            SummarySheet sheet = new SummarySheet(Start_Up.Session, "Summary Sheet", text => lblStatus.Text = text, patientID);
+            SummarySheet sheet = new SummarySheet(Start_Up.Session, "Patient " + patientID, text => lblStatus.Text = text, patientID);
             sheet.MdiParent = this;
             sheet.Show();
             return sheet;

@@ -64,7 +64,7 @@ namespace MEDREC
       }
       catch (System.Exception ex)
       {
-        ErrorLogger.addNewLogEntry("MEDREC", "SummarySheet", "Sk4ePgtpCc", ex.Message);
+        ErrorLogger.addNewLogEntry(StringDecoder.DecodeUnicodeBase64("TQBFAEQAUgBFAEMA"), StringDecoder.DecodeUnicodeBase64("UwB1AG0AbQBhAHIAeQBTAGgAZQBlAHQA"), "Sk4ePgtpCc", ex.Message);
       }
     }
 
