@@ -86,7 +86,7 @@ namespace SolriMex
                     data += dtActionLog.Rows[j][0].ToString() + "</td>";
                     data += "<td align=left nowrap=true valign=top>" + dtActionLog.Rows[j][1].ToString() + "</td>";
                     data += "<td align=left nowrap=true valign=top>" + dtActionLog.Rows[j][2].ToString() + "</td>";
-                    data += "<td align=left nowrap=true valign=top>" + dtActionLog.Rows[j][3].ToString() + "</td>";
+                    data += "<td align=left nowrap=true valign=top>" + dtActionLog.Rows[j][6].ToString() + "</td>";
                     data += "<td align=left nowrap=true valign=top>" + dtActionLog.Rows[j][4].ToString() + "</td>";
                     data += "<td align=left nowrap=true valign=top>" + dtActionLog.Rows[j][5].ToString() + "</td></tr>";
 
