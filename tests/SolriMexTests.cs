@@ -1,5 +1,7 @@
 using System;
+using System.Data;
 using System.Drawing;
+using System.Linq;
 using System.Drawing.Imaging;
 using System.IO;
 using FirebirdSql.Data.FirebirdClient;
@@ -187,6 +189,150 @@ namespace Tests
             using (var tree = new TreeExplorer()) Assert.Equal("Explorer", tree.Text);
             using (var add = new Add()) Assert.NotNull(add);
             using (var scan = new ScannPassword()) Assert.NotNull(scan);
+        }
+
+        [Fact]
+        public void Presence_OnlineEntryAndLoginTimes()
+        {
+            OnlineUsers online = new OnlineUsers();
+            Assert.True(online.MakeOnlineUserEntry(db.User, "127.0.0.1"));
+            Assert.True(online.CheckforOnLineUser(db.User));
+            Assert.True(online.RemoveOnlineUserEntry(db.User));
+            Assert.False(online.CheckforOnLineUser(db.User));
+            Assert.True(new LoginInfo().makeUserLoginInfoEntry(db.User, now, ""));
+            Assert.Equal(DateTime.Today, new Messenger().GetUserLoginTime("clerk").Date);
+        }
+
+        [Fact]
+        public void Rights_GrantedCheckedAndRemoved()
+        {
+            Rights rights = new Rights();
+            Assert.True(rights.SetUserRights("clerk", rights.GetRightsCode(Rights.CONST_ADDFILE) + ",", 1));
+            Assert.True(rights.hasAccessRights(Rights.CONST_ADDFILE, db.User.ToString()));
+            Assert.False(rights.hasAccessRights(Rights.CONST_RENAME, db.User.ToString()));
+            rights.RemoveAllUserRithts(db.User.ToString());
+            Assert.False(rights.UserHasRights("clerk", Rights.CONST_ADDFILE));
+        }
+
+        [Fact]
+        public void Tree_ShowsTheDrawerAndItsFiles()
+        {
+            Import(TempFile("tree.txt", "tree"));
+            var view = new System.Windows.Forms.TreeView();
+            new Tree().LoadTree(view, new System.Windows.Forms.ImageList());
+            Assert.Contains(view.Nodes[0].Nodes.Cast<System.Windows.Forms.TreeNode>(), n => n.Text == "Archive");
+            var list = new System.Windows.Forms.ListView();
+            Assert.True(new Tree().LoadFiles(db.Drawer, list, "DR", "clerk") > 0);
+        }
+
+        [Fact]
+        public void Structure_BinderAddedAndRenamed()
+        {
+            Explorer explorer = new Explorer();
+            Assert.True(explorer.AddBinder("Letters", db.Drawer, 0, "clerk", true));
+            long binder = Convert.ToInt64(explorer.GetCode("BINDER", "Letters", db.Drawer));
+            Assert.True(explorer.Rename(binder, "Mail", 2, "clerk", "", "", "Letters"));
+            Assert.Equal(binder, Convert.ToInt64(explorer.GetCode("BINDER", "Mail", db.Drawer)));
+        }
+
+        [Fact]
+        public void Inbox_FileMovedBetweenUsersAndCheckedOut()
+        {
+            long file = Import(TempFile("task.txt", "task"));
+            TaskBox box = new TaskBox();
+            Assert.True(box.AddToUserInbox(db.User, file, DateTime.Now));
+            Assert.True(new UserInbox().IsCheckedOutFile(file));
+            Assert.True(box.MoveInboxValue(file.ToString(), db.User.ToString(), "1"));
+            Assert.Equal(0, box.ShowUserInbox(db.User).Rows.Count);
+            Assert.Equal(1, box.ShowUserInbox(1).Rows.Count);
+        }
+
+        [Fact]
+        public void PasswordsRestrictionsAndLocks()
+        {
+            long file = Import(TempFile("locked.txt", "locked"));
+            Password password = new Password();
+            Assert.True(password.SetUpdatePassword(file, "clerk", "pw", true));
+            Assert.Equal("pw", new FileOperation().GetPassword(file));
+            new FileOperation().RestrictFile(file, "2", "clerk");
+            Assert.Equal("2", new FileOperation().GetRestrictionLevel(file));
+            Assert.True(password.ReleaseAll());
+            Assert.Equal(0, password.GetRestrictionLevel(-1, file));
+            Assert.True(new FileStatus().InsertFileStatus(file, db.User, 1));
+            Assert.Equal("clerk", new FileOperation().FileLockedBy(file));
+            Assert.True(new Restriction().AddExportRestriction(file, "FILE", "x"));
+            Assert.True(new Restriction().CheckObjectForExport(file));
+        }
+
+        [Fact]
+        public void RulesWordListsCustomFieldsNotesAndIndex()
+        {
+            Assert.True(new WordList().AddWordlist("Kinds", new System.Collections.ArrayList { "a" }, now));
+            Assert.True(new SolriMex.Rule().CreateRule("Intake", 1, "clerk", new System.Collections.ArrayList { "Kind" }, new System.Collections.ArrayList { 1 }, new System.Collections.ArrayList { "Kinds" }));
+            Assert.True(new WordList().IsWordListAssignedtoRule(new WordList().GetWordlistCode("Kinds").ToString()));
+            CustomField custom = new CustomField();
+            Assert.True(custom.AddCustomField("DRAWER", new System.Collections.ArrayList { "Ward" }, new System.Collections.ArrayList { "Text" }, "Main Cabinet"));
+            Assert.Equal(1, custom.CustomFields("DR", "Main Cabinet\\Archive").Rows.Count);
+            long file = Import(TempFile("noted.txt", "noted"));
+            Assert.True(new Notes().addNotes(file, db.User, 1, now, "see page"));
+            Assert.Equal(1, new Notes().GetNotes(file, 1).Rows.Count);
+            Assert.True(new IndexValue().SaveRuleData(file, "Kind", 1, "a"));
+            Assert.Equal(1, new IndexValue().GetRecords(file).Rows.Count);
+        }
+
+        [Fact]
+        public void Search_FindsFilesByExtension()
+        {
+            Import(TempFile("found.odt", "x"));
+            GeneralUtility util = new GeneralUtility();
+            Assert.Equal(1, new Search().GetFilesfromExtension("odt", util.GetDateAsString(DateTime.Today.AddDays(-1)), util.GetDateAsString(DateTime.Today.AddDays(1))).Rows.Count);
+        }
+
+        [Fact]
+        public void ScanRoom_LockPasswordSetAndRemoved()
+        {
+            Scanning scan = new Scanning();
+            Assert.True(scan.InsertUpdateScanPassword(db.User, "scan", true));
+            Assert.True(scan.isScanLockOn(db.User));
+            Assert.True(scan.DeletePassword(db.User));
+            Assert.False(scan.isScanLockOn(db.User));
+        }
+
+        [Fact]
+        public void ActionLog_ReportHoldsTheAction()
+        {
+            ActionLog log = new ActionLog();
+            Assert.True(log.AddActionLog(0, db.User, now, MelmezaConstants.Act_Email, "sent", "", ""));
+            DataTable rows = log.GetActionLogData(db.User, false, DateTime.Today.ToString("MM/dd/yyyy"));
+            string report = File.ReadAllText(log.PrepareFiletoPrintActionLog(rows, 0, Path.GetTempPath(), "clerk"));
+            Assert.Contains(MelmezaConstants.Act_Email, report);
+            Assert.Contains(DateTime.Today.ToString("MM/dd/yyyy"), report);
+        }
+
+        [Fact]
+        public void MessengerAndAlerts()
+        {
+            Assert.True(new OnlineUsers().MakeAlters(db.User, "it's due", 1));
+            Assert.Equal("it's due", new Messenger().GetAlerts(db.User).Rows[0][2]);
+            new Messenger().SaveChatHistory(1, db.User, "hello");
+            Assert.Equal(1, new Messenger().GetChatHistory(1, db.User).Rows.Count);
+        }
+
+        [Fact]
+        public void AppointmentsAddressBookBrowserTemplatesAndSensing()
+        {
+            string cs = Database.Connectionstring;
+            Assert.True(new Appointments().AddUserAppointment(cs, db.User.ToString(), "03/04/2024", "10:00:00", "11:00:00", "Ward round", "", "High", "True", "", "", "03/04/2024", "03/04/2024"));
+            Assert.Equal("Ward round", new Appointments().GetUserAppointment(cs, db.User).Rows[0][0]);
+            Assert.True(new AddressBook().AddPersonalInfo(cs, db.User, "Dr", "Ann", "", "Lee", "F", "", "", "", "", "", "", "", "", "ann@x.org"));
+            Assert.True(new AddressBook().AddBusinessInfo(cs, new AddressBook().GetUserCode(cs, "Ann"), "Clinic", "", "", "", "", "", "", "", "", "", ""));
+            Assert.Equal("Clinic", new AddressBook().LoadAddressBookToDisplay(cs, db.User).Rows[0][5]);
+            Assert.True(new WebBrowser().SetListFavoritesData(db.User, "http://x.org"));
+            Assert.Equal("http://x.org", new WebBrowser().GetListFavoritesData(db.User).Rows[0][0]);
+            Assert.True(new Template().SaveTemplate("Letter", now, "", new byte[] { 7 }));
+            Assert.Equal(new byte[] { 7 }, File.ReadAllBytes(new Template().GetTemplateDatabase(new Template().GetTemplateCode("Letter"))));
+            Assert.True(new Sense().SetLocation(db.User, "/tmp/in", "DR", db.Drawer, 1));
+            Assert.True(new Sense().IsSensing(db.User));
         }
     }
 }
