@@ -170,6 +170,7 @@ namespace Tests
             versions.SetActiveVersion(file, 1);
             Assert.Equal(1, versions.GetActiveVersion(file));
             Assert.Equal(2, versions.GetAvailableVersions(file).Rows.Count);
+            Assert.Equal(new byte[] { 1 }, File.ReadAllBytes(versions.GetVersionFile(file, 1)));
         }
 
         [Fact]

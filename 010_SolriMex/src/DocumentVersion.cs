@@ -29,7 +29,7 @@ namespace SolriMex
 			{
 				FileName = System.IO.Path.GetFileNameWithoutExtension(DataLayerResult.Rows[0][0].ToString());
 				FileExtension = System.IO.Path.GetExtension (DataLayerResult.Rows[0][0].ToString());
-				System.Data.DataTable IndexProperties = DataBaseActions.CreateFile(Database.Connectionstring,FileCode);
+				System.Data.DataTable IndexProperties = DataBaseActions.CreateVersionFile(Database.Connectionstring,FileCode,VersionNo);
 				if ( IndexProperties.Rows.Count > 0 )
 				{
 					byte[] fileData = (byte [])IndexProperties.Rows[0][0];
