@@ -234,6 +234,15 @@ namespace Tests
             long binder = Convert.ToInt64(explorer.GetCode("BINDER", "Letters", db.Drawer));
             Assert.True(explorer.Rename(binder, "Mail", 2, "clerk", "", "", "Letters"));
             Assert.Equal(binder, Convert.ToInt64(explorer.GetCode("BINDER", "Mail", db.Drawer)));
+            // A folder dropped on the drawer becomes a binder there and keeps its files.
+            Assert.True(explorer.AddFolder("Old", "BNDR", binder, 0, "clerk", true));
+            long folder = Convert.ToInt64(explorer.GetCode("FOLDER", "Old", binder));
+            Assert.True(explorer.AddFiles("old.txt", now, "FLDR", folder, db.User, false));
+            long file = Convert.ToInt64(explorer.GetCode("FILE", "old.txt", folder));
+            var node = new System.Windows.Forms.TreeNode("Old");
+            new System.Windows.Forms.TreeView().Nodes.Add(node);
+            Assert.True(explorer.UpdateDroppedFolder(folder, "Old", db.Drawer, node, "clerk"));
+            Assert.Equal("Main Cabinet\\Archive\\Old\\old.txt", explorer.GetPresentLocation(file));
         }
 
         [Fact]

@@ -1021,10 +1021,10 @@ namespace SolriMex
                     flag = AddBinder(DropFolderName, ParentCode, 0, LogInUser, false);
 
                     long ParentChildCode = Convert.ToInt64(GetCode("BINDER", DropFolderName, ParentCode));
-                    if (HasChild(FolderCode, 3) > 0)
+                    if (new RecycleBin().HasFiles(FolderCode, "FLDR"))
                     {
                         strQuery = "UPDATE \"FILE\" SET PARENTCODE =" + ParentChildCode + " ,PARENTTYPE = 'BNDR' WHERE PARENTCODE ="
-                            + FolderCode;
+                            + FolderCode + " AND PARENTTYPE = 'FLDR'";
                         flag = CommonOperation(Database.Connectionstring, strQuery);
                     }
                     foreach (TreeNode child in trTreeNode.Nodes)
@@ -1097,10 +1097,10 @@ namespace SolriMex
                     flag = AddFolder(DropBinderName, "FLDR", ParentCode, 0, LogInUser, false);
 
                     long ParentChildCode = Convert.ToInt64(GetCode("FOLDER", DropBinderName, ParentCode));
-                    if (HasChild(BinderCode, 3) > 0)
+                    if (new RecycleBin().HasFiles(BinderCode, "BNDR"))
                     {
                         strQuery = "UPDATE \"FILE\" SET PARENTCODE =" + ParentChildCode + " ,PARENTTYPE = 'FLDR' WHERE PARENTCODE ="
-                            + BinderCode;
+                            + BinderCode + " AND PARENTTYPE = 'BNDR'";
                         flag = CommonOperation(Database.Connectionstring, strQuery);
                     }
                     foreach (TreeNode child in trTreeNode.Nodes)
@@ -1212,10 +1212,10 @@ namespace SolriMex
                     flag = AddBinder(DropDrawerName, ParentCode, 0, LogInUser, false);
 
                     long ParentChildCode = Convert.ToInt64(GetCode("BINDER", DropDrawerName, ParentCode));
-                    if (HasChild(DrawerCode, 2) > 0)
+                    if (new RecycleBin().HasFiles(DrawerCode, "DR"))
                     {
                         strQuery = "UPDATE \"FILE\" SET PARENTCODE =" + ParentChildCode + " ,PARENTTYPE = 'BNDR' WHERE PARENTCODE ="
-                            + DrawerCode;
+                            + DrawerCode + " AND PARENTTYPE = 'DR'";
                         flag = CommonOperation(Database.Connectionstring, strQuery);
                     }
                     foreach (TreeNode child in trTreeNode.Nodes)
