@@ -82,6 +82,25 @@ namespace Tests
         }
 
         [Fact]
+        public void ImportStructure_AFolderWithASpaceBecomesADrawerHoldingItsFiles()
+        {
+            string path = TempFile("round.txt", "round");
+            string folder = Path.Combine(Path.GetDirectoryName(path), "Ward A");
+            Directory.CreateDirectory(folder);
+            File.Move(path, Path.Combine(folder, "round.txt"));
+            var cabinet = new System.Windows.Forms.TreeNode("Main Cabinet") { Name = "1" };
+            new System.Windows.Forms.TreeView().Nodes.Add(cabinet);
+            var progress = new ImportingMessanger();
+            progress.OnAddNode += (node, name, code, icon) => node.Nodes.Add(code, name);
+            progress.OnSendMessage += delegate { };
+            progress.OnCheckForAborting += () => false;
+            int failed = 0;
+            Assert.True(new Export().ImportStructure_autobatch(cabinet, folder, "clerk", progress, ref failed));
+            long drawer = Convert.ToInt64(new Explorer().GetCode("DRAWER", "Ward A", 1));
+            Assert.Equal("Main Cabinet\\Ward A\\round.txt", new Explorer().GetPresentLocation(Convert.ToInt64(new Explorer().GetCode("FILE", "round.txt", drawer))));
+        }
+
+        [Fact]
         public void Import_OfAScannedImage_KeepsItsOcrTextPerPage()
         {
             string path = Path.Combine(Path.GetDirectoryName(TempFile("x", "")), "scan.tif");

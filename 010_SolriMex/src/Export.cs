@@ -240,7 +240,7 @@ namespace SolriMex {
 
 				if((nodeType == "DRAWER") || (nodeType == "FOLDER") || (nodeType == "BINDER"))
 				{
-					string nodeCode = explorerLogic.GetCode(nodeType,RemoveSpace(di.Name),Convert.ToInt64(treeNode.Name));
+					string nodeCode = explorerLogic.GetCode(nodeType,di.Name,Convert.ToInt64(treeNode.Name));
             
 					string nodePath = "";
 
