@@ -172,6 +172,9 @@ namespace Tests
             Assert.True(wf.IsPreviousUserbypassed("Review", "clerk"));
             Assert.False(wf.IsNextUserbypassed("Review", "ADMINISTRATOR"));
             Assert.True(wf.isworkflowLate("Review"));
+            Assert.Equal(0, wf.GetActiveWorkflowList("clerk").Rows.Count);
+            Assert.True(wf.UpdateActiveWorkflowStatus("Review"));
+            Assert.Equal(1, wf.GetActiveWorkflowList("clerk").Rows.Count);
             Assert.True(wf.isWorkflowUnderEdit("Review"));
             Assert.True(wf.isAuthorofWorkflow("Review", "clerk"));
             Assert.True(wf.IsEmailNotificatonSent("Review", "clerk"));

@@ -322,7 +322,7 @@ namespace SolriMex
             if (username == "ADMINISTRATOR")
                 query = "SELECT W.WORKFLOWCODE, W.AUTHOR, W.TOTALDAYS, W.TOTALHOURS, W.STARTDATE, W.ENDDATE, W.STATUS, W.SECURITYLEVEL, W.\"PASSWORD\" FROM WORKFLOW W WHERE W.STATUS = 2";
             else
-                query = "SELECT W.WORKFLOWCODE, W.AUTHOR, W.TOTALDAYS, W.TOTALHOURS, W.STARTDATE, W.ENDDATE, W.STATUS, W.SECURITYLEVEL, W.\"PASSWORD\" FROM WORKFLOW W, WORKFLOWTASK WT WHERE W.WORKFLOWCODE = WT.WORKFLOWCODE AND (W.AUTHOR = " + users.GetUserCode(username) + " OR WT.USERCODE = " + users.GetUserCode(username) + ") OR (W.AUTHOR = " + users.GetUserCode(username) + ") AND W.STATUS = 2";
+                query = "SELECT DISTINCT W.WORKFLOWCODE, W.AUTHOR, W.TOTALDAYS, W.TOTALHOURS, W.STARTDATE, W.ENDDATE, W.STATUS, W.SECURITYLEVEL, W.\"PASSWORD\" FROM WORKFLOW W, WORKFLOWTASK WT WHERE (W.WORKFLOWCODE = WT.WORKFLOWCODE AND (W.AUTHOR = " + users.GetUserCode(username) + " OR WT.USERCODE = " + users.GetUserCode(username) + ") OR (W.AUTHOR = " + users.GetUserCode(username) + ")) AND W.STATUS = 2";
             return GetWorkflowValues(Database.Connectionstring, query);
         }
 
