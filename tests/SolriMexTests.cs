@@ -294,6 +294,9 @@ namespace Tests
             Assert.Equal("clerk", new FileOperation().FileLockedBy(file));
             Assert.True(new Restriction().AddExportRestriction(file, "FILE", "x"));
             Assert.True(new Restriction().CheckObjectForExport(file));
+            long open = Import(TempFile("open.txt", "open"));
+            Assert.True(new Restriction().AddExportRestriction(db.Drawer, "DR", "Main Cabinet\\Archive"));
+            Assert.Equal(db.Drawer, new Restriction().IsParentAsRestricted(open, "FL", Restriction.RestictionValue.Restrict_Export.ToString()));
         }
 
         [Fact]

@@ -334,7 +334,7 @@ namespace SolriMex
                                 return value;
                             }
                             else
-                                IsRestricted = false;
+                                IsRestricted = true;
                         }
                         else if (RestrictionString == RestictionValue.Restrict_Export.ToString())
                         {
@@ -345,7 +345,7 @@ namespace SolriMex
                                 return value;
                             }
                             else
-                                IsRestricted = false;
+                                IsRestricted = true;
                         }
                         else if (RestrictionString == RestictionValue.Restrict_AccessObject.ToString())
                         {
