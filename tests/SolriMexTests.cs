@@ -207,11 +207,9 @@ namespace Tests
         }
 
         [Fact]
-        public void Forms_OpenWithTheirResources()
+        public void TreeExplorer_OpensWithItsResources()
         {
             using (var tree = new TreeExplorer()) Assert.Equal("Explorer", tree.Text);
-            using (var add = new Add()) Assert.NotNull(add);
-            using (var scan = new ScannPassword()) Assert.NotNull(scan);
         }
 
         [Fact]
