@@ -21,7 +21,7 @@ namespace IxmeRia
                 conConnectionbd.ConnectionString = ConnectionString;
                 conConnectionbd.Open();
                 FbCommand ComButton = new FbCommand(CommandText, conConnectionbd);
-                ComButton.Parameters.Add("@AssList", FbDbType.Text).Value = AssocationList.Trim().Replace("'", "''");
+                ComButton.Parameters.Add("@AssList", FbDbType.Text).Value = AssocationList.Trim();
                 ComButton.ExecuteNonQuery();
                 Result = true;
             }

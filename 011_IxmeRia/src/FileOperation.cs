@@ -115,7 +115,7 @@ namespace IxmeRia
                 myFbConnection.ConnectionString = Connectionstring;
                 myFbConnection.Open();
                 FbCommand myFbCommand = new FbCommand(SqlQuery, myFbConnection);
-                myFbCommand.Parameters.Add("@Content", FbDbType.Text).Value = FileContent.Trim().Replace("'", "''");
+                myFbCommand.Parameters.Add("@Content", FbDbType.Text).Value = FileContent.Trim();
                 myFbCommand.ExecuteNonQuery();
             }
             catch
@@ -136,7 +136,7 @@ namespace IxmeRia
                 myFbConnection.ConnectionString = Connectionstring;
                 myFbConnection.Open();
                 FbCommand myFbCommand = new FbCommand(SqlQuery, myFbConnection);
-                myFbCommand.Parameters.Add("@Content", FbDbType.Text).Value = FileContent.Trim().Replace("'", "''");
+                myFbCommand.Parameters.Add("@Content", FbDbType.Text).Value = FileContent.Trim();
                 myFbCommand.ExecuteNonQuery();
             }
             catch
