@@ -847,13 +847,13 @@ namespace JalleVel
 
 				if(parentName == "FOLDER")
 				{
-					Query = "UPDATE FOLDER SET PARENTCODE = "+ParentCode+" , PARENTTYPE = '"+objType+"' WHERE FOLDERCODE ="+SelectedObjectCode;
+					Query = "UPDATE FOLDER SET PARENTCODE = "+ParentCode+" , PARENTTYPE = '"+GetParentType(DroppedObjectLevel)+"' WHERE FOLDERCODE ="+SelectedObjectCode;
 
 					result=CommonOperation(Connectionstring,Query);
 				}
 				else if(parentName == "FILE")
 				{
-					Query = "UPDATE \"FILE\" SET PARENTCODE = "+ParentCode+" , PARENTTYPE = '"+objType+"' WHERE FILECODE ="+SelectedObjectCode;
+					Query = "UPDATE \"FILE\" SET PARENTCODE = "+ParentCode+" , PARENTTYPE = '"+GetParentType(DroppedObjectLevel)+"' WHERE FILECODE ="+SelectedObjectCode;
 
 					result=CommonOperation(Database.Connectionstring,Query);
 				}
@@ -1060,10 +1060,11 @@ namespace JalleVel
 			{
 				if(dt.Rows[i][0].ToString().StartsWith(Path.GetFileName(sFileName)))
 				{
+					Count++;
 					int nIndex = Path.GetFileName(dt.Rows[i][0].ToString()).LastIndexOf('.');
-					if(nIndex > 0)
+					if(nIndex > 2)
 					{
-						string s = Path.GetFileName(sFileName).Substring(nIndex-3,nIndex);
+						string s = Path.GetFileName(dt.Rows[i][0].ToString()).Substring(nIndex-3,3);
 					}
 				}
 			}

@@ -284,6 +284,7 @@ namespace JalleVel
             DataTable dt = null;
             Explorer exObj = new Explorer(connectionstring);
             blnUpdateAllAsCheckedOut = Set_CheckedOut(ObjectLevel, true, ObjectCode, UserCode);
+            FilesToCheckOut(ObjectCode, UserCode);
             if (ObjectLevel + 1 == 2)
             {
                 dt = exObj.LoadBinder(ObjectCode);
@@ -297,9 +298,10 @@ namespace JalleVel
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
                     Set_CheckedOut(ObjectLevel + 1, true, Convert.ToInt64(dt.Rows[i][0]), UserCode);
-                    FilesToCheckOut(Convert.ToInt64(dt.Rows[i][0]), UserCode);
                     if (exObj.HasChild(Convert.ToInt64(dt.Rows[i][0]), ObjectLevel + 1) > 0)
                         UpdateAllAsCheckedOut(Convert.ToInt64(dt.Rows[i][0]), ObjectLevel + 1, UserCode);
+                    else
+                        FilesToCheckOut(Convert.ToInt64(dt.Rows[i][0]), UserCode);
                 }
             }
             return blnUpdateAllAsCheckedOut;

@@ -210,7 +210,8 @@ namespace JalleVel
         }
         public long GetFaxNo(string UserName)
         {
-            long nFaxNo = Convert.ToInt64(Sql.Value(Connectionstring, "SELECT FAXNO FROM USERMASTER WHERE USERLOGINNAME = @p0", UserName));
+            long nFaxNo = 0;
+            long.TryParse(Convert.ToString(Sql.Value(Connectionstring, "SELECT FAXNO FROM USERMASTER WHERE USERLOGINNAME = @p0", UserName)), out nFaxNo);
             return nFaxNo;
         }
         public bool AddUser(string UserName, string password, string FirstName, string MiddleName, string LastName, string contactno, string FaxNo, string LastLogin, int LoginCount, string CreationDate, string RightsCode, long GroupCode, int AccessLevel, string SMTPServerUserName, string SMTPServerPassword, string SMTPServerAddress, int SMTPPort, string EMail, string JobTitle, string Notes, int SSL,string City,string State,string Country,string ZIPCode)
