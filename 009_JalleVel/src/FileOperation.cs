@@ -444,7 +444,7 @@ namespace JalleVel
 				oTextFilter = null;
 				if (ContentinPath == "")
 				{
-					if (Path.GetExtension(FilePath).Substring(1).ToUpper() == "PDF" && ContentinPath == "")
+					if (Path.GetExtension(FilePath).ToUpper() == ".PDF" && ContentinPath == "")
 					{
 						try
 						{								
@@ -483,7 +483,7 @@ namespace JalleVel
 					oTextFilter.Dispose();
 					oTextFilter = null;
 				}
-				if (Path.GetExtension(FilePath).Substring(1).ToUpper() == "PDF" && ContentinPath == "")
+				if (Path.GetExtension(FilePath).ToUpper() == ".PDF" && ContentinPath == "")
 				{
 					try
 					{								
@@ -522,6 +522,7 @@ namespace JalleVel
 		public bool RestoreFileFromColdstorage(long FileCode)
 		{
 			string Query = "UPDATE \"FILE\" SET TOCOLDSTORAGE = 0 WHERE FILECODE =" + FileCode;
+			Sql.Execute(ConnectionString, "DELETE FROM COLDSTORAGE WHERE FILECODE = @p0 OR OBJECTCODE = @p0", FileCode);
 			return UpdateFileInformation(ConnectionString, Query);
 		}
 		public bool RenameFileName(long FileCode, string FileName)

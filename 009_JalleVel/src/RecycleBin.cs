@@ -197,7 +197,7 @@ namespace JalleVel
             bool result=false;
             string strSqlQuery ="" ;
             IxmeRia.Explorer explorer_obj = new IxmeRia.Explorer();
-            if (ObjectType == "FL")
+            if (ObjectType == "FILE")
                  strSqlQuery = "UPDATE \"FILE\" SET DELETED = 1, PLACINGUSER = " + UserCode + " WHERE FILECODE =" + ObjectCode + "";
             else if (ObjectType == "DR")
                 strSqlQuery = "UPDATE DRAWER SET DELETED = 1, PLACINGUSER = " + UserCode + " WHERE DRAWERCODE =" + ObjectCode + "";
@@ -207,7 +207,8 @@ namespace JalleVel
                 strSqlQuery = "UPDATE FOLDER SET DELETED = 1, PLACINGUSER = " + UserCode + " WHERE FOLDERCODE =" + ObjectCode + "";
             if (explorer_obj.CommonOperation(Connectionstring, strSqlQuery))
             {
-                result = true; ;
+                Sql.Execute(Connectionstring, "DELETE FROM COLDSTORAGE WHERE FILECODE = @p0 OR OBJECTCODE = @p0", ObjectCode);
+                result = UpdateDeleteInfo(ObjectCode, 0, 0, UserCode, ObjectType, path);
             }
             return result;
         }
@@ -220,15 +221,23 @@ namespace JalleVel
         
         public bool RestoreFromRecycleBin(long FileCode, int ToGlobalRecycle, int Scanned)
         {
-            DataTable dtDeleted = new DataTable();
+            DataTable dtDeleted = Sql.Select(Connectionstring, "SELECT DELETEDOBJECTTYPE FROM DELETEINFO WHERE DELETEDOBJECTCODE = @p0 AND DELETEDTOGLOBAL = @p1 AND SCANNED = @p2", FileCode, ToGlobalRecycle, Scanned);
             string strSqlQuery = "DELETE FROM DELETEINFO WHERE DELETEDOBJECTCODE = " + FileCode + " AND DELETEDTOGLOBAL = " + ToGlobalRecycle + " AND DELETEINFO.SCANNED = " + Scanned;
-            return CommonOperation(Connectionstring, strSqlQuery);
+            bool result = dtDeleted.Rows.Count > 0 && CommonOperation(Connectionstring, strSqlQuery);
+            //A drawer, binder or folder comes back with all that its deletion (DELETE_OBJECT) marked deleted under it
+            if (result)
+            {
+                foreach (string Table in new string[] { "DRAWER", "BINDER", "FOLDER" })
+                    Sql.Execute(Connectionstring, "UPDATE " + Table + " SET DELETED = 0 WHERE " + Table + "CODE IN (SELECT OBJCODE FROM DESCENDANTS(@p0, @p1))", FileCode, dtDeleted.Rows[0][0]);
+                Sql.Execute(Connectionstring, "UPDATE \"FILE\" SET DELETED = 0, PLACINGUSER = 0 WHERE FILECODE IN (SELECT FILECODE FROM FILES_UNDER(@p0, @p1)) AND FILECODE NOT IN (SELECT DELETEDOBJECTCODE FROM DELETEINFO)", FileCode, dtDeleted.Rows[0][0]);
+            }
+            return result;
         }
 
         public void RestoreFromGlobalRecycleBin(string FileCode)
         {
-            RestoreFromRecycleBin(Convert.ToInt64(FileCode), 1, 0);
-            UpdateFiles(Convert.ToInt64(FileCode));
+            if (RestoreFromRecycleBin(Convert.ToInt64(FileCode), 1, 0))
+                UpdateFiles(Convert.ToInt64(FileCode));
         }
         public string GetParentName(string ParentType)
         {
