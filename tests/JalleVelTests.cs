@@ -324,5 +324,109 @@ namespace Tests
             config.SaveInboxConfig(User, 0);
             Assert.False(config.GetInboxConfig(User));
         }
+
+        [Fact]
+        public void Tree_LoadsWithAFolderUnderTheFirstBinder()
+        {
+            long drawer = Drawer("Shelf");
+            Assert.True(Ex.AddBinder("Box", drawer, 0, Now, "tester", true));
+            Assert.True(Ex.AddFolder("Sleeve", "BNDR", Ex.GetObjectCode("DR", drawer, "Box"), 0, Now, "tester", true));
+            var tree = new TreeView();
+            new Tree(Cs).LoadTree(tree, new ImageList());
+            Assert.Equal("Sleeve", tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "Shelf").Nodes[0].Nodes[0].Text);
+        }
+
+        [Fact]
+        public void Structure_DroppedFolderTakesTheTargetsTypeAndFilesAreCountedByName()
+        {
+            long drawer = Drawer("Racks");
+            Assert.True(Ex.AddBinder("R1", drawer, 0, Now, "tester", true));
+            Assert.True(Ex.AddBinder("R2", drawer, 0, Now, "tester", true));
+            long r1 = Ex.GetObjectCode("DR", drawer, "R1"), r2 = Ex.GetObjectCode("DR", drawer, "R2");
+            Assert.True(Ex.AddFolder("Tray", "BNDR", r1, 0, Now, "tester", true));
+            long tray = Ex.GetObjectCode("BNDR", r1, "Tray");
+            Assert.True(Ex.AddFiles("scan 1.tif", Now, "FLDR", tray, User, false));
+            Assert.True(Ex.AddFiles("scan 2.tif", Now, "FLDR", tray, User, false));
+            Assert.True(Ex.UpdateDroppedObject(r2, tray, "Tray", 2, 3));
+            Assert.EndsWith("\\Racks\\R2\\Tray\\scan 1.tif", Ex.GetPresentLocation(Ex.GetFileCodefromLocation("FLDR", tray, "scan 1.tif")));
+            Assert.Equal(2, Ex.GetFileCount(tray, "scan", "FLDR"));
+        }
+
+        [Fact]
+        public void RecycleBin_DrawerComesBackWhole_FilesLeaveOnlyTheBinTheyAreIn()
+        {
+            long drawer;
+            long file = StoredFile("Crate", out drawer, "crate.txt");
+            Assert.True(Ex.AddBinder("Lid", drawer, 0, Now, "tester", true));
+            var bin = new RecycleBin(Cs);
+            Assert.True(bin.DeleteObject(drawer, 0, User, "DR", "Crate"));
+            Assert.True(bin.RestoreFromRecycleBin(drawer, 0, 0));
+            Assert.Contains(Ex.LoadDrawer(Cabinet).Rows.Cast<System.Data.DataRow>(), r => r[1].ToString() == "Crate");
+            Assert.Equal("Lid", Ex.LoadBinder(drawer).Rows[0][1]);
+            Assert.EndsWith("\\Crate\\crate.txt", Ex.GetPresentLocation(file));
+            Assert.True(bin.FilesToRecycleBin(file, User, "Crate"));
+            bin.RestoreFromGlobalRecycleBin(file.ToString()); // it is in the user's bin only
+            Assert.StartsWith("RECYCLEBIN", Ex.GetPresentLocation(file));
+            Assert.True(bin.DeleteFromRecycleBin(file, 1));
+            Assert.Equal(1, new JalleVel.FileOperation(Cs).DeleteObject("FL", file));
+            Assert.False(bin.isFileinGlobalRecycleBin(file));
+        }
+
+        [Fact]
+        public void ColdStorage_ListsItsOwnItems_RestoredOrDeletedOnesLeaveIt()
+        {
+            long drawer;
+            long kept = StoredFile("Vault", out drawer, "kept.txt");
+            Assert.True(Ex.AddFiles("gone.txt", Now, "DR", drawer, User, false));
+            long gone = Ex.GetFileCodefromLocation("DR", drawer, "gone.txt");
+            foreach (long f in new[] { kept, gone }) // as the cold-storage move leaves them
+            {
+                Assert.True(Ex.CommonOperation(Cs, "UPDATE \"FILE\" SET TOCOLDSTORAGE = 1 WHERE FILECODE = " + f));
+                Assert.True(Ex.CommonOperation(Cs, "INSERT INTO COLDSTORAGE (OBJECTCODE, OBJECTTYPE, FILECODE, PLACINGUSER) VALUES (" + f + ", 'FILE', " + f + ", " + User + ")"));
+            }
+            var row = Ex.ObjectsForColdStorage(User).Rows.Cast<System.Data.DataRow>().Single(r => Convert.ToInt64(r[0]) == kept);
+            Assert.Equal("|||kept.txt", row[2] + "|" + row[3] + "|" + row[4] + "|" + row[5].ToString().Split('|')[0]);
+            Assert.True(new JalleVel.FileOperation(Cs).RestoreFileFromColdstorage(kept));
+            var bin = new RecycleBin(Cs);
+            Assert.True(bin.DeleteFromColdStorage(gone, "FILE", User, "COLDSTORAGE\\gone.txt", "gone.txt"));
+            Assert.Empty(Ex.ObjectsForColdStorage(User).Rows);
+            Assert.Contains(bin.GET_DELETED_DETAILS(User).Rows.Cast<System.Data.DataRow>(), r => Convert.ToInt64(r[0]) == gone);
+        }
+
+        [Fact]
+        public void Inbox_CheckingOutADrawerTakesItsOwnFilesOnce()
+        {
+            long drawer;
+            long file = StoredFile("Desk", out drawer, "desk.txt");
+            Assert.True(Ex.AddBinder("Pad", drawer, 0, Now, "tester", true));
+            long pad = Ex.GetObjectCode("DR", drawer, "Pad");
+            Assert.True(Ex.AddFolder("Leaf", "BNDR", pad, 0, Now, "tester", true));
+            Assert.True(Ex.AddFiles("pad.txt", Now, "BNDR", pad, User, false));
+            var inbox = new UserInbox(Cs);
+            Assert.True(inbox.UpdateAllAsCheckedOut(drawer, 1, User));
+            Assert.True(inbox.IsCheckedOutFile(file));
+            Assert.Equal(1, Convert.ToInt32(Sql.Value(Cs, "SELECT COUNT(*) FROM USERTASKBOX WHERE FILECODE = @p0", Ex.GetFileCodefromLocation("BNDR", pad, "pad.txt"))));
+            Assert.True(inbox.UpdateAllAsCheckedIn(drawer, 1, User));
+            Assert.False(inbox.IsCheckedOutFile(file));
+        }
+
+        [Fact]
+        public void Users_FaxNumberOnlyWhenNumeric_SearchFindsTheSeededAdministrator()
+        {
+            var users = new Users(Cs);
+            Assert.True(users.AddUser("faxless", "pw", "Fay", "", "Less", "", "555-0199", Now, 0, Now, "", new Groups().GetGroupCode("Staff"), 1, "", "", "", 25, "", "", "", 0, "", "", "", ""));
+            Assert.Equal(0, users.GetFaxNo("faxless"));
+            Assert.Equal(0, users.GetFaxNo("ADMINISTRATOR")); // no fax number stored
+            Assert.Equal("ADMINISTRATOR", users.SearchUser(0, "ADMIN*", "", "", "", "", 0, -1).Rows[0][0]);
+        }
+
+        [Fact]
+        public void Content_FileWithoutExtensionIsIndexed()
+        {
+            long drawer;
+            long file = StoredFile("Plain", out drawer, "README");
+            new JalleVel.FileOperation(Cs).SaveUpdateFileContent(Path.Combine(Path.GetTempPath(), "README"), file, true);
+            Assert.Equal(1, Convert.ToInt32(Sql.Value(Cs, "SELECT COUNT(*) FROM FILE_CONTENT WHERE FILECODE = @p0", file)));
+        }
     }
 }
