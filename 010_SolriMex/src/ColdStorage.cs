@@ -152,10 +152,8 @@ namespace SolriMex
 					{
 						string res = objExplorerExp.GetFileName(Convert.ToInt64(objDataTable.Rows[i][0]));
 						CheckDuplication(Convert.ToInt64(objDataTable.Rows[i][0]), ref res);
-						{
-							if(objRestore.RestoreStoragedFiles(Convert.ToInt64(objDataTable.Rows[i][0])))
-								objMessenger.SetAlerts(objUsers.GetUserCode("ADMINISTRATOR"),"RESTORE COLD STORAGE'S EXPIRED DOCUMENTS : "+res,0,objGeneralUtility.GetDateTimeAsString());
-						}
+						if(objRestore.RestoreStoragedFiles(Convert.ToInt64(objDataTable.Rows[i][0])))
+							objMessenger.SetAlerts(objUsers.GetUserCode("ADMINISTRATOR"),"RESTORE COLD STORAGE'S EXPIRED DOCUMENTS : "+res,0,objGeneralUtility.GetDateTimeAsString());
 					}
 				}
 
