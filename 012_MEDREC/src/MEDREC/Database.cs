@@ -11,35 +11,44 @@ namespace MEDREC
     {
         public DataTable getData(string sql, string conn, params object[] values)
         {
+            DataTable table = null;
             try
             {
-                return JalleVel.Sql.Select(conn, sql, values);
+                table = JalleVel.Sql.Select(conn, sql, values);
             }
             catch (Exception ex)
             {
                 ErrorLogger.addNewLogEntry("MEDREC", "Database", "getData", ex.Message);
-                return null;
+                table = null;
             }
+            return table;
         }
 
         public bool UpdateDatabase(string sql, string conn, params object[] values)
         {
+            bool updated = false;
             try
             {
                 JalleVel.Sql.Execute(conn, sql, values);
-                return true;
+                updated = true;
             }
             catch (Exception ex)
             {
                 ErrorLogger.addNewLogEntry("MEDREC", "Database", "UpdateDatabase", ex.Message);
-                return false;
+                updated = false;
             }
+            return updated;
         }
 
         public string Get_FileName(long fileCode, string conn)
         {
+            string fileName = "";
             DataTable table = getData("SELECT FILENAME FROM \"FILE\" WHERE FILECODE=@p0", conn, fileCode);
-            return (table != null && table.Rows.Count > 0) ? table.Rows[0][0].ToString() : "";
+            if (table != null && table.Rows.Count > 0)
+            {
+                fileName = table.Rows[0][0].ToString();
+            }
+            return fileName;
         }
     }
 }

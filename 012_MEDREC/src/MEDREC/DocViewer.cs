@@ -23,18 +23,37 @@ namespace MEDREC
         private readonly UserContext session;
         private readonly long documentID;
         private string documentFile = "";
-        private readonly OfficeViewerControl.StandInViewer viewerControl = new OfficeViewerControl.StandInViewer { Dock = DockStyle.Fill };
-        private readonly AxOfficeViewer.AxOfficeViewer viewer = new AxOfficeViewer.AxOfficeViewer();
+        private OfficeViewerControl.StandInViewer viewerControl;
+        private AxOfficeViewer.AxOfficeViewer viewer;
 
         public DocViewer(string title, UserContext session, long documentID)
         {
+            InitializeComponent();
             this.session = session;
             this.documentID = documentID;
             Text = title;
-            ClientSize = new System.Drawing.Size(800, 600);
-            Controls.Add(viewerControl);
             viewer.Attach(viewerControl);
-            Load += (sender, e) => OpenDocument();
+        }
+
+        private void InitializeComponent()
+        {
+            this.viewerControl = new OfficeViewerControl.StandInViewer();
+            this.viewer = new AxOfficeViewer.AxOfficeViewer();
+            // 
+            // viewerControl
+            // 
+            this.viewerControl.Dock = System.Windows.Forms.DockStyle.Fill;
+            // 
+            // DocViewer
+            // 
+            this.ClientSize = new System.Drawing.Size(800, 600);
+            this.Controls.Add(this.viewerControl);
+            this.Load += new System.EventHandler(this.DocViewer_Load);
+        }
+
+        private void DocViewer_Load(object sender, EventArgs e)
+        {
+            OpenDocument();
         }
 
         private void OpenDocument()
