@@ -12,9 +12,17 @@ namespace JalleVel
 		public static DataTable Select(string ConnectionString, string Query, params object[] Values)
 		{
 			DataTable Result = new DataTable();
-			using (FbConnection Connection = new FbConnection(ConnectionString))
-			using (FbDataAdapter Adapter = new FbDataAdapter(Command(Connection, Query, Values)))
+			FbConnection Connection = new FbConnection();
+			Connection.ConnectionString = ConnectionString;
+			try
+			{
+				FbDataAdapter Adapter = new FbDataAdapter(Command(Connection, Query, Values));
 				Adapter.Fill(Result);
+			}
+			finally
+			{
+				Connection.Close();
+			}
 			return Result;
 		}
 
@@ -26,18 +34,28 @@ namespace JalleVel
 
 		public static int Execute(string ConnectionString, string Query, params object[] Values)
 		{
-			using (FbConnection Connection = new FbConnection(ConnectionString))
+			int Rows = 0;
+			FbConnection Connection = new FbConnection();
+			Connection.ConnectionString = ConnectionString;
+			try
 			{
 				Connection.Open();
-				return Command(Connection, Query, Values).ExecuteNonQuery();
+				Rows = Command(Connection, Query, Values).ExecuteNonQuery();
 			}
+			finally
+			{
+				Connection.Close();
+			}
+			return Rows;
 		}
 
 		static FbCommand Command(FbConnection Connection, string Query, object[] Values)
 		{
 			FbCommand Command = new FbCommand(Query, Connection);
 			for (int i = 0; i < Values.Length; i++)
+			{
 				Command.Parameters.AddWithValue("@p" + i, Values[i] ?? DBNull.Value);
+			}
 			return Command;
 		}
 	}
