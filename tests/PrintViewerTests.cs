@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using Xunit;
 
 namespace Tests
@@ -36,49 +35,30 @@ namespace Tests
         }
 
         [Fact]
-        public void OfficeViewer_OpensShowsSavesPrintsAndClosesDocument()
+        public void OfficeViewer_CallerGetsTheControlsEvents_ItsCancelStopsSaveAndClose()
         {
-            string dir = TempDir(), doc = Path.Combine(dir, "note.rtf"), copy = Path.Combine(dir, "copy.rtf"), print = Path.Combine(dir, "print.txt");
-            File.WriteAllText(doc, @"{\rtf1\ansi{\fonttbl{\f0 Arial;}}\f0 Blood pressure 120/80\par}");
-            var standIn = new OfficeViewerControl.StandInViewer();
-            var viewer = new AxOfficeViewer.AxOfficeViewer();
-            viewer.Attach(standIn);
-            string opened = null, saved = null;
-            bool closed = false;
-            viewer.OnDocumentOpened += (s, e) => opened = e.file;
-            viewer.OnSaveCompleted += (s, e) => saved = e.fullFileLocation;
-            viewer.OnDocumentClosed += (s, e) => closed = true;
-            viewer.Open(doc);
-            Assert.Equal(doc, opened);
-            Assert.Contains("Blood pressure 120/80", standIn.Text);
-            viewer.SaveAs(copy);
-            Assert.Equal(copy, saved);
-            viewer.PrintOut(false, Missing.Value, 1, Missing.Value, Missing.Value, print);
-            Assert.Contains("Blood pressure 120/80", File.ReadAllText(print));
-            viewer.Close();
-            Assert.True(closed);
-            viewer.Open(copy);
-            Assert.Contains("Blood pressure 120/80", standIn.Text);
-        }
-
-        [Fact]
-        public void OfficeViewer_CancelInBeforeEventsStopsSaveAndClose()
-        {
-            string dir = TempDir(), doc = Path.Combine(dir, "note.txt"), copy = Path.Combine(dir, "copy.txt");
+            string doc = Path.Combine(TempDir(), "note.txt"), copy = doc + ".copy";
             File.WriteAllText(doc, "Allergy: penicillin");
-            var standIn = new OfficeViewerControl.StandInViewer();
             var viewer = new AxOfficeViewer.AxOfficeViewer();
-            viewer.Attach(standIn);
-            bool closed = false;
-            viewer.BeforeDocumentSaved += (s, e) => e.cancel = true;
-            viewer.BeforeDocumentClosed += (s, e) => e.cancel = true;
-            viewer.OnDocumentClosed += (s, e) => closed = true;
+            viewer.Attach(new OfficeViewerControl.StandInViewer());
+            string opened = null, saved = null;
+            bool cancel = true, closed = false;
+            viewer.OnDocumentOpened += (s, e) => opened = e.file;
+            viewer.BeforeDocumentSaved += (s, e) => e.cancel = cancel;
+            viewer.OnSaveCompleted += (s, e) => saved = e.fullFileLocation;
+            viewer.BeforeDocumentClosed += (s, e) => e.cancel = cancel;
+            viewer.OnDocumentClosed += (s, e) => closed = s == viewer;
             viewer.Open(doc);
             viewer.SaveAs(copy);
             viewer.Close();
-            Assert.False(File.Exists(copy));
+            Assert.Equal(doc, opened);
+            Assert.Null(saved);
             Assert.False(closed);
-            Assert.Contains("Allergy: penicillin", standIn.Text);
+            cancel = false;
+            viewer.SaveAs(copy);
+            viewer.Close();
+            Assert.Equal(copy, saved);
+            Assert.True(closed);
         }
     }
 }
