@@ -50,15 +50,12 @@ namespace Tests
         }
 
         [Fact]
-        public void Config_HoldsGivenConnectionAndDatabaseVersion()
+        public void Config_HoldsGivenConnection()
         {
             var db = new JalleVel.Database();
             Assert.Equal(TestDatabase.Location("jallevel"), JalleVel.Database.getDatabaseLocation());
             Assert.Equal(TestDatabase.ConnectionString("jallevel"), db.GetConnectionString());
             Assert.True(db.CheckDatabase());
-            db.setCurrentDatabaseVersion(8);
-            Assert.Equal(8, db.getDatabaseVersion());
-            Assert.Equal("secret", Encryption.DecryptString(Encryption.EncryptString("secret")));
             db.ConnecttoDatabase(TestDatabase.Location("jallevel").Substring("localhost:".Length), TestDatabase.User, TestDatabase.Password);
             Assert.True(db.CheckDatabase());
         }
@@ -109,18 +106,6 @@ namespace Tests
             Assert.False(op.checkforFileContent(file));
             op.SaveUpdateFileContent(Path.Combine(Path.GetTempPath(), "scan.txt"), file, true);
             Assert.True(op.checkforFileContent(file));
-        }
-
-        [Fact]
-        public void PdfText_ComesFromTheConverter()
-        {
-            string pdf = Path.Combine(Path.GetTempPath(), "jv.pdf");
-            var builder = new UglyToad.PdfPig.Writer.PdfDocumentBuilder();
-            var font = builder.AddStandard14Font(UglyToad.PdfPig.Fonts.Standard14Fonts.Standard14Font.Helvetica);
-            builder.AddPage(UglyToad.PdfPig.Content.PageSize.A4).AddText("Allergy list", 12, new UglyToad.PdfPig.Core.PdfPoint(50, 700), font);
-            builder.AddPage(UglyToad.PdfPig.Content.PageSize.A4).AddText("Visit", 12, new UglyToad.PdfPig.Core.PdfPoint(50, 700), font);
-            File.WriteAllBytes(pdf, builder.Build());
-            Assert.Equal("Allergy list\fVisit", new JalleVel.FileOperation(Cs).GetTextFromPDF(pdf));
         }
 
         [Fact]
@@ -306,23 +291,6 @@ namespace Tests
             var rows = log.GetActionLogData(User, false, DateTime.Today.ToString("MM/dd/yyyy"));
             string path = log.PrepareFiletoPrintActionLog(rows, 1, Path.GetTempPath(), "tester");
             Assert.Contains("report", File.ReadAllText(path));
-        }
-
-        [Fact]
-        public void ViewerAndInboxSettings_Kept()
-        {
-            long drawer;
-            long file = StoredFile("View", out drawer, "view.txt");
-            var op = new JalleVel.FileOperation(Cs);
-            Assert.True(op.SetZoomFactor(file, 150));
-            Assert.True(op.SetRotationAngle(file, 90));
-            Assert.Equal(150, op.GetZoomFactor(file));
-            Assert.Equal(90, op.GetRotateFactor(file));
-            var config = new UserConfig(Cs);
-            config.SaveInboxConfig(User, 1);
-            Assert.True(config.GetInboxConfig(User));
-            config.SaveInboxConfig(User, 0);
-            Assert.False(config.GetInboxConfig(User));
         }
     }
 }

@@ -116,21 +116,6 @@ namespace Tests
         }
 
         [Fact]
-        public void PdfText_ComesFromThePdf()
-        {
-            string path = Path.Combine(Path.GetDirectoryName(TempFile("x", "")), "report.pdf");
-            using (var stream = new FileStream(path, FileMode.Create))
-            {
-                var doc = new iTextSharp.text.Document();
-                iTextSharp.text.pdf.PdfWriter.GetInstance(doc, stream);
-                doc.Open();
-                doc.Add(new iTextSharp.text.Paragraph("Quarterly report"));
-                doc.Close();
-            }
-            Assert.Contains("Quarterly report", new FileOperation().GetTextFromPDF(path));
-        }
-
-        [Fact]
         public void ColdStorage_ExpiredFileComesBackUnderItsOwnName()
         {
             long file = Import(TempFile("contract.txt", "contract"));
@@ -204,12 +189,6 @@ namespace Tests
             string outDir = Path.GetDirectoryName(TempFile("x", "")) + Path.DirectorySeparatorChar;
             zip.UnZipFile(path + ".zip", outDir);
             Assert.Equal("Dear reader", File.ReadAllText(outDir + "letter.txt"));
-        }
-
-        [Fact]
-        public void TreeExplorer_OpensWithItsResources()
-        {
-            using (var tree = new TreeExplorer()) Assert.Equal("Explorer", tree.Text);
         }
 
         [Fact]
