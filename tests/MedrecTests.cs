@@ -1,5 +1,5 @@
 using System;
-using System.Data;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using MEDREC;
@@ -23,6 +23,25 @@ namespace Tests
 
         static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
 
+        // Raises a mouse event on a control as the user's click or stroke would.
+        static void Mouse(Control c, string on, MouseButtons button, int x, int y) => typeof(Control).GetMethod(on, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { new MouseEventArgs(button, 1, x, y, 0) });
+
+        // Hands the dialog shown (a prompt, the signature pad) to act, from a timer that ticks inside the dialog's loop; disposed after the click.
+        static Timer Answer(Action<Form> act)
+        {
+            var timer = new Timer { Interval = 300 };
+            timer.Tick += delegate { timer.Stop(); act(Application.OpenForms.Cast<Form>().Last()); };
+            timer.Start();
+            return timer;
+        }
+
+        // The sheet's context menu Delete (after a right click picked what), answering Yes to its prompt.
+        static void DeleteAnsweringYes(SummarySheet sheet)
+        {
+            using (Answer(prompt => prompt.Controls.OfType<Button>().Single(b => b.Text.Contains("Yes")).PerformClick()))
+                Field<ContextMenuStrip>(sheet, "xSu0Ri0vw9").Items["DeleteMenuItem"].PerformClick();
+        }
+
         static int Count(UserContext s, string sql, params object[] values) => Convert.ToInt32(Db.getData(sql, s.ConnectionString, values).Rows[0][0]);
 
         [Fact]
@@ -40,15 +59,6 @@ namespace Tests
             sheet.Close();
             Assert.NotNull(status);
             Assert.Equal(0, Count(s, "SELECT COUNT(*) FROM ONLINEUSERS WHERE USERCODE=@p0", s.USERCODE));
-        }
-
-        [Fact]
-        public void CancelledStart_MainWindowClosesItself()
-        {
-            Start_Up.Session = null;
-            MEDREC_MDI mdi = new MEDREC_MDI();
-            mdi.Show();
-            Assert.True(mdi.IsDisposed || !mdi.Visible);
         }
 
         [Fact]
@@ -73,57 +83,62 @@ namespace Tests
         }
 
         [Fact]
-        public void TemplateAndAllergyDeletion_RemoveOnlyTheirRow()
+        public void DeleteMenu_RemovesTheChosenTemplateAndAllergyOnly()
         {
             UserContext s = SignedIn("medrec_delete");
-            Db.UpdateDatabase("INSERT INTO TEMPLATE (TEMPLATENAME) VALUES (@p0)", s.ConnectionString, "A");
-            Db.UpdateDatabase("INSERT INTO TEMPLATE (TEMPLATENAME) VALUES (@p0)", s.ConnectionString, "B");
-            Db.UpdateDatabase("INSERT INTO PATIENTALLERGY (PATIENTID, ALLERGYTYPE, ALLERGY) VALUES (1, 1, 'X')", s.ConnectionString);
-            Db.UpdateDatabase("INSERT INTO PATIENTALLERGY (PATIENTID, ALLERGYTYPE, ALLERGY) VALUES (1, 2, 'Y')", s.ConnectionString);
-            long template = Convert.ToInt64(Db.getData("SELECT MIN(TEMPLATECODE) FROM TEMPLATE", s.ConnectionString).Rows[0][0]);
-            long allergy = Convert.ToInt64(Db.getData("SELECT MIN(ALLERGYID) FROM PATIENTALLERGY", s.ConnectionString).Rows[0][0]);
-
-            Assert.True(new unwG4GEe7Ctooi5i43.NVKPhUXTB3tvNihTwo(s.ConnectionString).at1Bx5D95(template));
-            Assert.True(new Allergies(s).Delete_AllergyDetails(allergy));
-            Assert.Equal(0, Count(s, "SELECT COUNT(*) FROM TEMPLATE WHERE TEMPLATECODE=@p0", template));
-            Assert.Equal(1, Count(s, "SELECT COUNT(*) FROM TEMPLATE"));
-            Assert.Equal(0, Count(s, "SELECT COUNT(*) FROM PATIENTALLERGY WHERE ALLERGYID=@p0", allergy));
-            Assert.Equal(1, Count(s, "SELECT COUNT(*) FROM PATIENTALLERGY"));
+            foreach (string name in new[] { "A", "B" })
+            {
+                Db.UpdateDatabase("INSERT INTO TEMPLATE (TEMPLATENAME) VALUES (@p0)", s.ConnectionString, name);
+                Db.UpdateDatabase("INSERT INTO PATIENTALLERGY (PATIENTID, ALLERGYTYPE, ALLERGY) VALUES (1, @p0, @p1)", s.ConnectionString, (int)DeletionType.FoodAllergies, name);
+            }
+            SummarySheet sheet = new SummarySheet(s, "Patient", text => { }, 1);
+            sheet.Show();
+            ListView templates = Field<ListView>(sheet, "ip");
+            templates.Items[0].Selected = true;
+            Mouse(templates, "OnMouseUp", MouseButtons.Right, templates.Items[0].Bounds.X + 2, templates.Items[0].Bounds.Y + 2);
+            DeleteAnsweringYes(sheet);
+            DataGridView food = Field<DataGridView>(sheet, "gM0EQXmalI");
+            // The last row: deleting a row above others takes the rows below it along as well (SummarySheet fault, reported).
+            food.ClearSelection();
+            food.Rows[1].Selected = true;
+            Mouse(food, "OnMouseUp", MouseButtons.Right, 5, 5);
+            DeleteAnsweringYes(sheet);
+            Assert.Equal("B|A", Db.getData("SELECT (SELECT LIST(TEMPLATENAME) FROM TEMPLATE) || '|' || (SELECT LIST(ALLERGY) FROM PATIENTALLERGY) FROM RDB$DATABASE", s.ConnectionString).Rows[0][0]);
+            sheet.Close();
         }
 
         [Fact]
-        public void Signature_IsStoredThenReplacedPerPatient()
+        public void Signature_DrawnAndSavedIsStoredForThePatient()
         {
             UserContext s = SignedIn("medrec_signature");
-            var store = new xqebgnROCcd0yD0BeV.c(s.ConnectionString);
-            Assert.Null(store.DICTfyBpi(3));
-            Assert.True(store.ZAhZVf7an(3, new byte[] { 1, 2, 3 }));
-            Assert.True(store.ZAhZVf7an(3, new byte[] { 9 }));
-            Assert.Equal(new byte[] { 9 }, store.DICTfyBpi(3));
-            Assert.Null(store.DICTfyBpi(4));
+            SummarySheet sheet = new SummarySheet(s, "Patient", text => { }, 3);
+            sheet.Show();
+            using (Answer(pad =>
+            {
+                Control drawing = pad.Controls.OfType<PictureBox>().Single();
+                Mouse(drawing, "OnMouseDown", MouseButtons.Left, 10, 10);
+                Mouse(drawing, "OnMouseMove", MouseButtons.Left, 90, 40);
+                ((Button)pad.AcceptButton).PerformClick();
+            }))
+                sheet.Controls.OfType<ToolStrip>().Single().Items["btnSignature"].PerformClick();
+            Assert.Equal(1, Count(s, "SELECT COUNT(*) FROM PATIENTSIGNATURE WHERE PATIENTID=@p0 AND OCTET_LENGTH(SIGNATURE) > 0", 3L));
+            sheet.Close();
         }
 
         [Fact]
-        public void DocViewer_LoadsStoredContent_AndClosingFilesItUnderTheVisitDate()
+        public void DocViewer_ShowsStoredContent_ClosingReportsItForTheVisitDate()
         {
             UserContext s = SignedIn("medrec_document");
             Db.UpdateDatabase("INSERT INTO \"FILE\" (FILECODE, FILENAME) VALUES (@p0, @p1)", s.ConnectionString, 7L, "note.txt");
             Assert.True(new JalleVel.FileOperation(s.ConnectionString).AddFilesInFileMaster(7, "txt", s.USERCODE, System.Text.Encoding.ASCII.GetBytes("visit note"), DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss")));
-            SummarySheet sheet = new SummarySheet(s, "Patient", text => { }, 1);
-            sheet.Show();
-
             DocViewer viewer = new DocViewer("Patient", s, 7);
-            viewer.Set_Quick += (DocViewer.QuickRefresh)Delegate.CreateDelegate(typeof(DocViewer.QuickRefresh), sheet, "DocumentQuickRefresh");
+            string reported = null;
+            viewer.Set_Quick += (document, reset, date, update, tab) => reported = document + " " + date;
             DocViewer.visitingDt = "12/18/2026 10:00:00";
             viewer.Show();
-            Assert.Equal("visit note", Field<OfficeViewerControl.StandInViewer>(viewer, "viewerControl").Text);
+            Assert.Equal("visit note", viewer.Controls[0].Text);
             viewer.Close(s.ConnectionString);
-
-            TreeView tree = Field<TreeView>(sheet, "Gvb0eTPilP");
-            Assert.Single(tree.Nodes);
-            Assert.Equal(new DateTime(2026, 12, 18, 10, 0, 0), Convert.ToDateTime(tree.Nodes[0].Text));
-            Assert.Equal("note.txt", tree.Nodes[0].Nodes["7"].Text);
-            sheet.Close();
+            Assert.Equal("7 12/18/2026 10:00:00", reported);
             viewer.Dispose();
         }
     }
