@@ -98,12 +98,11 @@ namespace Tests
             Mouse(templates, "OnMouseUp", MouseButtons.Right, templates.Items[0].Bounds.X + 2, templates.Items[0].Bounds.Y + 2);
             DeleteAnsweringYes(sheet);
             DataGridView food = Field<DataGridView>(sheet, "gM0EQXmalI");
-            // The last row: deleting a row above others takes the rows below it along as well (SummarySheet fault, reported).
             food.ClearSelection();
-            food.Rows[1].Selected = true;
+            food.Rows[0].Selected = true;
             Mouse(food, "OnMouseUp", MouseButtons.Right, 5, 5);
             DeleteAnsweringYes(sheet);
-            Assert.Equal("B|A", Db.getData("SELECT (SELECT LIST(TEMPLATENAME) FROM TEMPLATE) || '|' || (SELECT LIST(ALLERGY) FROM PATIENTALLERGY) FROM RDB$DATABASE", s.ConnectionString).Rows[0][0]);
+            Assert.Equal("B|B", Db.getData("SELECT (SELECT LIST(TEMPLATENAME) FROM TEMPLATE) || '|' || (SELECT LIST(ALLERGY) FROM PATIENTALLERGY) FROM RDB$DATABASE", s.ConnectionString).Rows[0][0]);
             sheet.Close();
         }
 

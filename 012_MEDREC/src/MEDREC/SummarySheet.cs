@@ -446,13 +446,14 @@ namespace MEDREC
             int cellIndex;
             if (jLoySKZiXl == MEDREC.DeletionType.MedicationAllergies)
             {
+              System.Windows.Forms.DataGridViewSelectedCellCollection selectedCells = HsN0HwyvJx.SelectedCells;
               index = 0;
               for (; index < HsN0HwyvJx.Rows.Count; index++)
               {
                 cellIndex = 0;
                 for (; cellIndex < HsN0HwyvJx.Rows[index].Cells.Count; cellIndex++)
                 {
-                  if (HsN0HwyvJx.Rows[index].Cells[cellIndex].Selected)
+                  if (selectedCells.Contains(HsN0HwyvJx.Rows[index].Cells[cellIndex]))
                   {
                     allergies.Delete_AllergyDetails(System.Convert.ToInt64(HsN0HwyvJx.Rows[index].Tag.ToString()));
                     HsN0HwyvJx.Rows.RemoveAt(index);
@@ -464,13 +465,14 @@ namespace MEDREC
             }
             else if (jLoySKZiXl == MEDREC.DeletionType.FoodAllergies)
             {
+              System.Windows.Forms.DataGridViewSelectedCellCollection selectedCells = gM0EQXmalI.SelectedCells;
               index = 0;
               for (; index < gM0EQXmalI.Rows.Count; index++)
               {
                 cellIndex = 0;
                 for (; cellIndex < gM0EQXmalI.Rows[index].Cells.Count; cellIndex++)
                 {
-                  if (gM0EQXmalI.Rows[index].Cells[cellIndex].Selected)
+                  if (selectedCells.Contains(gM0EQXmalI.Rows[index].Cells[cellIndex]))
                   {
                     allergies.Delete_AllergyDetails(System.Convert.ToInt64(gM0EQXmalI.Rows[index].Tag.ToString()));
                     gM0EQXmalI.Rows.RemoveAt(index);
@@ -482,13 +484,14 @@ namespace MEDREC
             }
             else if (jLoySKZiXl == MEDREC.DeletionType.EnviornmentalAllergies)
             {
+              System.Windows.Forms.DataGridViewSelectedCellCollection selectedCells = Kcn07f1ZWp.SelectedCells;
               index = 0;
               for (; index < Kcn07f1ZWp.Rows.Count; index++)
               {
                 cellIndex = 0;
                 for (; cellIndex < Kcn07f1ZWp.Rows[index].Cells.Count; cellIndex++)
                 {
-                  if (Kcn07f1ZWp.Rows[index].Cells[cellIndex].Selected)
+                  if (selectedCells.Contains(Kcn07f1ZWp.Rows[index].Cells[cellIndex]))
                   {
                     allergies.Delete_AllergyDetails(System.Convert.ToInt64(Kcn07f1ZWp.Rows[index].Tag.ToString()));
                     Kcn07f1ZWp.Rows.RemoveAt(index);
