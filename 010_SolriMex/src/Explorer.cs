@@ -1094,7 +1094,7 @@ namespace SolriMex
 
                 if (CommonOperation(Database.Connectionstring, strQuery))
                 {
-                    flag = AddFolder(DropBinderName, "FLDR", ParentCode, 0, LogInUser, false);
+                    flag = AddFolder(DropBinderName, "BNDR", ParentCode, 0, LogInUser, false);
 
                     long ParentChildCode = Convert.ToInt64(GetCode("FOLDER", DropBinderName, ParentCode));
                     if (new RecycleBin().HasFiles(BinderCode, "BNDR"))
@@ -1531,7 +1531,9 @@ namespace SolriMex
 
                     if (iDot > 0)
                     {
-                        string suffix = System.IO.Path.GetFileName(sFileName).Substring(iDot - 3, iDot);
+                        string suffix = System.IO.Path.GetExtension(sFileName);
+                        if (dtDocument.Rows[i][0].ToString().EndsWith(suffix))
+                            iFileCount++;
                     }
                 }
             }

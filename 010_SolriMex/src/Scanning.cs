@@ -221,16 +221,11 @@ namespace SolriMex
                     if (indexAs > 0)
                     {
 
-                        string sExtension = System.IO.Path.GetFileName(sFileName).Substring(indexAs);
-                        MessageBox.Show(sExtension);
-                        string[] val = null;
-                        if (val == dtFilename.Rows[i][0].ToString().Split(' '))
+                        string sExtension = System.IO.Path.GetExtension(sFileName);
+                        if (dtFilename.Rows[i][0].ToString().EndsWith(sExtension))
                         {
-                            if (dtFilename.Rows[i][0].ToString().EndsWith(val[indexAs]))
-                            {
-                                NewCount++;
+                            NewCount++;
 
-                            }
                         }
                     }
                 }
