@@ -396,7 +396,7 @@ namespace SolriMex
 
             if (dbOperation.CommonOperation(Database.Connectionstring, sqlQry))
             {
-                sqlQry = "UPDATE \"FILE\" SET DELETED = 1, PLACINGUSER = " + UserCode + " WHERE FILECODE =" + FileCode + "";
+                sqlQry = "UPDATE \"FILE\" SET DELETED = 1, TOCOLDSTORAGE = 0, PLACINGUSER = " + UserCode + " WHERE FILECODE =" + FileCode + "";
 
                 if (dbOperation.CommonOperation(Database.Connectionstring, sqlQry))
                 {
@@ -527,6 +527,8 @@ namespace SolriMex
                 //If File is in binder
                 if (dtQery.Rows[0][1].ToString() == "BNDR")
                 {
+                    if (CheckDeletedObjectinRecycleBin(Convert.ToInt64(dtQery.Rows[0][0])))
+                        return Convert.ToInt64(dtQery.Rows[0][0]);
 
                     string strSQrey = "SELECT PARENTCODE FROM BINDER WHERE BINDERCODE=" + Convert.ToInt64(dtQery.Rows[0][0])+"";
 

@@ -67,7 +67,7 @@ namespace SolriMex
         }
         public bool RemoveDragDropRestriction(long GroupCode, string Path)
         {
-            string query = "DELETE FROM RESTRICTION WHERE GROUPCODE = " + GroupCode + " AND PATH='" + EscapeSql(Path) + "'";
+            string query = "DELETE FROM DRAGDROPRESTRICTION WHERE PATH='" + EscapeSql(Path) + "'";
             return CommonOperation(Database.Connectionstring, query);
         }
 
@@ -155,6 +155,8 @@ namespace SolriMex
                     }
                     else if (ObjectType == "BNDR")
                     {
+                        if ((RestrictionString == RestictionValue.Restrict_DragDrop.ToString() && CheckObjectForDragDrop(ObjectCode)) || (RestrictionString == RestictionValue.Restrict_Export.ToString() && CheckObjectForExport(ObjectCode)))
+                            return ObjectCode;
                         String BinderQuery = "SELECT PARENTCODE FROM BINDER WHERE BINDERCODE=" + ObjectCode;
                         DataTable dtParentCode = objScanning.LoadFiles(Database.Connectionstring, BinderQuery);
                         if (RestrictionString == RestictionValue.Restrict_DragDrop.ToString())

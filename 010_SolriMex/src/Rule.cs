@@ -477,6 +477,8 @@ namespace SolriMex
                 }
                 if (ObjectType == "BNDR")
                 {
+                    if (CheckRuleForObject(ObjectCode))
+                        return ObjectCode;
                     string Query = "SELECT PARENTCODE FROM BINDER WHERE BINDERCODE=" + ObjectCode;
                     DataTable DT = sc.LoadFiles(Database.Connectionstring, Query);
                     flag = CheckRuleForObject(Convert.ToInt64(DT.Rows[0][0]));

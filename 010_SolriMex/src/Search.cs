@@ -170,6 +170,8 @@ namespace SolriMex
                     ParenntFolder = Convert.ToInt64(datSQLMAIN.Rows[0][0]);
                     continue;
                 }
+                if (Convert.ToInt64(datSQLMAIN.Rows[0][0]) == ParentCode)
+                    return true;
                 SQL = "SELECT PARENTCODE FROM BINDER WHERE BINDERCODE =" + Convert.ToInt64(datSQLMAIN.Rows[0][0]);
 
                 DataTable datbinder = search.GetFiledata(Database.Connectionstring, SQL);
@@ -193,7 +195,7 @@ namespace SolriMex
         }
         public DataTable GetParentType(string FILENAME)
         {
-            string SQL = "SELECT FILECODE,FILENAME,FILECREATIONDATE FROM \"FILE\" WHERE upper(FILENAME) LIKE '%"+EscapeSql(FILENAME)+"%' AND PARENTTYPE != 'WF'";
+            string SQL = "SELECT FILECODE,FILENAME,FILECREATIONDATE FROM \"FILE\" WHERE upper(FILENAME) LIKE '%"+EscapeSql(FILENAME.ToUpper())+"%' AND PARENTTYPE != 'WF'";
             return new IxmeRia.Search().GetFiledata(Database.Connectionstring, SQL);
         }
 
