@@ -220,6 +220,7 @@ namespace SolriMex {
 						ImportStructure(nodeTr,SelectedPath, LogInUser, progress, ref failedFileCount);
 						result = true;
 					}
+					result = true;
 				}
 			}
 			catch 
@@ -476,6 +477,7 @@ namespace SolriMex {
 							xmlFile = filePaths.GetValue(i).ToString();
 							xmlFile = xmlFile.Substring(0,xmlFile.LastIndexOf("."));
 							xmlFile = xmlFile + ".XML";
+							foreach(string sidecar in filePaths) if(String.Compare(sidecar, xmlFile, true) == 0) xmlFile = sidecar;
 
 							if(File.Exists(xmlFile))
 							{
