@@ -99,7 +99,7 @@ namespace SolriMex
 
 		public long GetGroupCode(string GroupName)
 		{
-			string SqlStr="SELECT GROUPCODE FROM \"GROUP\" WHERE GROUPNAME='"+EscapeSqlText(GroupName.ToUpper())+"'";
+			string SqlStr="SELECT GROUPCODE FROM \"GROUP\" WHERE UPPER(GROUPNAME)='"+EscapeSqlText(GroupName.ToUpper())+"'";
 			DataTable dt = GetGroupValues(Database.Connectionstring,SqlStr);
             return Convert.ToInt64(dt.Rows[0][0].ToString());
 		}

@@ -35,9 +35,9 @@ namespace SolriMex
 			string SqlQuery = "SELECT RIGHTSCODE FROM RIGHTS";
 
 			DataLayerResult =GetRightsInformation(Database.Connectionstring,SqlQuery);
-			if (DataLayerResult.Rows.Count > 0)
+			for (int i = 0; i < DataLayerResult.Rows.Count; i++)
 			{
-				rightsCode = rightsCode + DataLayerResult.Rows[0][0].ToString() + ",";
+				rightsCode = rightsCode + DataLayerResult.Rows[i][0].ToString() + ",";
 			}
 			return (rightsCode.Trim() );
 		}

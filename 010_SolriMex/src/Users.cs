@@ -138,7 +138,8 @@ namespace SolriMex
 
         public long GetFaxNo(String UserName)
         {
-            long FaxNo = Convert.ToInt64(Sql.Value("SELECT FAXNO FROM USERMASTER WHERE USERLOGINNAME = @p0", UserName));
+            long FaxNo = 0;
+            long.TryParse(Convert.ToString(Sql.Value("SELECT FAXNO FROM USERMASTER WHERE USERLOGINNAME = @p0", UserName)), out FaxNo);
             return FaxNo;
         }
 

@@ -340,7 +340,7 @@ namespace SolriMex
         //方法用于获取工作流延时的次数
         public int GetWorkflowLateByTime(string WorkflowName)
         {
-            int i = 0; ;
+            int i = Convert.ToInt32(Sql.Value("SELECT COALESCE(MAXVALUE(DATEDIFF(HOUR, ENDDATE, CAST('NOW' AS TIMESTAMP)), 0), 0) FROM WORKFLOW WHERE WORKFLOWNAME = @p0", WorkflowName));
             return i;
         }
 
