@@ -113,7 +113,7 @@ namespace SolriMex
                 _strSrchReport.Append("\r\n");
                 for (int j = 0; j <= dtActionLog.Rows.Count - 1; j++)
                 {
-                    for (int i = 0; i <= dtActionLog.Columns.Count - 1; i++)
+                    foreach (int i in new int[] { 0, 1, 2, 6, 4, 5 })
                     {
                         _strSrchReport.Append("\t" + dtActionLog.Rows[j][i].ToString() + "\t\t");
                     }

@@ -84,6 +84,7 @@ namespace SolriMex
                     string FilePath = Path.GetFullPath(BasePath + theEntry.Name.ToString());
                     if (!FilePath.StartsWith(BasePath, StringComparison.OrdinalIgnoreCase)) continue;
 
+                    Directory.CreateDirectory(Path.GetDirectoryName(FilePath));
                     FileStream streamWriter = File.Create(FilePath);
 
                     if (theEntry.Size > 0)
