@@ -367,5 +367,139 @@ namespace Tests
             Assert.True(new Sense().SetLocation(db.User, "/tmp/in", "DR", db.Drawer, 1));
             Assert.True(new Sense().IsSensing(db.User));
         }
+
+        [Fact]
+        public void Structure_DroppedBinderOrDrawerLandsUnderABinderWithItsFiles()
+        {
+            Explorer explorer = new Explorer();
+            explorer.AddDrawer("Shelf", 1, 0, "clerk", true);
+            explorer.AddDrawer("Crate", 1, 0, "clerk", true);
+            long shelf = Convert.ToInt64(explorer.GetCode("DRAWER", "Shelf", 1)), crate = Convert.ToInt64(explorer.GetCode("DRAWER", "Crate", 1));
+            explorer.AddBinder("Left", shelf, 0, "clerk", true);
+            explorer.AddBinder("Right", shelf, 0, "clerk", true);
+            explorer.AddBinder("Box", crate, 0, "clerk", true);
+            long left = Convert.ToInt64(explorer.GetCode("BINDER", "Left", shelf)), right = Convert.ToInt64(explorer.GetCode("BINDER", "Right", shelf)), box = Convert.ToInt64(explorer.GetCode("BINDER", "Box", crate));
+            explorer.AddFiles("r.txt", now, "BNDR", right, db.User, false);
+            explorer.AddFiles("b.txt", now, "BNDR", box, db.User, false);
+            long r = Convert.ToInt64(explorer.GetCode("FILE", "r.txt", right)), b = Convert.ToInt64(explorer.GetCode("FILE", "b.txt", box));
+            var view = new System.Windows.Forms.TreeView();
+            var rightNode = new System.Windows.Forms.TreeNode("Right") { Name = right.ToString() };
+            var crateNode = new System.Windows.Forms.TreeNode("Crate") { Name = crate.ToString() };
+            crateNode.Nodes.Add(new System.Windows.Forms.TreeNode("Box") { Name = box.ToString() });
+            view.Nodes.Add(rightNode);
+            view.Nodes.Add(crateNode);
+            Assert.True(explorer.UpdateDroppedBinder(right, "Right", left, rightNode, "clerk", false));
+            Assert.Equal("Main Cabinet\\Shelf\\Left\\Right\\r.txt", explorer.GetPresentLocation(r));
+            Assert.True(explorer.UpdateDroppedDrawer(crate, "Crate", shelf, crateNode, "clerk"));
+            Assert.Equal("Main Cabinet\\Shelf\\Crate\\Box\\b.txt", explorer.GetPresentLocation(b));
+        }
+
+        [Fact]
+        public void Restrictions_OfABinderHoldForItAndItsFiles_DragDropOneRemovedAlone()
+        {
+            Explorer explorer = new Explorer();
+            explorer.AddBinder("Vault", db.Drawer, 0, "clerk", true);
+            long vault = Convert.ToInt64(explorer.GetCode("BINDER", "Vault", db.Drawer));
+            explorer.AddFiles("secret.txt", now, "BNDR", vault, db.User, false);
+            long file = Convert.ToInt64(explorer.GetCode("FILE", "secret.txt", vault));
+            Restriction restriction = new Restriction();
+            string path = "Main Cabinet\\Archive\\Vault";
+            Assert.True(restriction.AddExportRestriction(vault, "BNDR", path));
+            string export = Restriction.RestictionValue.Restrict_Export.ToString();
+            Assert.Equal(vault, restriction.IsParentAsRestricted(vault, "BNDR", export));
+            Assert.Equal(vault, restriction.IsParentAsRestricted(file, "FL", export));
+            long group = new Groups().GetGroupCode("ADMINISTRATORS");
+            restriction.AddFilesRestriction(vault, "BNDR", group, path);
+            restriction.AddDragDropRestriction(vault, "BNDR", path);
+            Assert.True(restriction.RemoveDragDropRestriction(group, path));
+            Assert.False(restriction.CheckObjectForDragDrop(vault));
+            Assert.True(restriction.CheckForAccessToGroup(vault, group));
+        }
+
+        [Fact]
+        public void ColdStorage_FileSentToTheBinAndRestored_IsBackInItsDrawer()
+        {
+            long file = Import(TempFile("lease.txt", "lease"));
+            GeneralUtility util = new GeneralUtility();
+            ColdStorage cold = new ColdStorage();
+            cold.MoveToColdStorage(file, util.GetDateAsString(DateTime.Today), db.User, util.GetDateAsString(DateTime.Today.AddDays(30)), 0);
+            cold.FilesToColdStorage(file);
+            Assert.True(new RecycleBin().DeleteFromColdStorage(file, db.User, "COLDSTORAGE"));
+            Assert.Equal("RECYCLEBIN\\lease.txt", new Explorer().GetPresentLocation(file));
+            Assert.True(new Restore().RestoreDeletedFiles(file));
+            Assert.Equal("Main Cabinet\\Archive\\lease.txt", new Explorer().GetPresentLocation(file));
+        }
+
+        [Fact]
+        public void ImportStructure_FolderWithoutSubFoldersSucceeds_LowerCaseSidecarGivesKeywords()
+        {
+            string folder = Path.GetDirectoryName(TempFile("letter.txt", "Dear reader"));
+            File.WriteAllText(Path.Combine(folder, "letter.xml"), "<doc><field name=\"kind\">invoice</field></doc>");
+            var cabinet = new System.Windows.Forms.TreeNode("Main Cabinet") { Name = "1" };
+            new System.Windows.Forms.TreeView().Nodes.Add(cabinet);
+            var progress = new ImportingMessanger();
+            progress.OnAddNode += (node, name, code, icon) => node.Nodes.Add(code, name);
+            progress.OnSendMessage += delegate { };
+            progress.OnCheckForAborting += () => false;
+            int failed = 0;
+            Assert.True(new Export().ImportStructure(cabinet, folder, "clerk", progress, ref failed));
+            string batch = Path.Combine(folder, "batch");
+            Directory.CreateDirectory(batch);
+            File.Copy(Path.Combine(folder, "letter.txt"), Path.Combine(batch, "letter.txt"));
+            File.Copy(Path.Combine(folder, "letter.xml"), Path.Combine(batch, "letter.xml"));
+            Assert.True(new Export().ImportStructure_autobatch(cabinet, batch, "clerk", progress, ref failed));
+            long drawer = Convert.ToInt64(new Explorer().GetCode("DRAWER", "batch", 1));
+            Assert.Contains("INVOICE", new Keywords().GetKeywords(Convert.ToInt64(new Explorer().GetCode("FILE", "letter.txt", drawer))).Rows[0][0].ToString());
+        }
+
+        [Fact]
+        public void Lookups_GroupByNameAsStored_AllRightsCodes_FaxNumberWhereTextIsOne()
+        {
+            Groups groups = new Groups();
+            Assert.True(groups.AddGroup("Lab Staff", 2, "1,", 1));
+            Assert.Equal(Convert.ToInt64(Scalar("SELECT GROUPCODE FROM \"GROUP\" WHERE GROUPNAME = 'Lab Staff'")), groups.GetGroupCode("Lab Staff"));
+            Assert.Equal(Convert.ToInt32(Scalar("SELECT COUNT(*) FROM RIGHTS")), new Rights().GetRightsCode().TrimEnd(',').Split(',').Length);
+            Users users = new Users();
+            users.AddUser("faxer", "x", "F", "", "", "", "5550199", now, 0, now, "", groups.GetGroupCode("Lab Staff"), 1, "", "", "", 0, "", "", "", 0, "", "", "", "");
+            users.AddUser("dasher", "x", "D", "", "", "", "555-0199", now, 0, now, "", groups.GetGroupCode("Lab Staff"), 1, "", "", "", 0, "", "", "", 0, "", "", "", "");
+            Assert.Equal(5550199, users.GetFaxNo("faxer"));
+            Assert.Equal(0, users.GetFaxNo("dasher"));
+        }
+
+        [Fact]
+        public void FilesByName_SearchIgnoresCase_CountTakesNamesStartingSo()
+        {
+            Explorer explorer = new Explorer();
+            explorer.AddFiles("Zebra.txt", now, "DR", db.Drawer, db.User, false);
+            explorer.AddFiles("Zebra 1.txt", now, "DR", db.Drawer, db.User, false);
+            Assert.Equal(2, new Search().GetParentType("zebra").Rows.Count);
+            Assert.Equal(2, new Scanning().GetFileCount(db.Drawer, "Zebra", "DR"));
+            Assert.Equal(2, explorer.GetFileCount(db.Drawer, "Zebra", "DR"));
+            Assert.Equal(1, explorer.GetFileCount(db.Drawer, "Zebra.txt", "DR"));
+        }
+
+        [Fact]
+        public void ActionLog_TextReportPutsTheDateUnderItsHeader()
+        {
+            ActionLog log = new ActionLog();
+            Assert.True(log.AddActionLog(0, db.User, now, MelmezaConstants.Act_Email, "param-x", "", ""));
+            DataTable rows = log.GetActionLogData(db.User, false, DateTime.Today.ToString("MM/dd/yyyy"));
+            string report = File.ReadAllText(log.PrepareFiletoPrintActionLog(rows, 1, Path.GetDirectoryName(TempFile("x", "")), "clerk"));
+            string line = report.Split('\n').First(l => l.Contains(MelmezaConstants.Act_Email));
+            Assert.DoesNotContain("param-x", report);
+            Assert.StartsWith(DateTime.Today.ToString("MM/dd/yyyy"), line.Split('\t')[10]);
+        }
+
+        [Fact]
+        public void Zip_DirectoryUnzipsWithItsSubFolder()
+        {
+            string path = TempFile("note.txt", "kept");
+            ZipUnzip zip = new ZipUnzip();
+            string archive = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".zip");
+            zip.ZipDirectory(Path.GetDirectoryName(path), archive);
+            string outDir = Path.GetDirectoryName(TempFile("x", "")) + Path.DirectorySeparatorChar;
+            zip.UnZipFile(archive, outDir);
+            Assert.Equal("kept", File.ReadAllText(Path.Combine(outDir, Path.GetFileName(Path.GetDirectoryName(path)), "note.txt")));
+        }
     }
 }
