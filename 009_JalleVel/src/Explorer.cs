@@ -1060,11 +1060,11 @@ namespace JalleVel
 			{
 				if(dt.Rows[i][0].ToString().StartsWith(Path.GetFileName(sFileName)))
 				{
-					Count++;
 					int nIndex = Path.GetFileName(dt.Rows[i][0].ToString()).LastIndexOf('.');
-					if(nIndex > 2)
+					if(nIndex > 0)
 					{
-						string s = Path.GetFileName(dt.Rows[i][0].ToString()).Substring(nIndex-3,3);
+						if(dt.Rows[i][0].ToString().EndsWith(Path.GetExtension(sFileName)))
+							Count++;
 					}
 				}
 			}
