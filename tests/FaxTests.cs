@@ -55,7 +55,7 @@ namespace Tests
         }
 
         [Fact]
-        public void FaxMan_Modems_AddUpdateRemove_ReachTheLibraryWithoutPhantoms()
+        public void FaxMan_Modems_AddUpdateRemove_ReachTheLibraryWithoutPhantoms_UpdateOfOneGoneElsewhereThrows()
         {
             NewSpool();
             using (FaxMan fm = new FaxMan())
@@ -74,22 +74,12 @@ namespace Tests
                 Assert.Equal(1, fm.Modems.Count);
                 Assert.Equal(9600, fm.Modems[0].MaxSpeed);
                 Assert.True(fm.Modems[0].IsClass2);
-            }
-        }
-
-        [Fact]
-        public void FaxMan_Modem_UpdateOfAModemGoneElsewhere_ThrowsFaxError()
-        {
-            NewSpool();
-            using (FaxMan one = new FaxMan())
-            using (FaxMan two = new FaxMan())
-            {
-                one.Modems.AddModem(1);
-                Modem m = one.Modems.Port(1);
-                two.Modems.Remove(1);
-                Assert.Equal(0, one.Modems.Count);
-                m.MaxSpeed = 2400;
-                Exception e = Assert.Throws<ApplicationException>(() => m.Update());
+                Modem gone = fm.Modems.Port(2);
+                using (FaxMan other = new FaxMan())
+                    other.Modems.Remove(2);
+                Assert.Equal(0, fm.Modems.Count);
+                gone.MaxSpeed = 2400;
+                Exception e = Assert.Throws<ApplicationException>(() => gone.Update());
                 Assert.Contains("BadFaxmodem", e.Message);
             }
         }

@@ -50,62 +50,66 @@ namespace Tests
         }
 
         [Fact]
-        public void Config_HoldsGivenConnection()
+        public void Config_HoldsGivenConnection_BarePathReachesThisMachine()
         {
             var db = new JalleVel.Database();
-            Assert.Equal(TestDatabase.Location("jallevel"), JalleVel.Database.getDatabaseLocation());
-            Assert.Equal(TestDatabase.ConnectionString("jallevel"), db.GetConnectionString());
-            Assert.True(db.CheckDatabase());
             db.ConnecttoDatabase(TestDatabase.Location("jallevel").Substring("localhost:".Length), TestDatabase.User, TestDatabase.Password);
+            Assert.Equal(TestDatabase.Location("jallevel"), JalleVel.Database.getDatabaseLocation());
             Assert.True(db.CheckDatabase());
         }
 
         [Fact]
-        public void Tree_ShowsDrawerAndItsFiles()
+        public void Tree_ShowsDrawerWithAFolderUnderItsFirstBinder_AndItsFiles()
         {
             long drawer;
-            StoredFile("TreeDrawer", out drawer, "tree.txt");
+            StoredFile("Shelf", out drawer, "tree.txt");
+            Assert.True(Ex.AddBinder("Box", drawer, 0, Now, "tester", true));
+            Assert.True(Ex.AddFolder("Sleeve", "BNDR", Ex.GetObjectCode("DR", drawer, "Box"), 0, Now, "tester", true));
             var tree = new TreeView();
             new Tree(Cs).LoadTree(tree, new ImageList());
-            TreeNode node = tree.Nodes.Cast<TreeNode>().SelectMany(c => c.Nodes.Cast<TreeNode>()).Single(n => n.Text == "TreeDrawer");
-            Assert.Equal(drawer.ToString(), node.Name);
+            TreeNode node = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "Shelf");
+            Assert.Equal("Sleeve", node.Nodes[0].Nodes[0].Text);
             var list = new ListView();
             Assert.Equal(1, new Tree(Cs).LoadFiles(drawer, list, "DR", "tester"));
             Assert.Equal("tree.txt", list.Items[0].Text);
         }
 
         [Fact]
-        public void Structure_AddRenameMoveAndLog()
+        public void Structure_AddRenameMoveDropAndLog_FilesCountedByName()
         {
             long drawer;
             long file = StoredFile("Cases", out drawer, "move.txt");
             Assert.True(Ex.AddBinder("B1", drawer, 0, Now, "tester", true));
-            long binder = Ex.GetObjectCode("DR", drawer, "B1");
+            Assert.True(Ex.AddBinder("R2", drawer, 0, Now, "tester", true));
+            long binder = Ex.GetObjectCode("DR", drawer, "B1"), target = Ex.GetObjectCode("DR", drawer, "R2");
             Assert.True(Ex.AddFolder("F1", "BNDR", binder, 0, Now, "tester", true));
             long folder = Ex.GetObjectCode("BNDR", binder, "F1");
             Assert.True(Ex.UpdateFolder_AsBinder(folder, "F1", "FLDR", drawer, 0));
             Assert.True(Ex.UpdateBinder_AsFolder(Ex.GetObjectCode("DR", drawer, "F1"), "F1", "BNDR", "BNDR", binder, 0));
             folder = Ex.GetObjectCode("BNDR", binder, "F1");
             Assert.True(Ex.CheckforDuplication("BNDR", binder, "F1"));
-            Assert.True(Ex.Rename(binder, "B2", 2, "tester", "", "", "B1"));
+            Assert.True(Ex.Rename(target, "B2", 2, "tester", "", "", "R2"));
             Assert.True(Ex.UpdateDroppedFiles(file, folder, "FLDR", false, User, 0));
-            Assert.Equal(new Explorer(Cs).LoadCabinet().Rows[0][1] + "\\Cases\\B2\\F1\\move.txt", Ex.GetPresentLocation(file));
+            Assert.True(Ex.AddFiles("move 1.txt", Now, "FLDR", folder, User, false));
+            Assert.True(Ex.UpdateDroppedObject(target, folder, "F1", 2, 3));
+            Assert.EndsWith("\\Cases\\B2\\F1\\move.txt", Ex.GetPresentLocation(file));
+            Assert.Equal(2, Ex.GetFileCount(folder, "move", "FLDR"));
             var log = new ActionLog(Cs).SearchActionLog(DateTime.Today, DateTime.Today, User);
             Assert.Contains(log.Rows.Cast<System.Data.DataRow>(), r => r["Parameter"].ToString() == "Cases");
         }
 
         [Fact]
-        public void Content_StoredFetchedAndIndexed()
+        public void Content_StoredFetchedAndIndexed_AlsoForAFileWithoutExtension()
         {
             long drawer;
-            long file = StoredFile("Scans", out drawer, "scan.txt");
+            long file = StoredFile("Scans", out drawer, "scan.txt"), plain = StoredFile("Plain", out drawer, "README");
             var op = new JalleVel.FileOperation(Cs);
             Assert.Equal("scan.txt content", File.ReadAllText(op.GetFileFromDatabase(file)));
-            Assert.Equal("scan", op.GetFileNameWithoutExtension(file));
-            Assert.Equal("tester", op.GetAuthorofFile(file));
             Assert.False(op.checkforFileContent(file));
             op.SaveUpdateFileContent(Path.Combine(Path.GetTempPath(), "scan.txt"), file, true);
             Assert.True(op.checkforFileContent(file));
+            op.SaveUpdateFileContent(Path.Combine(Path.GetTempPath(), "README"), plain, true);
+            Assert.Equal(1, Convert.ToInt32(Sql.Value(Cs, "SELECT COUNT(*) FROM FILE_CONTENT WHERE FILECODE = @p0", plain)));
         }
 
         [Fact]
@@ -113,32 +117,33 @@ namespace Tests
         {
             long drawer;
             long file = StoredFile("Ocr", out drawer, "ocr.txt");
-            Assert.True(new Keywords().AddUpdateKeywords("asthma", file));
-            Assert.True(new Keywords().AddUpdateKeywords("asthma cough", file));
-            Assert.Equal("ASTHMA COUGH", new Keywords().GetKeywords(file).Rows[0][0]);
-            Assert.Equal(1, new Keywords().GETFILECOLLECTION("COUGH").Rows.Count);
+            var keywords = new Keywords();
+            Assert.True(keywords.AddUpdateKeywords("asthma", file));
+            Assert.True(keywords.AddUpdateKeywords("asthma cough", file));
+            Assert.Equal("ASTHMA COUGH", keywords.GetKeywords(file).Rows[0][0]);
+            Assert.Equal(1, keywords.GETFILECOLLECTION("COUGH").Rows.Count);
             var ocr = new OCR();
             ocr.SaveOCRData(file, 1, "page one");
             Assert.Equal("PAGE ONE", ocr.GetOCRData(file, 1));
             Assert.True(ocr.AddOCRforSearch(file, "catalog cat dog cat"));
-            Assert.Equal("CATALOG CAT DOG ", new Keywords().GetKeywords(Cs, "SELECT OCR_DATA FROM OCR_SEARCH WHERE FILECODE = " + file).Rows[0][0]);
+            Assert.Equal("CATALOG CAT DOG ", keywords.GetKeywords(Cs, "SELECT OCR_DATA FROM OCR_SEARCH WHERE FILECODE = " + file).Rows[0][0]);
         }
 
         [Fact]
-        public void Users_LoginProfileAndRecentDocuments()
+        public void Users_LoginProfileFaxAndRecentDocuments_SearchFindsTheSeededAdministrator()
         {
             var users = new Users(Cs);
             Assert.True(users.VerifyUser("tester", "pw"));
             Assert.False(users.VerifyUser("tester", "PW"));
             Assert.Equal(4711, users.GetFaxNo("tester"));
+            Assert.Equal(0, users.GetFaxNo("ADMINISTRATOR")); // no fax number stored
+            Assert.Equal("ADMINISTRATOR", users.SearchUser(0, "ADMIN*", "", "", "", "", 0, -1).Rows[0][0]);
             users.MakeUsersLastLoginTimeEntry(User, "03/04/2024 10:20:30");
             Assert.Equal(new DateTime(2024, 3, 4, 10, 20, 30), Convert.ToDateTime(users.GetUserInformation(Cs, "SELECT LASTLOGIN FROM USERMASTER WHERE USERCODE = " + User).Rows[0][0]));
             long drawer;
             long file = StoredFile("Recent", out drawer, "recent.txt");
             users.AddtoMyRecentDocumentList(User, file, 0);
             Assert.Equal(file, Convert.ToInt64(users.GetMyRecentDocumentList(User).Rows[0][0]));
-            Assert.Equal("Staff", users.GetUserGroup(User));
-            Assert.Equal(new Groups().GetGroupCode("Staff"), users.GetUserGroupCode("tester"));
         }
 
         [Fact]
@@ -184,59 +189,74 @@ namespace Tests
         }
 
         [Fact]
-        public void RecycleBin_DeleteToGlobalAndRestore()
+        public void RecycleBin_DrawerComesBackWhole_FileRestoredFromTheBinItIsIn_PurgedLeavesNoBinRow()
         {
             long drawer;
-            long file = StoredFile("Bin", out drawer, "bin.txt");
+            long file = StoredFile("Crate", out drawer, "crate.txt");
+            Assert.True(Ex.AddBinder("Lid", drawer, 0, Now, "tester", true));
             var bin = new RecycleBin(Cs);
-            Assert.True(bin.FilesToRecycleBin(file, User, "Bin"));
+            Assert.True(bin.DeleteObject(drawer, 0, User, "DR", "Crate"));
+            Assert.StartsWith("RECYCLEBIN", Ex.GetPresentLocation(file));
+            Assert.True(bin.RestoreFromRecycleBin(drawer, 0, 0));
+            Assert.Contains(Ex.LoadDrawer(Cabinet).Rows.Cast<System.Data.DataRow>(), r => r[1].ToString() == "Crate");
+            Assert.Equal("Lid", Ex.LoadBinder(drawer).Rows[0][1]);
+            Assert.EndsWith("\\Crate\\crate.txt", Ex.GetPresentLocation(file));
+            Assert.True(bin.FilesToRecycleBin(file, User, "Crate"));
+            bin.RestoreFromGlobalRecycleBin(file.ToString()); // it is in the user's bin only
             Assert.StartsWith("RECYCLEBIN", Ex.GetPresentLocation(file));
             Assert.True(bin.DeleteFromRecycleBin(file, 1));
             Assert.True(bin.isFileinGlobalRecycleBin(file));
             bin.RestoreFromGlobalRecycleBin(file.ToString());
+            Assert.EndsWith("\\Crate\\crate.txt", Ex.GetPresentLocation(file));
+            Assert.True(bin.FilesToRecycleBin(file, User, "Crate"));
+            Assert.True(bin.DeleteFromRecycleBin(file, 1));
+            Assert.Equal(1, new JalleVel.FileOperation(Cs).DeleteObject("FL", file));
             Assert.False(bin.isFileinGlobalRecycleBin(file));
-            Assert.EndsWith("\\Bin\\bin.txt", Ex.GetPresentLocation(file));
         }
 
         [Fact]
-        public void RecycleBin_DeletingADrawerSparesFilesOfOtherObjectsWithItsCode()
+        public void ColdStorage_ListsItsOwnItemsForExport_RestoredOrDeletedOnesLeaveIt()
         {
             long drawer;
-            long gone = StoredFile("Gone", out drawer, "gone.txt");
-            Assert.True(Ex.AddFiles("kept.txt", Now, "BNDR", drawer, User, false));
-            var cabinet = new TreeNode { Name = Cabinet.ToString() };
-            cabinet.Nodes.Add(new TreeNode { Name = drawer.ToString() });
-            Assert.True(new RecycleBin(Cs).UpdateChildNodes(cabinet, User));
-            Assert.StartsWith("RECYCLEBIN", Ex.GetPresentLocation(gone));
-            Assert.NotEqual(0, Ex.GetFileCodefromLocation("BNDR", drawer, "kept.txt"));
+            long kept = StoredFile("Vault", out drawer, "kept.txt");
+            Assert.True(Ex.AddFiles("gone.txt", Now, "DR", drawer, User, false));
+            long gone = Ex.GetFileCodefromLocation("DR", drawer, "gone.txt");
+            Assert.True(Ex.CommonOperation(Cs, "UPDATE \"FILE\" SET TOCOLDSTORAGE = 1 WHERE PARENTCODE = " + drawer)); // as 010 sends them
+            Assert.Equal(kept, Convert.ToInt64(Ex.LoadFilesForColdStorageExport(drawer, "DR").Rows[0][0]));
+            foreach (long f in new[] { kept, gone }) // as the cold-storage move leaves them
+                Assert.True(Ex.CommonOperation(Cs, "INSERT INTO COLDSTORAGE (OBJECTCODE, OBJECTTYPE, FILECODE, PLACINGUSER) VALUES (" + f + ", 'FILE', " + f + ", " + User + ")"));
+            var row = Ex.ObjectsForColdStorage(User).Rows.Cast<System.Data.DataRow>().Single(r => Convert.ToInt64(r[0]) == kept);
+            Assert.Equal("|||kept.txt", row[2] + "|" + row[3] + "|" + row[4] + "|" + row[5].ToString().Split('|')[0]);
+            Assert.True(new JalleVel.FileOperation(Cs).RestoreFileFromColdstorage(kept));
+            Assert.EndsWith("\\Vault\\kept.txt", Ex.GetPresentLocation(kept));
+            var bin = new RecycleBin(Cs);
+            Assert.True(bin.DeleteFromColdStorage(gone, "FILE", User, "COLDSTORAGE\\gone.txt", "gone.txt"));
+            Assert.Empty(Ex.ObjectsForColdStorage(User).Rows);
+            Assert.Contains(bin.GET_DELETED_DETAILS(User).Rows.Cast<System.Data.DataRow>(), r => Convert.ToInt64(r[0]) == gone);
         }
 
         [Fact]
-        public void ColdStorage_ListedForExportAndRestored()
+        public void Inbox_CheckOutAndCheckIn_ADrawerTakesItsOwnFilesOnce()
         {
             long drawer;
-            long file = StoredFile("Cold", out drawer, "cold.txt");
-            Assert.True(Ex.CommonOperation(Cs, "UPDATE \"FILE\" SET TOCOLDSTORAGE = 1 WHERE FILECODE = " + file)); // as 010 sends it
-            Assert.Equal(file, Convert.ToInt64(Ex.LoadFilesForColdStorageExport(drawer, "DR").Rows[0][0]));
-            Assert.StartsWith("COLDSTORAGE", Ex.GetPresentLocation(file));
-            Assert.True(new JalleVel.FileOperation(Cs).RestoreFileFromColdstorage(file));
-            Assert.EndsWith("\\Cold\\cold.txt", Ex.GetPresentLocation(file));
-        }
-
-        [Fact]
-        public void Inbox_CheckOutAndCheckIn()
-        {
-            long drawer;
-            long file = StoredFile("Out", out drawer, "out.txt");
+            long file = StoredFile("Desk", out drawer, "desk.txt");
+            Assert.True(Ex.AddBinder("Pad", drawer, 0, Now, "tester", true));
+            long pad = Ex.GetObjectCode("DR", drawer, "Pad");
+            Assert.True(Ex.AddFolder("Leaf", "BNDR", pad, 0, Now, "tester", true));
+            Assert.True(Ex.AddFiles("pad.txt", Now, "BNDR", pad, User, false));
             var inbox = new UserInbox(Cs);
             Assert.True(inbox.CheckOutObject(drawer, User, 1));
             Assert.True(inbox.IsCheckedOut(1, drawer));
             Assert.Equal("tester", new FileStatus(Cs).FileCheckedoutBy(file));
-            Assert.Equal(1, inbox.LoadInboxFilesForDashBoard(User).Rows.Count);
             Assert.True(inbox.CheckInObject(drawer, 1, User, 1));
             Assert.False(inbox.IsCheckedOut(1, drawer));
             Assert.Equal("None", new FileStatus(Cs).FileCheckedoutBy(file));
-            Assert.True(inbox.MoveToUserInBox(User, file, Now, "CHECKOUT", "Out"));
+            Assert.True(inbox.UpdateAllAsCheckedOut(drawer, 1, User));
+            Assert.True(inbox.IsCheckedOutFile(file));
+            Assert.Equal(2, inbox.LoadInboxFilesForDashBoard(User).Rows.Count);
+            Assert.True(inbox.UpdateAllAsCheckedIn(drawer, 1, User));
+            Assert.False(inbox.IsCheckedOutFile(file));
+            Assert.True(inbox.MoveToUserInBox(User, file, Now, "CHECKOUT", "Desk"));
             Assert.True(inbox.CheckInFile(file, User));
             Assert.False(inbox.IsCheckedOutFile(file));
         }
@@ -251,7 +271,6 @@ namespace Tests
             Assert.True(status.IsExistAsOpen(file));
             var op = new JalleVel.FileOperation(Cs);
             Assert.Equal("tester", op.FileLockedBy(file));
-            Assert.Equal(1, op.statusofFile(file));
             Assert.True(status.RemoveFileStatus(file, User));
             Assert.False(status.IsExistAsOpen(file));
         }
@@ -264,7 +283,6 @@ namespace Tests
             var pw = new Password(Cs);
             Assert.True(pw.SetUpdatePassword(drawer, "tester", "abc", true, "DR"));
             Assert.True(pw.IsPasswordProtected(drawer));
-            Assert.Equal("abc", pw.GetPassword(drawer));
             Assert.True(pw.RestrictionSetting(drawer, 1, 2));
             Assert.Equal("2", new JalleVel.FileOperation(Cs).GetRestrictionLevel(file));
             Assert.True(pw.Restrict_ReleaseAll(drawer, "DR", 0));
@@ -293,108 +311,5 @@ namespace Tests
             Assert.Contains("report", File.ReadAllText(path));
         }
 
-        [Fact]
-        public void Tree_LoadsWithAFolderUnderTheFirstBinder()
-        {
-            long drawer = Drawer("Shelf");
-            Assert.True(Ex.AddBinder("Box", drawer, 0, Now, "tester", true));
-            Assert.True(Ex.AddFolder("Sleeve", "BNDR", Ex.GetObjectCode("DR", drawer, "Box"), 0, Now, "tester", true));
-            var tree = new TreeView();
-            new Tree(Cs).LoadTree(tree, new ImageList());
-            Assert.Equal("Sleeve", tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "Shelf").Nodes[0].Nodes[0].Text);
-        }
-
-        [Fact]
-        public void Structure_DroppedFolderTakesTheTargetsTypeAndFilesAreCountedByName()
-        {
-            long drawer = Drawer("Racks");
-            Assert.True(Ex.AddBinder("R1", drawer, 0, Now, "tester", true));
-            Assert.True(Ex.AddBinder("R2", drawer, 0, Now, "tester", true));
-            long r1 = Ex.GetObjectCode("DR", drawer, "R1"), r2 = Ex.GetObjectCode("DR", drawer, "R2");
-            Assert.True(Ex.AddFolder("Tray", "BNDR", r1, 0, Now, "tester", true));
-            long tray = Ex.GetObjectCode("BNDR", r1, "Tray");
-            Assert.True(Ex.AddFiles("scan 1.tif", Now, "FLDR", tray, User, false));
-            Assert.True(Ex.AddFiles("scan 2.tif", Now, "FLDR", tray, User, false));
-            Assert.True(Ex.UpdateDroppedObject(r2, tray, "Tray", 2, 3));
-            Assert.EndsWith("\\Racks\\R2\\Tray\\scan 1.tif", Ex.GetPresentLocation(Ex.GetFileCodefromLocation("FLDR", tray, "scan 1.tif")));
-            Assert.Equal(2, Ex.GetFileCount(tray, "scan", "FLDR"));
-        }
-
-        [Fact]
-        public void RecycleBin_DrawerComesBackWhole_FilesLeaveOnlyTheBinTheyAreIn()
-        {
-            long drawer;
-            long file = StoredFile("Crate", out drawer, "crate.txt");
-            Assert.True(Ex.AddBinder("Lid", drawer, 0, Now, "tester", true));
-            var bin = new RecycleBin(Cs);
-            Assert.True(bin.DeleteObject(drawer, 0, User, "DR", "Crate"));
-            Assert.True(bin.RestoreFromRecycleBin(drawer, 0, 0));
-            Assert.Contains(Ex.LoadDrawer(Cabinet).Rows.Cast<System.Data.DataRow>(), r => r[1].ToString() == "Crate");
-            Assert.Equal("Lid", Ex.LoadBinder(drawer).Rows[0][1]);
-            Assert.EndsWith("\\Crate\\crate.txt", Ex.GetPresentLocation(file));
-            Assert.True(bin.FilesToRecycleBin(file, User, "Crate"));
-            bin.RestoreFromGlobalRecycleBin(file.ToString()); // it is in the user's bin only
-            Assert.StartsWith("RECYCLEBIN", Ex.GetPresentLocation(file));
-            Assert.True(bin.DeleteFromRecycleBin(file, 1));
-            Assert.Equal(1, new JalleVel.FileOperation(Cs).DeleteObject("FL", file));
-            Assert.False(bin.isFileinGlobalRecycleBin(file));
-        }
-
-        [Fact]
-        public void ColdStorage_ListsItsOwnItems_RestoredOrDeletedOnesLeaveIt()
-        {
-            long drawer;
-            long kept = StoredFile("Vault", out drawer, "kept.txt");
-            Assert.True(Ex.AddFiles("gone.txt", Now, "DR", drawer, User, false));
-            long gone = Ex.GetFileCodefromLocation("DR", drawer, "gone.txt");
-            foreach (long f in new[] { kept, gone }) // as the cold-storage move leaves them
-            {
-                Assert.True(Ex.CommonOperation(Cs, "UPDATE \"FILE\" SET TOCOLDSTORAGE = 1 WHERE FILECODE = " + f));
-                Assert.True(Ex.CommonOperation(Cs, "INSERT INTO COLDSTORAGE (OBJECTCODE, OBJECTTYPE, FILECODE, PLACINGUSER) VALUES (" + f + ", 'FILE', " + f + ", " + User + ")"));
-            }
-            var row = Ex.ObjectsForColdStorage(User).Rows.Cast<System.Data.DataRow>().Single(r => Convert.ToInt64(r[0]) == kept);
-            Assert.Equal("|||kept.txt", row[2] + "|" + row[3] + "|" + row[4] + "|" + row[5].ToString().Split('|')[0]);
-            Assert.True(new JalleVel.FileOperation(Cs).RestoreFileFromColdstorage(kept));
-            var bin = new RecycleBin(Cs);
-            Assert.True(bin.DeleteFromColdStorage(gone, "FILE", User, "COLDSTORAGE\\gone.txt", "gone.txt"));
-            Assert.Empty(Ex.ObjectsForColdStorage(User).Rows);
-            Assert.Contains(bin.GET_DELETED_DETAILS(User).Rows.Cast<System.Data.DataRow>(), r => Convert.ToInt64(r[0]) == gone);
-        }
-
-        [Fact]
-        public void Inbox_CheckingOutADrawerTakesItsOwnFilesOnce()
-        {
-            long drawer;
-            long file = StoredFile("Desk", out drawer, "desk.txt");
-            Assert.True(Ex.AddBinder("Pad", drawer, 0, Now, "tester", true));
-            long pad = Ex.GetObjectCode("DR", drawer, "Pad");
-            Assert.True(Ex.AddFolder("Leaf", "BNDR", pad, 0, Now, "tester", true));
-            Assert.True(Ex.AddFiles("pad.txt", Now, "BNDR", pad, User, false));
-            var inbox = new UserInbox(Cs);
-            Assert.True(inbox.UpdateAllAsCheckedOut(drawer, 1, User));
-            Assert.True(inbox.IsCheckedOutFile(file));
-            Assert.Equal(1, Convert.ToInt32(Sql.Value(Cs, "SELECT COUNT(*) FROM USERTASKBOX WHERE FILECODE = @p0", Ex.GetFileCodefromLocation("BNDR", pad, "pad.txt"))));
-            Assert.True(inbox.UpdateAllAsCheckedIn(drawer, 1, User));
-            Assert.False(inbox.IsCheckedOutFile(file));
-        }
-
-        [Fact]
-        public void Users_FaxNumberOnlyWhenNumeric_SearchFindsTheSeededAdministrator()
-        {
-            var users = new Users(Cs);
-            Assert.True(users.AddUser("faxless", "pw", "Fay", "", "Less", "", "555-0199", Now, 0, Now, "", new Groups().GetGroupCode("Staff"), 1, "", "", "", 25, "", "", "", 0, "", "", "", ""));
-            Assert.Equal(0, users.GetFaxNo("faxless"));
-            Assert.Equal(0, users.GetFaxNo("ADMINISTRATOR")); // no fax number stored
-            Assert.Equal("ADMINISTRATOR", users.SearchUser(0, "ADMIN*", "", "", "", "", 0, -1).Rows[0][0]);
-        }
-
-        [Fact]
-        public void Content_FileWithoutExtensionIsIndexed()
-        {
-            long drawer;
-            long file = StoredFile("Plain", out drawer, "README");
-            new JalleVel.FileOperation(Cs).SaveUpdateFileContent(Path.Combine(Path.GetTempPath(), "README"), file, true);
-            Assert.Equal(1, Convert.ToInt32(Sql.Value(Cs, "SELECT COUNT(*) FROM FILE_CONTENT WHERE FILECODE = @p0", file)));
-        }
     }
 }

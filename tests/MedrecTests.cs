@@ -48,7 +48,6 @@ namespace Tests
         public void SignIn_ChecksUsermasterAndOpensSessionRecord_ClosingTheChartClosesIt()
         {
             UserContext s = SignedIn("medrec_signin");
-            Assert.NotNull(s);
             Assert.True(s.USERCODE > 0);
             Assert.Null(Start_Up.SignIn(s.ConnectionString, "ADMINISTRATOR", "wrong"));
             Assert.Equal(1, Count(s, "SELECT COUNT(*) FROM ONLINEUSERS WHERE USERCODE=@p0", s.USERCODE));
@@ -62,28 +61,7 @@ namespace Tests
         }
 
         [Fact]
-        public void SummarySheet_LoadsPatientsAllergies_NewVisitClearsThemAndTakesServerDate()
-        {
-            UserContext s = SignedIn("medrec_visit");
-            Db.UpdateDatabase("INSERT INTO PATIENTALLERGY (PATIENTID, ALLERGYTYPE, ALLERGY) VALUES (@p0, @p1, @p2)", s.ConnectionString, 5L, (int)DeletionType.FoodAllergies, "Peanuts");
-            Db.UpdateDatabase("INSERT INTO TEMPLATE (TEMPLATENAME) VALUES (@p0)", s.ConnectionString, "Follow-up");
-            SummarySheet sheet = new SummarySheet(s, "Patient", text => { }, 5);
-            sheet.Show();
-            DataGridView food = Field<DataGridView>(sheet, "gM0EQXmalI");
-            Assert.Equal(1, food.Rows.Count);
-            Assert.Equal("Peanuts", food.Rows[0].Cells[0].Value);
-            Assert.Single(Field<ListView>(sheet, "ip").Items);
-
-            sheet.btnNewPatient_Click(sheet, EventArgs.Empty);
-            Assert.Equal(0L, Field<long>(sheet, "Fi0ys0BZG8"));
-            Assert.Equal(0, food.Rows.Count);
-            Assert.Equal(DateTime.Today, Convert.ToDateTime(Field<TextBox>(sheet, "txtVistingDate").Text).Date);
-            Assert.Equal(MedrecConstants.FunctionMode.AddPatient, Field<MedrecConstants.FunctionMode>(sheet, "opMode"));
-            sheet.Close();
-        }
-
-        [Fact]
-        public void DeleteMenu_RemovesTheChosenTemplateAndAllergyOnly()
+        public void SummarySheet_LoadsTemplatesAndAllergies_DeleteMenuRemovesTheChosenOnesOnly_NewVisitClearsThemAndTakesServerDate()
         {
             UserContext s = SignedIn("medrec_delete");
             foreach (string name in new[] { "A", "B" })
@@ -94,15 +72,23 @@ namespace Tests
             SummarySheet sheet = new SummarySheet(s, "Patient", text => { }, 1);
             sheet.Show();
             ListView templates = Field<ListView>(sheet, "ip");
+            DataGridView food = Field<DataGridView>(sheet, "gM0EQXmalI");
+            Assert.Equal(2, templates.Items.Count);
+            Assert.Equal("A", food.Rows[0].Cells[0].Value);
             templates.Items[0].Selected = true;
             Mouse(templates, "OnMouseUp", MouseButtons.Right, templates.Items[0].Bounds.X + 2, templates.Items[0].Bounds.Y + 2);
             DeleteAnsweringYes(sheet);
-            DataGridView food = Field<DataGridView>(sheet, "gM0EQXmalI");
             food.ClearSelection();
             food.Rows[0].Selected = true;
             Mouse(food, "OnMouseUp", MouseButtons.Right, 5, 5);
             DeleteAnsweringYes(sheet);
             Assert.Equal("B|B", Db.getData("SELECT (SELECT LIST(TEMPLATENAME) FROM TEMPLATE) || '|' || (SELECT LIST(ALLERGY) FROM PATIENTALLERGY) FROM RDB$DATABASE", s.ConnectionString).Rows[0][0]);
+
+            sheet.btnNewPatient_Click(sheet, EventArgs.Empty);
+            Assert.Equal(0L, Field<long>(sheet, "Fi0ys0BZG8"));
+            Assert.Equal(0, food.Rows.Count);
+            Assert.Equal(DateTime.Today, Convert.ToDateTime(Field<TextBox>(sheet, "txtVistingDate").Text).Date);
+            Assert.Equal(MedrecConstants.FunctionMode.AddPatient, Field<MedrecConstants.FunctionMode>(sheet, "opMode"));
             sheet.Close();
         }
 

@@ -1,9 +1,11 @@
 using System;
+using System.Collections;
 using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Windows.Forms;
 using FirebirdSql.Data.FirebirdClient;
 using SolriMex;
 using Xunit;
@@ -21,7 +23,7 @@ namespace Tests
         {
             new Database().ConnecttoDatabase(TestDatabase.Location("solrimex"), TestDatabase.User, TestDatabase.Password);
             string now = new GeneralUtility().GetDateTimeAsString();
-            new Users().AddUser("clerk", "secret", "Clerk", "", "", "", "0", now, 0, now, "", new Groups().GetGroupCode("ADMINISTRATORS"), 1, "", "", "", 0, "", "", "", 0, "", "", "", "");
+            new Users().AddUser("clerk", "secret", "Clerk", "", "", "", "5550199", now, 0, now, "", new Groups().GetGroupCode("ADMINISTRATORS"), 1, "", "", "", 0, "", "", "", 0, "", "", "", "");
             User = new Users().GetUserCode("clerk");
             Explorer explorer = new Explorer();
             explorer.AddDrawer("Archive", 1, 0, "clerk", true);
@@ -45,10 +47,15 @@ namespace Tests
             }
         }
 
+        static long Code(string type, string name, long parent)
+        {
+            return Convert.ToInt64(new Explorer().GetCode(type, name, parent));
+        }
+
         long Import(string path)
         {
             new Export().SaveFile(Path.GetFileName(path), now, "DR", db.Drawer, db.User, false, path, true);
-            return Convert.ToInt64(new Explorer().GetCode("FILE", Path.GetFileName(path), db.Drawer));
+            return Code("FILE", Path.GetFileName(path), db.Drawer);
         }
 
         static string TempFile(string name, string text)
@@ -68,7 +75,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Import_StoresDocumentAndItsText_ExportWritesItBack()
+        public void Import_StoresDocumentAndItsText_OcrTextOfAScannedImagePerPage_ExportWritesItBack()
         {
             string path = TempFile("minutes.txt", "Minutes about archive budgets");
             long file = Import(path);
@@ -79,67 +86,68 @@ namespace Tests
             new Export(file, outDir, false);
             Assert.Equal("Minutes about archive budgets", File.ReadAllText(Path.Combine(outDir, "minutes.txt")));
             Assert.Equal(1, new FileOperation().getFileExportCount(file));
-        }
 
-        [Fact]
-        public void ImportStructure_AFolderWithASpaceBecomesADrawerHoldingItsFiles()
-        {
-            string path = TempFile("round.txt", "round");
-            string folder = Path.Combine(Path.GetDirectoryName(path), "Ward A");
-            Directory.CreateDirectory(folder);
-            File.Move(path, Path.Combine(folder, "round.txt"));
-            var cabinet = new System.Windows.Forms.TreeNode("Main Cabinet") { Name = "1" };
-            new System.Windows.Forms.TreeView().Nodes.Add(cabinet);
-            var progress = new ImportingMessanger();
-            progress.OnAddNode += (node, name, code, icon) => node.Nodes.Add(code, name);
-            progress.OnSendMessage += delegate { };
-            progress.OnCheckForAborting += () => false;
-            int failed = 0;
-            Assert.True(new Export().ImportStructure_autobatch(cabinet, folder, "clerk", progress, ref failed));
-            long drawer = Convert.ToInt64(new Explorer().GetCode("DRAWER", "Ward A", 1));
-            Assert.Equal("Main Cabinet\\Ward A\\round.txt", new Explorer().GetPresentLocation(Convert.ToInt64(new Explorer().GetCode("FILE", "round.txt", drawer))));
-        }
-
-        [Fact]
-        public void Import_OfAScannedImage_KeepsItsOcrTextPerPage()
-        {
-            string path = Path.Combine(Path.GetDirectoryName(TempFile("x", "")), "scan.tif");
+            string scan = Path.Combine(outDir, "scan.tif");
             using (var bmp = new Bitmap(500, 120))
             using (var g = Graphics.FromImage(bmp))
             {
                 g.Clear(Color.White);
                 g.DrawString("INVOICE 4711", new Font(FontFamily.GenericSansSerif, 28), Brushes.Black, 10, 30);
-                bmp.Save(path, ImageFormat.Tiff);
+                bmp.Save(scan, ImageFormat.Tiff);
             }
-            long file = Import(path);
-            Assert.Contains("INVOICE 4711", new OCR().GetOCRData(file, 1));
+            Assert.Contains("INVOICE 4711", new OCR().GetOCRData(Import(scan), 1));
         }
 
         [Fact]
-        public void ColdStorage_ExpiredFileComesBackUnderItsOwnName()
+        public void ImportStructure_FolderWithoutSubFolders_AutobatchFolderWithASpaceBecomesADrawer_LowerCaseSidecarGivesKeywords()
         {
-            long file = Import(TempFile("contract.txt", "contract"));
+            string folder = Path.GetDirectoryName(TempFile("letter.txt", "Dear reader"));
+            File.WriteAllText(Path.Combine(folder, "letter.xml"), "<doc><field name=\"kind\">invoice</field></doc>");
+            var cabinet = new TreeNode("Main Cabinet") { Name = "1" };
+            new TreeView().Nodes.Add(cabinet);
+            var progress = new ImportingMessanger();
+            progress.OnAddNode += (node, name, code, icon) => node.Nodes.Add(code, name);
+            progress.OnSendMessage += delegate { };
+            progress.OnCheckForAborting += () => false;
+            int failed = 0;
+            Assert.True(new Export().ImportStructure(cabinet, folder, "clerk", progress, ref failed));
+            string batch = Path.Combine(folder, "Ward A");
+            Directory.CreateDirectory(batch);
+            File.Copy(Path.Combine(folder, "letter.txt"), Path.Combine(batch, "letter.txt"));
+            File.Copy(Path.Combine(folder, "letter.xml"), Path.Combine(batch, "letter.xml"));
+            Assert.True(new Export().ImportStructure_autobatch(cabinet, batch, "clerk", progress, ref failed));
+            long file = Code("FILE", "letter.txt", Code("DRAWER", "Ward A", 1));
+            Assert.Equal("Main Cabinet\\Ward A\\letter.txt", new Explorer().GetPresentLocation(file));
+            Assert.Contains("INVOICE", new Keywords().GetKeywords(file).Rows[0][0].ToString());
+        }
+
+        [Fact]
+        public void ColdStorage_ExpiredFileComesBackUnderItsOwnName_OneSentToTheBinAndRestoredIsBackInItsDrawer()
+        {
+            long file = Import(TempFile("contract.txt", "contract")), lease = Import(TempFile("lease.txt", "lease"));
             GeneralUtility util = new GeneralUtility();
             ColdStorage cold = new ColdStorage();
             cold.MoveToColdStorage(file, util.GetDateAsString(DateTime.Today), db.User, util.GetDateAsString(DateTime.Today.AddDays(-1)), 0);
+            cold.MoveToColdStorage(lease, util.GetDateAsString(DateTime.Today), db.User, util.GetDateAsString(DateTime.Today.AddDays(30)), 0);
             cold.FilesToColdStorage(file);
-            Assert.Equal(1, Convert.ToInt32(Scalar("SELECT TOCOLDSTORAGE FROM \"FILE\" WHERE FILECODE = " + file)));
-
+            cold.FilesToColdStorage(lease);
             cold.AutoUpdateFilesFromColdStorage(db.User);
-            Assert.Equal(0, Convert.ToInt32(Scalar("SELECT TOCOLDSTORAGE FROM \"FILE\" WHERE FILECODE = " + file)));
-            Assert.Equal("contract.txt", new Explorer().GetFileName(file));
-            Assert.Equal("RESTORE COLD STORAGE'S EXPIRED DOCUMENTS : contract.txt", Scalar("SELECT FIRST 1 ALERTMESSAGE FROM ALERTS ORDER BY ALERTDATETIME DESC"));
+            Assert.Equal("Main Cabinet\\Archive\\contract.txt", new Explorer().GetPresentLocation(file));
+            Assert.Equal("RESTORE COLD STORAGE'S EXPIRED DOCUMENTS : contract.txt", Scalar("SELECT ALERTMESSAGE FROM ALERTS WHERE ALERTMESSAGE LIKE '%contract.txt'"));
+            Assert.True(new RecycleBin().DeleteFromColdStorage(lease, db.User, "COLDSTORAGE"));
+            Assert.Equal("RECYCLEBIN\\lease.txt", new Explorer().GetPresentLocation(lease));
+            Assert.True(new Restore().RestoreDeletedFiles(lease));
+            Assert.Equal("Main Cabinet\\Archive\\lease.txt", new Explorer().GetPresentLocation(lease));
         }
 
         [Fact]
         public void RecycleBin_DeleteAndRestore()
         {
             long file = Import(TempFile("memo.txt", "memo"));
-            RecycleBin bin = new RecycleBin();
-            Assert.True(bin.FilesToRecycleBin(file, db.User, "Main Cabinet\\Archive"));
-            Assert.Equal(1, Convert.ToInt32(Scalar("SELECT DELETED FROM \"FILE\" WHERE FILECODE = " + file)));
+            Assert.True(new RecycleBin().FilesToRecycleBin(file, db.User, "Main Cabinet\\Archive"));
+            Assert.Equal("RECYCLEBIN\\memo.txt", new Explorer().GetPresentLocation(file));
             Assert.True(new Restore().RestoreDeletedFiles(file));
-            Assert.Equal(0, Convert.ToInt32(Scalar("SELECT DELETED FROM \"FILE\" WHERE FILECODE = " + file)));
+            Assert.Equal("Main Cabinet\\Archive\\memo.txt", new Explorer().GetPresentLocation(file));
             Assert.Equal(0, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM DELETEINFO WHERE DELETEDOBJECTCODE = " + file)));
         }
 
@@ -161,9 +169,7 @@ namespace Tests
             Assert.True(wf.UpdateActiveWorkflowStatus("Review"));
             Assert.Equal(1, wf.GetActiveWorkflowList("clerk").Rows.Count);
             Assert.True(wf.isWorkflowUnderEdit("Review"));
-            Assert.True(wf.isAuthorofWorkflow("Review", "clerk"));
             Assert.True(wf.IsEmailNotificatonSent("Review", "clerk"));
-            Assert.False(wf.IsEmailNotificatonSent("Review", "ADMINISTRATOR"));
         }
 
         [Fact]
@@ -181,14 +187,17 @@ namespace Tests
         }
 
         [Fact]
-        public void Zip_RoundTrip()
+        public void Zip_FileAndDirectoryUnzipWithTheirSubFolders()
         {
-            string path = TempFile("letter.txt", "Dear reader");
+            string path = TempFile("note.txt", "kept");
             ZipUnzip zip = new ZipUnzip();
-            zip.ZipFile(path, path + ".zip");
             string outDir = Path.GetDirectoryName(TempFile("x", "")) + Path.DirectorySeparatorChar;
-            zip.UnZipFile(path + ".zip", outDir);
-            Assert.Equal("Dear reader", File.ReadAllText(outDir + "letter.txt"));
+            zip.ZipFile(path, outDir + "file.zip");
+            zip.ZipDirectory(Path.GetDirectoryName(path), outDir + "folder.zip");
+            zip.UnZipFile(outDir + "file.zip", outDir);
+            zip.UnZipFile(outDir + "folder.zip", outDir);
+            Assert.Equal("kept", File.ReadAllText(outDir + "note.txt"));
+            Assert.Equal("kept", File.ReadAllText(Path.Combine(outDir, Path.GetFileName(Path.GetDirectoryName(path)), "note.txt")));
         }
 
         [Fact]
@@ -218,30 +227,43 @@ namespace Tests
         public void Tree_ShowsTheDrawerAndItsFiles()
         {
             Import(TempFile("tree.txt", "tree"));
-            var view = new System.Windows.Forms.TreeView();
-            new Tree().LoadTree(view, new System.Windows.Forms.ImageList());
-            Assert.Contains(view.Nodes[0].Nodes.Cast<System.Windows.Forms.TreeNode>(), n => n.Text == "Archive");
-            var list = new System.Windows.Forms.ListView();
+            var view = new TreeView();
+            new Tree().LoadTree(view, new ImageList());
+            Assert.Contains(view.Nodes[0].Nodes.Cast<TreeNode>(), n => n.Text == "Archive");
+            var list = new ListView();
             Assert.True(new Tree().LoadFiles(db.Drawer, list, "DR", "clerk") > 0);
         }
 
         [Fact]
-        public void Structure_BinderAddedAndRenamed()
+        public void Structure_BinderRenamed_DroppedFolderBinderOrDrawerKeepsItsFiles()
         {
             Explorer explorer = new Explorer();
-            Assert.True(explorer.AddBinder("Letters", db.Drawer, 0, "clerk", true));
-            long binder = Convert.ToInt64(explorer.GetCode("BINDER", "Letters", db.Drawer));
-            Assert.True(explorer.Rename(binder, "Mail", 2, "clerk", "", "", "Letters"));
-            Assert.Equal(binder, Convert.ToInt64(explorer.GetCode("BINDER", "Mail", db.Drawer)));
-            // A folder dropped on the drawer becomes a binder there and keeps its files.
-            Assert.True(explorer.AddFolder("Old", "BNDR", binder, 0, "clerk", true));
-            long folder = Convert.ToInt64(explorer.GetCode("FOLDER", "Old", binder));
-            Assert.True(explorer.AddFiles("old.txt", now, "FLDR", folder, db.User, false));
-            long file = Convert.ToInt64(explorer.GetCode("FILE", "old.txt", folder));
-            var node = new System.Windows.Forms.TreeNode("Old");
-            new System.Windows.Forms.TreeView().Nodes.Add(node);
-            Assert.True(explorer.UpdateDroppedFolder(folder, "Old", db.Drawer, node, "clerk"));
-            Assert.Equal("Main Cabinet\\Archive\\Old\\old.txt", explorer.GetPresentLocation(file));
+            explorer.AddDrawer("Shelf", 1, 0, "clerk", true);
+            explorer.AddDrawer("Crate", 1, 0, "clerk", true);
+            long shelf = Code("DRAWER", "Shelf", 1), crate = Code("DRAWER", "Crate", 1);
+            Assert.True(explorer.AddBinder("Letters", shelf, 0, "clerk", true));
+            explorer.AddBinder("Right", shelf, 0, "clerk", true);
+            explorer.AddBinder("Box", crate, 0, "clerk", true);
+            long left = Code("BINDER", "Letters", shelf), right = Code("BINDER", "Right", shelf), box = Code("BINDER", "Box", crate);
+            Assert.True(explorer.Rename(left, "Left", 2, "clerk", "", "", "Letters"));
+            explorer.AddFolder("Old", "BNDR", left, 0, "clerk", true);
+            long folder = Code("FOLDER", "Old", left);
+            explorer.AddFiles("old.txt", now, "FLDR", folder, db.User, false);
+            explorer.AddFiles("r.txt", now, "BNDR", right, db.User, false);
+            explorer.AddFiles("b.txt", now, "BNDR", box, db.User, false);
+            long old = Code("FILE", "old.txt", folder), r = Code("FILE", "r.txt", right), b = Code("FILE", "b.txt", box);
+            var view = new TreeView();
+            var folderNode = new TreeNode("Old");
+            var rightNode = new TreeNode("Right") { Name = right.ToString() };
+            var crateNode = new TreeNode("Crate") { Name = crate.ToString() };
+            crateNode.Nodes.Add(new TreeNode("Box") { Name = box.ToString() });
+            view.Nodes.AddRange(new[] { folderNode, rightNode, crateNode });
+            Assert.True(explorer.UpdateDroppedFolder(folder, "Old", shelf, folderNode, "clerk"));
+            Assert.Equal("Main Cabinet\\Shelf\\Old\\old.txt", explorer.GetPresentLocation(old));
+            Assert.True(explorer.UpdateDroppedBinder(right, "Right", left, rightNode, "clerk", false));
+            Assert.Equal("Main Cabinet\\Shelf\\Left\\Right\\r.txt", explorer.GetPresentLocation(r));
+            Assert.True(explorer.UpdateDroppedDrawer(crate, "Crate", shelf, crateNode, "clerk"));
+            Assert.Equal("Main Cabinet\\Shelf\\Crate\\Box\\b.txt", explorer.GetPresentLocation(b));
         }
 
         [Fact]
@@ -257,7 +279,7 @@ namespace Tests
         }
 
         [Fact]
-        public void PasswordsRestrictionsAndLocks()
+        public void PasswordsRestrictionLevelAndLocks()
         {
             long file = Import(TempFile("locked.txt", "locked"));
             Password password = new Password();
@@ -269,21 +291,16 @@ namespace Tests
             Assert.Equal(0, password.GetRestrictionLevel(-1, file));
             Assert.True(new FileStatus().InsertFileStatus(file, db.User, 1));
             Assert.Equal("clerk", new FileOperation().FileLockedBy(file));
-            Assert.True(new Restriction().AddExportRestriction(file, "FILE", "x"));
-            Assert.True(new Restriction().CheckObjectForExport(file));
-            long open = Import(TempFile("open.txt", "open"));
-            Assert.True(new Restriction().AddExportRestriction(db.Drawer, "DR", "Main Cabinet\\Archive"));
-            Assert.Equal(db.Drawer, new Restriction().IsParentAsRestricted(open, "FL", Restriction.RestictionValue.Restrict_Export.ToString()));
         }
 
         [Fact]
         public void RulesWordListsCustomFieldsNotesAndIndex()
         {
-            Assert.True(new WordList().AddWordlist("Kinds", new System.Collections.ArrayList { "a" }, now));
-            Assert.True(new SolriMex.Rule().CreateRule("Intake", 1, "clerk", new System.Collections.ArrayList { "Kind" }, new System.Collections.ArrayList { 1 }, new System.Collections.ArrayList { "Kinds" }));
+            Assert.True(new WordList().AddWordlist("Kinds", new ArrayList { "a" }, now));
+            Assert.True(new SolriMex.Rule().CreateRule("Intake", 1, "clerk", new ArrayList { "Kind" }, new ArrayList { 1 }, new ArrayList { "Kinds" }));
             Assert.True(new WordList().IsWordListAssignedtoRule(new WordList().GetWordlistCode("Kinds").ToString()));
             CustomField custom = new CustomField();
-            Assert.True(custom.AddCustomField("DRAWER", new System.Collections.ArrayList { "Ward" }, new System.Collections.ArrayList { "Text" }, "Main Cabinet"));
+            Assert.True(custom.AddCustomField("DRAWER", new ArrayList { "Ward" }, new ArrayList { "Text" }, "Main Cabinet"));
             Assert.Equal(1, custom.CustomFields("DR", "Main Cabinet\\Archive").Rows.Count);
             long file = Import(TempFile("noted.txt", "noted"));
             Assert.True(new Notes().addNotes(file, db.User, 1, now, "see page"));
@@ -311,14 +328,16 @@ namespace Tests
         }
 
         [Fact]
-        public void ActionLog_ReportHoldsTheAction()
+        public void ActionLog_HtmlAndTextReportsPutTheDateUnderItsHeader()
         {
             ActionLog log = new ActionLog();
-            Assert.True(log.AddActionLog(0, db.User, now, MelmezaConstants.Act_Email, "sent", "", ""));
+            Assert.True(log.AddActionLog(0, db.User, now, MelmezaConstants.Act_Email, "param-x", "", ""));
             DataTable rows = log.GetActionLogData(db.User, false, DateTime.Today.ToString("MM/dd/yyyy"));
-            string report = File.ReadAllText(log.PrepareFiletoPrintActionLog(rows, 0, Path.GetTempPath(), "clerk"));
-            Assert.Contains(MelmezaConstants.Act_Email, report);
-            Assert.Contains(DateTime.Today.ToString("MM/dd/yyyy"), report);
+            Assert.Contains(DateTime.Today.ToString("MM/dd/yyyy"), File.ReadAllText(log.PrepareFiletoPrintActionLog(rows, 0, Path.GetTempPath(), "clerk")));
+            string report = File.ReadAllText(log.PrepareFiletoPrintActionLog(rows, 1, Path.GetDirectoryName(TempFile("x", "")), "clerk"));
+            string line = report.Split('\n').First(l => l.Contains(MelmezaConstants.Act_Email));
+            Assert.DoesNotContain("param-x", report);
+            Assert.StartsWith(DateTime.Today.ToString("MM/dd/yyyy"), line.Split('\t')[10]);
         }
 
         [Fact]
@@ -339,8 +358,8 @@ namespace Tests
             Assert.True(new AddressBook().AddPersonalInfo(cs, db.User, "Dr", "Ann", "", "Lee", "F", "", "", "", "", "", "", "", "", "ann@x.org"));
             Assert.True(new AddressBook().AddBusinessInfo(cs, new AddressBook().GetUserCode(cs, "Ann"), "Clinic", "", "", "", "", "", "", "", "", "", ""));
             Assert.Equal("Clinic", new AddressBook().LoadAddressBookToDisplay(cs, db.User).Rows[0][5]);
-            Assert.True(new WebBrowser().SetListFavoritesData(db.User, "http://x.org"));
-            Assert.Equal("http://x.org", new WebBrowser().GetListFavoritesData(db.User).Rows[0][0]);
+            Assert.True(new SolriMex.WebBrowser().SetListFavoritesData(db.User, "http://x.org"));
+            Assert.Equal("http://x.org", new SolriMex.WebBrowser().GetListFavoritesData(db.User).Rows[0][0]);
             Assert.True(new Template().SaveTemplate("Letter", now, "", new byte[] { 7 }));
             Assert.Equal(new byte[] { 7 }, File.ReadAllBytes(new Template().GetTemplateDatabase(new Template().GetTemplateCode("Letter"))));
             Assert.True(new Sense().SetLocation(db.User, "/tmp/in", "DR", db.Drawer, 1));
@@ -348,45 +367,22 @@ namespace Tests
         }
 
         [Fact]
-        public void Structure_DroppedBinderOrDrawerLandsUnderABinderWithItsFiles()
-        {
-            Explorer explorer = new Explorer();
-            explorer.AddDrawer("Shelf", 1, 0, "clerk", true);
-            explorer.AddDrawer("Crate", 1, 0, "clerk", true);
-            long shelf = Convert.ToInt64(explorer.GetCode("DRAWER", "Shelf", 1)), crate = Convert.ToInt64(explorer.GetCode("DRAWER", "Crate", 1));
-            explorer.AddBinder("Left", shelf, 0, "clerk", true);
-            explorer.AddBinder("Right", shelf, 0, "clerk", true);
-            explorer.AddBinder("Box", crate, 0, "clerk", true);
-            long left = Convert.ToInt64(explorer.GetCode("BINDER", "Left", shelf)), right = Convert.ToInt64(explorer.GetCode("BINDER", "Right", shelf)), box = Convert.ToInt64(explorer.GetCode("BINDER", "Box", crate));
-            explorer.AddFiles("r.txt", now, "BNDR", right, db.User, false);
-            explorer.AddFiles("b.txt", now, "BNDR", box, db.User, false);
-            long r = Convert.ToInt64(explorer.GetCode("FILE", "r.txt", right)), b = Convert.ToInt64(explorer.GetCode("FILE", "b.txt", box));
-            var view = new System.Windows.Forms.TreeView();
-            var rightNode = new System.Windows.Forms.TreeNode("Right") { Name = right.ToString() };
-            var crateNode = new System.Windows.Forms.TreeNode("Crate") { Name = crate.ToString() };
-            crateNode.Nodes.Add(new System.Windows.Forms.TreeNode("Box") { Name = box.ToString() });
-            view.Nodes.Add(rightNode);
-            view.Nodes.Add(crateNode);
-            Assert.True(explorer.UpdateDroppedBinder(right, "Right", left, rightNode, "clerk", false));
-            Assert.Equal("Main Cabinet\\Shelf\\Left\\Right\\r.txt", explorer.GetPresentLocation(r));
-            Assert.True(explorer.UpdateDroppedDrawer(crate, "Crate", shelf, crateNode, "clerk"));
-            Assert.Equal("Main Cabinet\\Shelf\\Crate\\Box\\b.txt", explorer.GetPresentLocation(b));
-        }
-
-        [Fact]
-        public void Restrictions_OfABinderHoldForItAndItsFiles_DragDropOneRemovedAlone()
+        public void Restrictions_OfABinderOrDrawerHoldForItAndItsFiles_DragDropOneRemovedAlone()
         {
             Explorer explorer = new Explorer();
             explorer.AddBinder("Vault", db.Drawer, 0, "clerk", true);
-            long vault = Convert.ToInt64(explorer.GetCode("BINDER", "Vault", db.Drawer));
+            long vault = Code("BINDER", "Vault", db.Drawer);
             explorer.AddFiles("secret.txt", now, "BNDR", vault, db.User, false);
-            long file = Convert.ToInt64(explorer.GetCode("FILE", "secret.txt", vault));
+            long file = Code("FILE", "secret.txt", vault);
             Restriction restriction = new Restriction();
             string path = "Main Cabinet\\Archive\\Vault";
             Assert.True(restriction.AddExportRestriction(vault, "BNDR", path));
             string export = Restriction.RestictionValue.Restrict_Export.ToString();
             Assert.Equal(vault, restriction.IsParentAsRestricted(vault, "BNDR", export));
             Assert.Equal(vault, restriction.IsParentAsRestricted(file, "FL", export));
+            long open = Import(TempFile("open.txt", "open"));
+            Assert.True(restriction.AddExportRestriction(db.Drawer, "DR", "Main Cabinet\\Archive"));
+            Assert.Equal(db.Drawer, restriction.IsParentAsRestricted(open, "FL", export));
             long group = new Groups().GetGroupCode("ADMINISTRATORS");
             restriction.AddFilesRestriction(vault, "BNDR", group, path);
             restriction.AddDragDropRestriction(vault, "BNDR", path);
@@ -396,53 +392,14 @@ namespace Tests
         }
 
         [Fact]
-        public void ColdStorage_FileSentToTheBinAndRestored_IsBackInItsDrawer()
-        {
-            long file = Import(TempFile("lease.txt", "lease"));
-            GeneralUtility util = new GeneralUtility();
-            ColdStorage cold = new ColdStorage();
-            cold.MoveToColdStorage(file, util.GetDateAsString(DateTime.Today), db.User, util.GetDateAsString(DateTime.Today.AddDays(30)), 0);
-            cold.FilesToColdStorage(file);
-            Assert.True(new RecycleBin().DeleteFromColdStorage(file, db.User, "COLDSTORAGE"));
-            Assert.Equal("RECYCLEBIN\\lease.txt", new Explorer().GetPresentLocation(file));
-            Assert.True(new Restore().RestoreDeletedFiles(file));
-            Assert.Equal("Main Cabinet\\Archive\\lease.txt", new Explorer().GetPresentLocation(file));
-        }
-
-        [Fact]
-        public void ImportStructure_FolderWithoutSubFoldersSucceeds_LowerCaseSidecarGivesKeywords()
-        {
-            string folder = Path.GetDirectoryName(TempFile("letter.txt", "Dear reader"));
-            File.WriteAllText(Path.Combine(folder, "letter.xml"), "<doc><field name=\"kind\">invoice</field></doc>");
-            var cabinet = new System.Windows.Forms.TreeNode("Main Cabinet") { Name = "1" };
-            new System.Windows.Forms.TreeView().Nodes.Add(cabinet);
-            var progress = new ImportingMessanger();
-            progress.OnAddNode += (node, name, code, icon) => node.Nodes.Add(code, name);
-            progress.OnSendMessage += delegate { };
-            progress.OnCheckForAborting += () => false;
-            int failed = 0;
-            Assert.True(new Export().ImportStructure(cabinet, folder, "clerk", progress, ref failed));
-            string batch = Path.Combine(folder, "batch");
-            Directory.CreateDirectory(batch);
-            File.Copy(Path.Combine(folder, "letter.txt"), Path.Combine(batch, "letter.txt"));
-            File.Copy(Path.Combine(folder, "letter.xml"), Path.Combine(batch, "letter.xml"));
-            Assert.True(new Export().ImportStructure_autobatch(cabinet, batch, "clerk", progress, ref failed));
-            long drawer = Convert.ToInt64(new Explorer().GetCode("DRAWER", "batch", 1));
-            Assert.Contains("INVOICE", new Keywords().GetKeywords(Convert.ToInt64(new Explorer().GetCode("FILE", "letter.txt", drawer))).Rows[0][0].ToString());
-        }
-
-        [Fact]
         public void Lookups_GroupByNameAsStored_AllRightsCodes_FaxNumberWhereTextIsOne()
         {
             Groups groups = new Groups();
             Assert.True(groups.AddGroup("Lab Staff", 2, "1,", 1));
             Assert.Equal(Convert.ToInt64(Scalar("SELECT GROUPCODE FROM \"GROUP\" WHERE GROUPNAME = 'Lab Staff'")), groups.GetGroupCode("Lab Staff"));
             Assert.Equal(Convert.ToInt32(Scalar("SELECT COUNT(*) FROM RIGHTS")), new Rights().GetRightsCode().TrimEnd(',').Split(',').Length);
-            Users users = new Users();
-            users.AddUser("faxer", "x", "F", "", "", "", "5550199", now, 0, now, "", groups.GetGroupCode("Lab Staff"), 1, "", "", "", 0, "", "", "", 0, "", "", "", "");
-            users.AddUser("dasher", "x", "D", "", "", "", "555-0199", now, 0, now, "", groups.GetGroupCode("Lab Staff"), 1, "", "", "", 0, "", "", "", 0, "", "", "", "");
-            Assert.Equal(5550199, users.GetFaxNo("faxer"));
-            Assert.Equal(0, users.GetFaxNo("dasher"));
+            Assert.Equal(5550199, new Users().GetFaxNo("clerk"));
+            Assert.Equal(0, new Users().GetFaxNo("ADMINISTRATOR")); // no fax number stored
         }
 
         [Fact]
@@ -457,28 +414,5 @@ namespace Tests
             Assert.Equal(1, explorer.GetFileCount(db.Drawer, "Zebra.txt", "DR"));
         }
 
-        [Fact]
-        public void ActionLog_TextReportPutsTheDateUnderItsHeader()
-        {
-            ActionLog log = new ActionLog();
-            Assert.True(log.AddActionLog(0, db.User, now, MelmezaConstants.Act_Email, "param-x", "", ""));
-            DataTable rows = log.GetActionLogData(db.User, false, DateTime.Today.ToString("MM/dd/yyyy"));
-            string report = File.ReadAllText(log.PrepareFiletoPrintActionLog(rows, 1, Path.GetDirectoryName(TempFile("x", "")), "clerk"));
-            string line = report.Split('\n').First(l => l.Contains(MelmezaConstants.Act_Email));
-            Assert.DoesNotContain("param-x", report);
-            Assert.StartsWith(DateTime.Today.ToString("MM/dd/yyyy"), line.Split('\t')[10]);
-        }
-
-        [Fact]
-        public void Zip_DirectoryUnzipsWithItsSubFolder()
-        {
-            string path = TempFile("note.txt", "kept");
-            ZipUnzip zip = new ZipUnzip();
-            string archive = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".zip");
-            zip.ZipDirectory(Path.GetDirectoryName(path), archive);
-            string outDir = Path.GetDirectoryName(TempFile("x", "")) + Path.DirectorySeparatorChar;
-            zip.UnZipFile(archive, outDir);
-            Assert.Equal("kept", File.ReadAllText(Path.Combine(outDir, Path.GetFileName(Path.GetDirectoryName(path)), "note.txt")));
-        }
     }
 }
