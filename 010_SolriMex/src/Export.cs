@@ -218,7 +218,6 @@ namespace SolriMex {
 						SelectedPath = folderNames.GetValue(i).ToString();
 
 						ImportStructure(nodeTr,SelectedPath, LogInUser, progress, ref failedFileCount);
-						result = true;
 					}
 					result = true;
 				}
