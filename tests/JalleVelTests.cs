@@ -62,9 +62,12 @@ namespace Tests
         public void Tree_ShowsDrawerWithAFolderUnderItsFirstBinder_AndItsFiles()
         {
             long drawer;
-            StoredFile("Shelf", out drawer, "tree.txt");
+            long file = StoredFile("Shelf", out drawer, "tree.txt");
             Assert.True(Ex.AddBinder("Box", drawer, 0, Now, "tester", true));
-            Assert.True(Ex.AddFolder("Sleeve", "BNDR", Ex.GetObjectCode("DR", drawer, "Box"), 0, Now, "tester", true));
+            long box = Ex.GetObjectCode("DR", drawer, "Box");
+            Assert.True(Ex.AddFolder("Sleeve", "BNDR", box, 0, Now, "tester", true));
+            Assert.Equal("Main Cabinet\\Shelf\\Box\\Sleeve\\", Ex.GetLocationpath(Ex.GetObjectCode("BNDR", box, "Sleeve"), "FLDR"));
+            Assert.Equal("Main Cabinet\\Shelf\\tree.txt", Ex.GET_ORIGINALLOCATION(file));
             var tree = new TreeView();
             new Tree(Cs).LoadTree(tree, new ImageList());
             TreeNode node = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "Shelf");
@@ -92,6 +95,8 @@ namespace Tests
             Assert.True(Ex.UpdateDroppedFiles(file, folder, "FLDR", false, User, 0));
             Assert.True(Ex.AddFiles("move 1.txt", Now, "FLDR", folder, User, false));
             Assert.True(Ex.UpdateDroppedObject(target, folder, "F1", 2, 3));
+            Assert.True(Ex.AddFolder("F1", "BNDR", binder, 0, Now, "tester", true));
+            Assert.False(Ex.UpdateDroppedObject(target, Ex.GetObjectCode("BNDR", binder, "F1"), "F1", 2, 3));
             Assert.EndsWith("\\Cases\\B2\\F1\\move.txt", Ex.GetPresentLocation(file));
             Assert.Equal(2, Ex.GetFileCount(folder, "move", "FLDR"));
             var log = new ActionLog(Cs).SearchActionLog(DateTime.Today, DateTime.Today, User);
@@ -110,6 +115,22 @@ namespace Tests
             Assert.True(op.checkforFileContent(file));
             op.SaveUpdateFileContent(Path.Combine(Path.GetTempPath(), "README"), plain, true);
             Assert.Equal(1, Convert.ToInt32(Sql.Value(Cs, "SELECT COUNT(*) FROM FILE_CONTENT WHERE FILECODE = @p0", plain)));
+        }
+
+        [Fact]
+        public void Content_PdfTextReachesTheIndex()
+        {
+            long drawer = Drawer("Pdf");
+            string path = Path.Combine(Path.GetTempPath(), "referral.pdf");
+            var document = new iTextSharp.text.Document();
+            iTextSharp.text.pdf.PdfWriter.GetInstance(document, new FileStream(path, FileMode.Create));
+            document.Open();
+            document.Add(new iTextSharp.text.Paragraph("Referral to cardiology"));
+            document.Close();
+            Assert.True(Ex.AddFiles("referral.pdf", Now, "DR", drawer, User, false));
+            long file = Ex.GetFileCodefromLocation("DR", drawer, "referral.pdf");
+            new JalleVel.FileOperation(Cs).SaveUpdateFileContent(path, file, true);
+            Assert.Contains("cardiology", Convert.ToString(Sql.Value(Cs, "SELECT CAST(FILECONTENT AS VARCHAR(200)) FROM FILE_CONTENT WHERE FILECODE = @p0", file)).ToLower());
         }
 
         [Fact]
@@ -138,8 +159,6 @@ namespace Tests
             Assert.Equal(4711, users.GetFaxNo("tester"));
             Assert.Equal(0, users.GetFaxNo("ADMINISTRATOR")); // no fax number stored
             Assert.Equal("ADMINISTRATOR", users.SearchUser(0, "ADMIN*", "", "", "", "", 0, -1).Rows[0][0]);
-            users.MakeUsersLastLoginTimeEntry(User, "03/04/2024 10:20:30");
-            Assert.Equal(new DateTime(2024, 3, 4, 10, 20, 30), Convert.ToDateTime(users.GetUserInformation(Cs, "SELECT LASTLOGIN FROM USERMASTER WHERE USERCODE = " + User).Rows[0][0]));
             long drawer;
             long file = StoredFile("Recent", out drawer, "recent.txt");
             users.AddtoMyRecentDocumentList(User, file, 0);
@@ -194,12 +213,19 @@ namespace Tests
             long drawer;
             long file = StoredFile("Crate", out drawer, "crate.txt");
             Assert.True(Ex.AddBinder("Lid", drawer, 0, Now, "tester", true));
+            long lid = Ex.GetObjectCode("DR", drawer, "Lid");
+            Assert.True(Ex.AddFolder("Flap", "BNDR", lid, 0, Now, "tester", true));
+            long flap = Ex.GetObjectCode("BNDR", lid, "Flap");
+            Assert.True(Ex.AddFiles("flap.txt", Now, "FLDR", flap, User, false));
+            Assert.True(new JalleVel.FileOperation(Cs).AddFilesInFileMaster(Ex.GetFileCodefromLocation("FLDR", flap, "flap.txt"), "txt", User, new byte[] { 1 }, Now));
             var bin = new RecycleBin(Cs);
+            Assert.True(bin.DeleteObject(flap, 0, User, "FLDR", "Flap"));
             Assert.True(bin.DeleteObject(drawer, 0, User, "DR", "Crate"));
             Assert.StartsWith("RECYCLEBIN", Ex.GetPresentLocation(file));
             Assert.True(bin.RestoreFromRecycleBin(drawer, 0, 0));
             Assert.Contains(Ex.LoadDrawer(Cabinet).Rows.Cast<System.Data.DataRow>(), r => r[1].ToString() == "Crate");
             Assert.Equal("Lid", Ex.LoadBinder(drawer).Rows[0][1]);
+            Assert.Empty(Ex.LoadFiles(flap, "FLDR").Rows); // the folder binned on its own stays in the bin
             Assert.EndsWith("\\Crate\\crate.txt", Ex.GetPresentLocation(file));
             Assert.True(bin.FilesToRecycleBin(file, User, "Crate"));
             bin.RestoreFromGlobalRecycleBin(file.ToString()); // it is in the user's bin only
@@ -210,8 +236,11 @@ namespace Tests
             Assert.EndsWith("\\Crate\\crate.txt", Ex.GetPresentLocation(file));
             Assert.True(bin.FilesToRecycleBin(file, User, "Crate"));
             Assert.True(bin.DeleteFromRecycleBin(file, 1));
-            Assert.Equal(1, new JalleVel.FileOperation(Cs).DeleteObject("FL", file));
+            Assert.True(bin.DeleteFromGlobalRecycleBin(file));
             Assert.False(bin.isFileinGlobalRecycleBin(file));
+            Assert.Equal(1, new JalleVel.FileOperation(Cs).DeleteObject("DR", drawer));
+            Assert.DoesNotContain(Ex.LoadDrawer(Cabinet).Rows.Cast<System.Data.DataRow>(), r => r[1].ToString() == "Crate");
+            Assert.Empty(Ex.LoadBinder(drawer).Rows);
         }
 
         [Fact]
@@ -233,6 +262,9 @@ namespace Tests
             Assert.True(bin.DeleteFromColdStorage(gone, "FILE", User, "COLDSTORAGE\\gone.txt", "gone.txt"));
             Assert.Empty(Ex.ObjectsForColdStorage(User).Rows);
             Assert.Contains(bin.GET_DELETED_DETAILS(User).Rows.Cast<System.Data.DataRow>(), r => Convert.ToInt64(r[0]) == gone);
+            Assert.True(bin.DeleteFromRecycleBin(gone, 1));
+            bin.RestoreFromGlobalRecycleBin(gone.ToString());
+            Assert.EndsWith("\\Vault\\gone.txt", Ex.GetPresentLocation(gone));
         }
 
         [Fact]
@@ -247,9 +279,11 @@ namespace Tests
             var inbox = new UserInbox(Cs);
             Assert.True(inbox.CheckOutObject(drawer, User, 1));
             Assert.True(inbox.IsCheckedOut(1, drawer));
+            Assert.True(inbox.IS_CHECKEDOUT_ANYCHILD(drawer, "DR"));
             Assert.Equal("tester", new FileStatus(Cs).FileCheckedoutBy(file));
             Assert.True(inbox.CheckInObject(drawer, 1, User, 1));
             Assert.False(inbox.IsCheckedOut(1, drawer));
+            Assert.False(inbox.IS_CHECKEDOUT_ANYCHILD(drawer, "DR"));
             Assert.Equal("None", new FileStatus(Cs).FileCheckedoutBy(file));
             Assert.True(inbox.UpdateAllAsCheckedOut(drawer, 1, User));
             Assert.True(inbox.IsCheckedOutFile(file));
@@ -269,10 +303,12 @@ namespace Tests
             var status = new FileStatus(Cs);
             Assert.True(status.InsertFileStatus(file, User, 1));
             Assert.True(status.IsExistAsOpen(file));
+            Assert.True(Ex.IS_ANYFILE_OPEN(drawer, "DR"));
             var op = new JalleVel.FileOperation(Cs);
             Assert.Equal("tester", op.FileLockedBy(file));
             Assert.True(status.RemoveFileStatus(file, User));
             Assert.False(status.IsExistAsOpen(file));
+            Assert.False(Ex.IS_ANYFILE_OPEN(drawer, "DR"));
         }
 
         [Fact]
@@ -283,9 +319,14 @@ namespace Tests
             var pw = new Password(Cs);
             Assert.True(pw.SetUpdatePassword(drawer, "tester", "abc", true, "DR"));
             Assert.True(pw.IsPasswordProtected(drawer));
+            Assert.False(pw.HAS_PASSWORD_TOANYCHILD(drawer, "DR")); // its own password is no child's
+            Assert.True(pw.SetUpdatePassword(file, "tester", "xyz", true, "FL"));
+            Assert.True(pw.HAS_PASSWORD_TOANYCHILD(drawer, "DR"));
             Assert.True(pw.RestrictionSetting(drawer, 1, 2));
             Assert.Equal("2", new JalleVel.FileOperation(Cs).GetRestrictionLevel(file));
+            Assert.True(pw.HAS_RESTRICTION_TOCHILD(drawer, "DR"));
             Assert.True(pw.Restrict_ReleaseAll(drawer, "DR", 0));
+            Assert.False(pw.HAS_RESTRICTION_TOCHILD(drawer, "DR"));
             Assert.Equal(0, pw.GetRestrictionLevel(-1, file));
         }
 

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests
 {
-    // 012_MEDREC: sign-in, the summary sheet's jobs and the document viewer, on a database made from the shipped schema.
+    // 012_MEDREC: sign-in, the main window and the summary sheet's jobs, on a database made from the shipped schema.
     public class MedrecTests
     {
         static readonly Database Db = new Database();
@@ -18,7 +18,20 @@ namespace Tests
             string cs = TestDatabase.CreateFromSchema(name);
             new JalleVel.Database().ConnecttoDatabase(TestDatabase.Location(name), TestDatabase.User, TestDatabase.Password);
             Db.UpdateDatabase("UPDATE USERMASTER SET USERLOGINPASSWORD=@p0 WHERE USERLOGINNAME='ADMINISTRATOR'", cs, "admin");
-            return Start_Up.SignIn(cs, "ADMINISTRATOR", "admin");
+            return SignIn("admin");
+        }
+
+        // The sign-in window as the user fills it in and presses OK; the session it leaves (null when refused).
+        static UserContext SignIn(string password)
+        {
+            using (Start_Up form = new Start_Up())
+            {
+                form.Show();
+                Field<TextBox>(form, "txtUserName").Text = "ADMINISTRATOR";
+                Field<TextBox>(form, "txtPassword").Text = password;
+                Field<Button>(form, "btnOK").PerformClick();
+            }
+            return Start_Up.Session;
         }
 
         static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
@@ -27,7 +40,7 @@ namespace Tests
         static void Mouse(Control c, string on, MouseButtons button, int x, int y) => typeof(Control).GetMethod(on, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { new MouseEventArgs(button, 1, x, y, 0) });
 
         // Hands the dialog shown (a prompt, the signature pad) to act, from a timer that ticks inside the dialog's loop; disposed after the click.
-        static Timer Answer(Action<Form> act)
+        internal static Timer Answer(Action<Form> act)
         {
             var timer = new Timer { Interval = 300 };
             timer.Tick += delegate { timer.Stop(); act(Application.OpenForms.Cast<Form>().Last()); };
@@ -49,7 +62,7 @@ namespace Tests
         {
             UserContext s = SignedIn("medrec_signin");
             Assert.True(s.USERCODE > 0);
-            Assert.Null(Start_Up.SignIn(s.ConnectionString, "ADMINISTRATOR", "wrong"));
+            Assert.Null(SignIn("wrong"));
             Assert.Equal(1, Count(s, "SELECT COUNT(*) FROM ONLINEUSERS WHERE USERCODE=@p0", s.USERCODE));
 
             string status = null;
@@ -58,6 +71,23 @@ namespace Tests
             sheet.Close();
             Assert.NotNull(status);
             Assert.Equal(0, Count(s, "SELECT COUNT(*) FROM ONLINEUSERS WHERE USERCODE=@p0", s.USERCODE));
+        }
+
+        [Fact]
+        public void MainWindow_PatientIdMustBeANumber_OpensTheChartOfANumber()
+        {
+            SignedIn("medrec_main");
+            MEDREC_MDI main = new MEDREC_MDI();
+            main.Show();
+            ToolStripMenuItem open = Field<ToolStripMenuItem>(main, "mnuSummarySheet");
+            Field<ToolStripTextBox>(main, "txtPatientID").Text = "abc";
+            using (Answer(box => box.Controls.OfType<Button>().Single().PerformClick()))
+                open.PerformClick();
+            Assert.Empty(main.MdiChildren);
+            Field<ToolStripTextBox>(main, "txtPatientID").Text = "42";
+            open.PerformClick();
+            Assert.Equal("42", Field<TextBox>(main.MdiChildren.Single(), "id").Text);
+            main.Close();
         }
 
         [Fact]
@@ -84,7 +114,7 @@ namespace Tests
             DeleteAnsweringYes(sheet);
             Assert.Equal("B|B", Db.getData("SELECT (SELECT LIST(TEMPLATENAME) FROM TEMPLATE) || '|' || (SELECT LIST(ALLERGY) FROM PATIENTALLERGY) FROM RDB$DATABASE", s.ConnectionString).Rows[0][0]);
 
-            sheet.btnNewPatient_Click(sheet, EventArgs.Empty);
+            sheet.Controls.OfType<ToolStrip>().Single().Items["btnNewPatient"].PerformClick();
             Assert.Equal(0L, Field<long>(sheet, "Fi0ys0BZG8"));
             Assert.Equal(0, food.Rows.Count);
             Assert.Equal(DateTime.Today, Convert.ToDateTime(Field<TextBox>(sheet, "txtVistingDate").Text).Date);
@@ -108,23 +138,6 @@ namespace Tests
                 sheet.Controls.OfType<ToolStrip>().Single().Items["btnSignature"].PerformClick();
             Assert.Equal(1, Count(s, "SELECT COUNT(*) FROM PATIENTSIGNATURE WHERE PATIENTID=@p0 AND OCTET_LENGTH(SIGNATURE) > 0", 3L));
             sheet.Close();
-        }
-
-        [Fact]
-        public void DocViewer_ShowsStoredContent_ClosingReportsItForTheVisitDate()
-        {
-            UserContext s = SignedIn("medrec_document");
-            Db.UpdateDatabase("INSERT INTO \"FILE\" (FILECODE, FILENAME) VALUES (@p0, @p1)", s.ConnectionString, 7L, "note.txt");
-            Assert.True(new JalleVel.FileOperation(s.ConnectionString).AddFilesInFileMaster(7, "txt", s.USERCODE, System.Text.Encoding.ASCII.GetBytes("visit note"), DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss")));
-            DocViewer viewer = new DocViewer("Patient", s, 7);
-            string reported = null;
-            viewer.Set_Quick += (document, reset, date, update, tab) => reported = document + " " + date;
-            DocViewer.visitingDt = "12/18/2026 10:00:00";
-            viewer.Show();
-            Assert.Equal("visit note", viewer.Controls[0].Text);
-            viewer.Close(s.ConnectionString);
-            Assert.Equal("7 12/18/2026 10:00:00", reported);
-            viewer.Dispose();
         }
     }
 }

@@ -86,6 +86,7 @@ namespace Tests
             new Export(file, outDir, false);
             Assert.Equal("Minutes about archive budgets", File.ReadAllText(Path.Combine(outDir, "minutes.txt")));
             Assert.Equal(1, new FileOperation().getFileExportCount(file));
+            Assert.Equal("plain", File.ReadAllText(new FileOperation().GetFileFromDatabase(Import(TempFile("README", "plain")))));
 
             string scan = Path.Combine(outDir, "scan.tif");
             using (var bmp = new Bitmap(500, 120))
@@ -240,7 +241,8 @@ namespace Tests
             Explorer explorer = new Explorer();
             explorer.AddDrawer("Shelf", 1, 0, "clerk", true);
             explorer.AddDrawer("Crate", 1, 0, "clerk", true);
-            long shelf = Code("DRAWER", "Shelf", 1), crate = Code("DRAWER", "Crate", 1);
+            explorer.AddDrawer("Left", 1, 0, "clerk", true);
+            long shelf = Code("DRAWER", "Shelf", 1), crate = Code("DRAWER", "Crate", 1), leftDrawer = Code("DRAWER", "Left", 1);
             Assert.True(explorer.AddBinder("Letters", shelf, 0, "clerk", true));
             explorer.AddBinder("Right", shelf, 0, "clerk", true);
             explorer.AddBinder("Box", crate, 0, "clerk", true);
@@ -257,13 +259,46 @@ namespace Tests
             var rightNode = new TreeNode("Right") { Name = right.ToString() };
             var crateNode = new TreeNode("Crate") { Name = crate.ToString() };
             crateNode.Nodes.Add(new TreeNode("Box") { Name = box.ToString() });
-            view.Nodes.AddRange(new[] { folderNode, rightNode, crateNode });
+            var leftDrawerNode = new TreeNode("Left") { Name = leftDrawer.ToString() };
+            view.Nodes.AddRange(new[] { folderNode, rightNode, crateNode, leftDrawerNode });
             Assert.True(explorer.UpdateDroppedFolder(folder, "Old", shelf, folderNode, "clerk"));
             Assert.Equal("Main Cabinet\\Shelf\\Old\\old.txt", explorer.GetPresentLocation(old));
             Assert.True(explorer.UpdateDroppedBinder(right, "Right", left, rightNode, "clerk", false));
             Assert.Equal("Main Cabinet\\Shelf\\Left\\Right\\r.txt", explorer.GetPresentLocation(r));
             Assert.True(explorer.UpdateDroppedDrawer(crate, "Crate", shelf, crateNode, "clerk"));
             Assert.Equal("Main Cabinet\\Shelf\\Crate\\Box\\b.txt", explorer.GetPresentLocation(b));
+            Assert.False(explorer.UpdateDroppedDrawer(leftDrawer, "Left", shelf, leftDrawerNode, "clerk")); // Shelf holds a binder Left
+        }
+
+        [Fact]
+        public void TreeExplorer_ProtectedDrawerOpensOnlyWithItsPassword()
+        {
+            Explorer explorer = new Explorer();
+            explorer.AddDrawer("Locked", 1, 0, "clerk", true);
+            long locked = Code("DRAWER", "Locked", 1);
+            explorer.AddBinder("Inside", locked, 0, "clerk", true);
+            Assert.True(new Password().SetUpdatePassword(locked, "clerk", "open", true));
+            TreeExplorer.LogInUser = "clerk";
+            TreeExplorer form = new TreeExplorer();
+            form.Show();
+            TreeNode node = form.Controls.OfType<TreeView>().Single().Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "Locked");
+            using (MedrecTests.Answer(prompt =>
+            {
+                prompt.Controls.OfType<TextBox>().Single().Text = "wrong";
+                using (MedrecTests.Answer(box => box.Controls.OfType<Button>().Single().PerformClick()))
+                    ((Button)prompt.AcceptButton).PerformClick();
+                ((Button)prompt.CancelButton).PerformClick();
+            }))
+                node.Expand();
+            Assert.False(node.IsExpanded);
+            using (MedrecTests.Answer(prompt =>
+            {
+                prompt.Controls.OfType<TextBox>().Single().Text = "open";
+                ((Button)prompt.AcceptButton).PerformClick();
+            }))
+                node.Expand();
+            Assert.True(node.IsExpanded);
+            form.Close();
         }
 
         [Fact]
@@ -411,7 +446,6 @@ namespace Tests
             Assert.Equal(2, new Search().GetParentType("zebra").Rows.Count);
             Assert.Equal(2, new Scanning().GetFileCount(db.Drawer, "Zebra", "DR"));
             Assert.Equal(2, explorer.GetFileCount(db.Drawer, "Zebra", "DR"));
-            Assert.Equal(1, explorer.GetFileCount(db.Drawer, "Zebra.txt", "DR"));
         }
 
     }

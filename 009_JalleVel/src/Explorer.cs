@@ -833,7 +833,7 @@ namespace JalleVel
 			bool result=false;
 			string Query="";
 
-			if (IsExist(DroppedObjectName, DroppedObjectLevel, ParentCode))
+			if (IsExist(DroppedObjectName, SelectedNodeLevel, ParentCode))
 			{
 				result = false;
 				return result;

@@ -198,13 +198,13 @@ namespace JalleVel
             string strSqlQuery ="" ;
             IxmeRia.Explorer explorer_obj = new IxmeRia.Explorer();
             if (ObjectType == "FILE")
-                 strSqlQuery = "UPDATE \"FILE\" SET DELETED = 1, PLACINGUSER = " + UserCode + " WHERE FILECODE =" + ObjectCode + "";
+                 strSqlQuery = "UPDATE \"FILE\" SET DELETED = 1, TOCOLDSTORAGE = 0, PLACINGUSER = " + UserCode + " WHERE FILECODE =" + ObjectCode + "";
             else if (ObjectType == "DR")
-                strSqlQuery = "UPDATE DRAWER SET DELETED = 1, PLACINGUSER = " + UserCode + " WHERE DRAWERCODE =" + ObjectCode + "";
+                strSqlQuery = "UPDATE DRAWER SET DELETED = 1, TOCOLDSTORAGE = 0, PLACINGUSER = " + UserCode + " WHERE DRAWERCODE =" + ObjectCode + "";
             else if (ObjectType == "BNDR")
-                strSqlQuery = "UPDATE BINDER SET DELETED = 1, PLACINGUSER = " + UserCode + " WHERE BINDERCODE =" + ObjectCode + "";
+                strSqlQuery = "UPDATE BINDER SET DELETED = 1, TOCOLDSTORAGE = 0, PLACINGUSER = " + UserCode + " WHERE BINDERCODE =" + ObjectCode + "";
             else if (ObjectType == "FLDR")
-                strSqlQuery = "UPDATE FOLDER SET DELETED = 1, PLACINGUSER = " + UserCode + " WHERE FOLDERCODE =" + ObjectCode + "";
+                strSqlQuery = "UPDATE FOLDER SET DELETED = 1, TOCOLDSTORAGE = 0, PLACINGUSER = " + UserCode + " WHERE FOLDERCODE =" + ObjectCode + "";
             if (explorer_obj.CommonOperation(Connectionstring, strSqlQuery))
             {
                 Sql.Execute(Connectionstring, "DELETE FROM COLDSTORAGE WHERE FILECODE = @p0 OR OBJECTCODE = @p0", ObjectCode);
@@ -215,8 +215,8 @@ namespace JalleVel
 
         public bool DeleteFromGlobalRecycleBin(long FileCode)
         {
-            string strSqlQuery = "DELETE FROM \"FILE\" WHERE FILECODE = " + FileCode;
-            return CommonOperation(Connectionstring, strSqlQuery);
+            FileOperation fileOperation = new FileOperation(Connectionstring);
+            return fileOperation.DeleteObject("FL", FileCode) == 1;
         }
         
         public bool RestoreFromRecycleBin(long FileCode, int ToGlobalRecycle, int Scanned)
@@ -224,12 +224,14 @@ namespace JalleVel
             DataTable dtDeleted = Sql.Select(Connectionstring, "SELECT DELETEDOBJECTTYPE FROM DELETEINFO WHERE DELETEDOBJECTCODE = @p0 AND DELETEDTOGLOBAL = @p1 AND SCANNED = @p2", FileCode, ToGlobalRecycle, Scanned);
             string strSqlQuery = "DELETE FROM DELETEINFO WHERE DELETEDOBJECTCODE = " + FileCode + " AND DELETEDTOGLOBAL = " + ToGlobalRecycle + " AND DELETEINFO.SCANNED = " + Scanned;
             bool result = dtDeleted.Rows.Count > 0 && CommonOperation(Connectionstring, strSqlQuery);
-            //A drawer, binder or folder comes back with all that its deletion (DELETE_OBJECT) marked deleted under it
+            //A drawer, binder or folder comes back with all that its deletion (DELETE_OBJECT) marked deleted under it,
+            //less what lies under a container that is still in the bin on its own row
             if (result)
             {
+                string Binned = "SELECT X.OBJCODE FROM DESCENDANTS(@p0, @p1) B JOIN DESCENDANTS(B.OBJCODE, B.OBJTYPE) X ON 1 = 1 WHERE B.OBJCODE IN (SELECT DELETEDOBJECTCODE FROM DELETEINFO)";
                 foreach (string Table in new string[] { "DRAWER", "BINDER", "FOLDER" })
-                    Sql.Execute(Connectionstring, "UPDATE " + Table + " SET DELETED = 0 WHERE " + Table + "CODE IN (SELECT OBJCODE FROM DESCENDANTS(@p0, @p1))", FileCode, dtDeleted.Rows[0][0]);
-                Sql.Execute(Connectionstring, "UPDATE \"FILE\" SET DELETED = 0, PLACINGUSER = 0 WHERE FILECODE IN (SELECT FILECODE FROM FILES_UNDER(@p0, @p1)) AND FILECODE NOT IN (SELECT DELETEDOBJECTCODE FROM DELETEINFO)", FileCode, dtDeleted.Rows[0][0]);
+                    Sql.Execute(Connectionstring, "UPDATE " + Table + " SET DELETED = 0 WHERE " + Table + "CODE IN (SELECT OBJCODE FROM DESCENDANTS(@p0, @p1)) AND " + Table + "CODE NOT IN (" + Binned + ")", FileCode, dtDeleted.Rows[0][0]);
+                Sql.Execute(Connectionstring, "UPDATE \"FILE\" SET DELETED = 0, PLACINGUSER = 0 WHERE FILECODE IN (SELECT FILECODE FROM FILES_UNDER(@p0, @p1)) AND FILECODE NOT IN (SELECT DELETEDOBJECTCODE FROM DELETEINFO) AND PARENTCODE NOT IN (" + Binned + ")", FileCode, dtDeleted.Rows[0][0]);
             }
             return result;
         }

@@ -1184,7 +1184,7 @@ namespace SolriMex
 
             try
             {
-                if (IsExist(DropDrawerName, 1, ParentCode))
+                if (IsExist(DropDrawerName, 2, ParentCode))
                 {
                     flag = false;
                     return flag;

@@ -376,7 +376,7 @@ namespace SolriMex {
 			{
 				string extension;
 
-				extension = Path.GetExtension(FileName).Substring(1).ToUpper();
+				extension = Path.GetExtension(FileName).TrimStart('.').ToUpper();
 				long fileCode = Convert.ToInt64(explorerLogic.GetCode("FILE",FileName,ParentCode));
 				explorerLogic.StoreFileContent(fileCode,extension,PlacingUser,BrowseFrom,CreationDate);
 
@@ -476,7 +476,11 @@ namespace SolriMex {
 							xmlFile = filePaths.GetValue(i).ToString();
 							xmlFile = xmlFile.Substring(0,xmlFile.LastIndexOf("."));
 							xmlFile = xmlFile + ".XML";
-							foreach(string sidecar in filePaths) if(String.Compare(sidecar, xmlFile, true) == 0) xmlFile = sidecar;
+							foreach(string sidecar in filePaths)
+							{
+								if(String.Compare(sidecar, xmlFile, true) == 0)
+									xmlFile = sidecar;
+							}
 
 							if(File.Exists(xmlFile))
 							{

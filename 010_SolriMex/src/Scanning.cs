@@ -225,7 +225,6 @@ namespace SolriMex
                         if (dtFilename.Rows[i][0].ToString().EndsWith(sExtension))
                         {
                             NewCount++;
-
                         }
                     }
                 }

@@ -8,13 +8,15 @@ using FaxManCtrl.Host;
 
 class Program
 {
+	static AxFaxMan fax;
+
 	[STAThread]
 	static void Main(string[] args)
 	{
-		AxFaxMan fax = new AxFaxMan();
+		fax = new AxFaxMan();
 		fax.AttachControl(new FaxManHost());
-		fax.FaxStatus += (s, e) => Console.WriteLine("status: device {0} status {1} ({2}%)", e.device, e.status, fax.get_StatusPercentage(0));
-		fax.FaxLogAdd += (s, e) => Console.WriteLine("logged: fax {0} ({1})", e.faxID, (enumLog)e.logType);
+		fax.FaxStatus += new AxFaxManCtrl._DFaxManEvents_FaxStatusEventHandler(fax_FaxStatus);
+		fax.FaxLogAdd += new AxFaxManCtrl._DFaxManEvents_FaxLogAddEventHandler(fax_FaxLogAdd);
 		if (fax.DeviceCount == 0) fax.AutoDetect();
 		for (short i = 0; i < fax.DeviceCount; i++)
 			Console.WriteLine("modem {0}: port {1} send {2} class1 {3} speed {4}", fax.get_Devices(i), fax.get_DevicePort(i), fax.get_DeviceSend(i), fax.get_DeviceClass1(i), fax.get_DeviceMaxSpeed(i));
@@ -28,5 +30,15 @@ class Program
 		fax.Log = enumLog.Completed;
 		for (int i = 0; i < fax.LogEntries; i++)
 			Console.WriteLine("log: #{0} to {1} ({2}) {3} {4} {5}/{6} pages {7}", fax.get_LogID(i), fax.get_LogNumber(i), fax.get_LogToName(i), fax.get_LogDate(i), fax.get_LogTime(i), fax.get_LogPagesSent(i), fax.get_LogPages(i), fax.get_LogFiles(i));
+	}
+
+	static void fax_FaxStatus(object sender, AxFaxManCtrl._DFaxManEvents_FaxStatusEvent e)
+	{
+		Console.WriteLine("status: device {0} status {1} ({2}%)", e.device, e.status, fax.get_StatusPercentage(0));
+	}
+
+	static void fax_FaxLogAdd(object sender, AxFaxManCtrl._DFaxManEvents_FaxLogAddEvent e)
+	{
+		Console.WriteLine("logged: fax {0} ({1})", e.faxID, (enumLog)e.logType);
 	}
 }

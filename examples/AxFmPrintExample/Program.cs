@@ -7,11 +7,13 @@ using System.Windows.Forms;
 // Usage: AxFmPrintExample.exe <spool folder> <document to print>
 static class Program
 {
+	static AxFmPrint.AxFmPrinter printer;
+
 	[STAThread]
 	static void Main(string[] args)
 	{
 		Form form = new Form { Text = "AxFmPrinter" };
-		AxFmPrint.AxFmPrinter printer = new AxFmPrint.AxFmPrinter();
+		printer = new AxFmPrint.AxFmPrinter();
 		FmPrinterControl.StandInPrinter standIn = new FmPrinterControl.StandInPrinter();
 		printer.Attach(standIn);
 		printer.PrinterName = "Fax printer";
@@ -21,12 +23,14 @@ static class Program
 			Console.WriteLine("install failed: " + printer.LastErrorString);
 			return;
 		}
-		printer.PrintComplete += (s, e) =>
-		{
-			dynamic job = printer.GetNextPrintJob();
-			Console.WriteLine("received " + job.FileName + " (" + new System.IO.FileInfo(job.FileName).Length + " bytes), jobs left " + printer.PrintJobCount);
-		};
+		printer.PrintComplete += new EventHandler(printer_PrintComplete);
 		standIn.Print(args[1]);
 		form.Dispose();
+	}
+
+	static void printer_PrintComplete(object sender, EventArgs e)
+	{
+		dynamic job = printer.GetNextPrintJob();
+		Console.WriteLine("received " + job.FileName + " (" + new System.IO.FileInfo(job.FileName).Length + " bytes), jobs left " + printer.PrintJobCount);
 	}
 }

@@ -15,13 +15,13 @@ static class Program
 		form.Controls.Add(standIn);
 		AxOfficeViewer.AxOfficeViewer viewer = new AxOfficeViewer.AxOfficeViewer();
 		viewer.Attach(standIn);
-		viewer.OnDocumentOpened += (s, e) => Console.WriteLine("opened " + e.file);
-		viewer.BeforeDocumentSaved += (s, e) => Console.WriteLine("saving to " + e.location);
-		viewer.OnSaveCompleted += (s, e) => Console.WriteLine("saved " + e.docName + " at " + e.fullFileLocation);
-		viewer.OnDocumentClosed += (s, e) => Console.WriteLine("closed");
+		viewer.OnDocumentOpened += new AxOfficeViewer._DOfficeViewerEvents_OnDocumentOpenedEventHandler(viewer_OnDocumentOpened);
+		viewer.BeforeDocumentSaved += new AxOfficeViewer._DOfficeViewerEvents_BeforeDocumentSavedEventHandler(viewer_BeforeDocumentSaved);
+		viewer.OnSaveCompleted += new AxOfficeViewer._DOfficeViewerEvents_OnSaveCompletedEventHandler(viewer_OnSaveCompleted);
+		viewer.OnDocumentClosed += new EventHandler(viewer_OnDocumentClosed);
 
-		viewer.Open(args[0]);
 		form.Show();
+		viewer.Open(args[0]);
 		DateTime until = DateTime.Now.AddSeconds(args.Length > 3 ? int.Parse(args[3]) : 0);
 		do
 			Application.DoEvents();
@@ -31,5 +31,25 @@ static class Program
 		Console.WriteLine("printed to " + args[2]);
 		viewer.Close();
 		form.Close();
+	}
+
+	static void viewer_OnDocumentOpened(object sender, AxOfficeViewer._DOfficeViewerEvents_OnDocumentOpenedEvent e)
+	{
+		Console.WriteLine("opened " + e.file);
+	}
+
+	static void viewer_BeforeDocumentSaved(object sender, AxOfficeViewer._DOfficeViewerEvents_BeforeDocumentSavedEvent e)
+	{
+		Console.WriteLine("saving to " + e.location);
+	}
+
+	static void viewer_OnSaveCompleted(object sender, AxOfficeViewer._DOfficeViewerEvents_OnSaveCompletedEvent e)
+	{
+		Console.WriteLine("saved " + e.docName + " at " + e.fullFileLocation);
+	}
+
+	static void viewer_OnDocumentClosed(object sender, EventArgs e)
+	{
+		Console.WriteLine("closed");
 	}
 }

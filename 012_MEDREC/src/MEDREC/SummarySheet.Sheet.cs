@@ -2,6 +2,40 @@ namespace MEDREC
 {
   public partial class SummarySheet
   {
+    private UserContext hs;
+    private System.Action<string> c0YeQkrhS2;
+    private string fWYekkGkDw = "";
+    private string ht = "";
+    private string visitDate = "";
+    private string elwewyUkmd = "";
+    private long Fi0ys0BZG8, oNky9UvsCc, hApypQIq1a, mSJyaRCUoL;
+    private long dL2yGqtTMd;
+    private bool EHwyNyxpFL, hx;
+    private MedrecConstants.FunctionMode opMode;
+    private MEDREC.DeletionType jLoySKZiXl;
+    private FormUtility dM7ev0Pmgq = new FormUtility();
+    private JalleVel.GeneralUtility T57yPia6V0 = new JalleVel.GeneralUtility();
+
+    /// <summary>
+    /// The summary sheet of one patient for the signed-in user; listener receives the status text.
+    /// </summary>
+    public SummarySheet(UserContext session, string title, System.Action<string> listener, long patientID)
+    {
+      InitializeComponent();
+      hs = session;
+      fWYekkGkDw = title;
+      c0YeQkrhS2 = listener;
+      Fi0ys0BZG8 = patientID;
+      Text = title;
+      id.Text = patientID.ToString();
+    }
+
+    private void SummarySheet_Load(object sender, System.EventArgs e)
+    {
+      VPc0CKDLhb.SplitterDistance = 200;
+      Sk4ePgtpCc();
+    }
+
     /// <summary>
     /// Sets the sheet up for the patient and visit in the fields
     /// </summary>
