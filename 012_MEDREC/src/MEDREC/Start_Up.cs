@@ -206,7 +206,7 @@ namespace MEDREC
         /// <summary>
         /// Checks the user against USERMASTER and opens the user's session record; null when refused.
         /// </summary>
-        public static UserContext SignIn(string connectionString, string userName, string password)
+        private static UserContext SignIn(string connectionString, string userName, string password)
         {
             JalleVel.Users users = new JalleVel.Users(connectionString);
             if (!users.VerifyUser(userName, password))
