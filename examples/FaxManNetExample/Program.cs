@@ -17,8 +17,12 @@ class Program
 			if (cmd == "speed")
 			{
 				Modem m = fm.Modems.Port(int.Parse(args[1]));
-				m.MaxSpeed = int.Parse(args[2]);
-				m.Update();
+				if (m == null) Console.WriteLine("no modem on port {0}", args[1]);
+				else
+				{
+					m.MaxSpeed = int.Parse(args[2]);
+					m.Update();
+				}
 			}
 			if (cmd == "option" && args.Length > 2) fm.Server[args[1]] = args[2];
 			if (cmd == "option") Console.WriteLine("{0} = {1}", args[1], fm.Server[args[1]]);

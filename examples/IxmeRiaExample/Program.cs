@@ -18,6 +18,11 @@ class Program
 		IxmeRia.Users users = new IxmeRia.Users();
 		Console.WriteLine("statement done: " + users.AddUpdateRemoveUser(args[0], args[1]));
 		DataTable rows = users.GetUserInformation(args[0], args[2]);
+		if (rows == null)
+		{
+			Console.WriteLine("query failed");
+			return 1;
+		}
 		foreach (DataRow row in rows.Rows)
 			Console.WriteLine(string.Join(" | ", row.ItemArray));
 		return 0;
