@@ -31,7 +31,7 @@ namespace JallaVik.FaxManNet
 		{
 			base.RemoveAt (index);
 			ListChangedEventArgs e = 
-				new ListChangedEventArgs(ListChangedType.ItemDeleted, 0, index);
+				new ListChangedEventArgs(ListChangedType.ItemDeleted, index);
 			OnListChanged (e);
 		}
 
@@ -74,6 +74,7 @@ namespace JallaVik.FaxManNet
 			{
 				this.Reverse();
 			}
+			OnListChanged (resetEvent);
 		}
 		
 		//-------------------------------------------------
