@@ -71,7 +71,7 @@ namespace JallaVik.FaxManNet
 						if (l != null) 
 						{
 							ListChangedEventArgs e = 
-								new ListChangedEventArgs(ListChangedType.ItemDeleted, 0, index);
+								new ListChangedEventArgs(ListChangedType.ItemDeleted, index);
 							l(this, e);
 						}
 						return;
@@ -79,6 +79,12 @@ namespace JallaVik.FaxManNet
 					else 
 					{
 						base[index] = newmodem;
+						if (l != null) 
+						{
+							ListChangedEventArgs e = 
+								new ListChangedEventArgs(ListChangedType.ItemChanged, index);
+							l(this, e);
+						}
 						break;
 					}
 				}
@@ -108,7 +114,7 @@ namespace JallaVik.FaxManNet
 					if (l != null) 
 					{
 						ListChangedEventArgs e = 
-							new ListChangedEventArgs(ListChangedType.ItemDeleted, 0, i);
+							new ListChangedEventArgs(ListChangedType.ItemDeleted, i);
 						l(this, e);
 					}
 					errcode = FaxDll.FaxRemoveDevice(AppInfo, Port);
