@@ -4,6 +4,7 @@ using System.Data;
 using IxmeRia;
 using System.Text;
 using System.IO;
+using System.Globalization;
 
 namespace JalleVel
 {
@@ -78,7 +79,7 @@ namespace JalleVel
             if (dateTime != "")
                 strCurrentDate = g.GetDateAsString(Convert.ToDateTime(dateTime));
             str = " SELECT (SELECT FILENAME FROM \"FILE\" WHERE FILECODE=A.FILECODE) AS \"File Name\" ,(SELECT USERLOGINNAME FROM USERMASTER WHERE USERCODE=A.USERCODE) AS \"User Name\",\"ACTION\" AS \"Action\",ACTIONPARAMETER AS \"Parameter\", " +
-                         "MOVEDFROM AS \"Moved From\",MOVEDTO AS \"Moved To\",ACTION_DATE AS \"Action Date\" FROM ACTIONLOG A WHERE A.USERCODE=" + UserCode + " AND A.ACTION_DATE >= '" + strCurrentDate + "' ORDER BY A.ACTION_DATE DESC";
+                         "MOVEDFROM AS \"Moved From\",MOVEDTO AS \"Moved To\",ACTION_DATE AS \"Action Date\" FROM ACTIONLOG A WHERE A.USERCODE=" + UserCode + (ForAdmin ? "" : " AND A.ACTION_DATE >= '" + strCurrentDate + "'") + " ORDER BY A.ACTION_DATE DESC";
 
             return GetActionLog(Connectionstring, str);
         }
@@ -105,12 +106,12 @@ namespace JalleVel
             if (UserCode == 0)
             {
                 str = "SELECT(SELECT FILENAME FROM \"FILE\" WHERE FILECODE=A.FILECODE) AS \"File Name\" ,(SELECT USERLOGINNAME FROM USERMASTER WHERE USERCODE=A.USERCODE) AS \"User Name\",\"ACTION\" AS \"Action\",ACTIONPARAMETER AS \"Parameter\",MOVEDFROM AS \"Moved From\",MOVEDTO AS \"Moved To\",ACTION_DATE AS \"Action Date\" " +
-                             "FROM ACTIONLOG A WHERE CAST(A.ACTION_DATE AS DATE) >= '" + StartDate.ToString("MM/dd/yyyy") + "' AND  CAST(A.ACTION_DATE AS DATE) <= '" + EndDate.ToString("MM/dd/yyyy") + "'";
+                             "FROM ACTIONLOG A WHERE CAST(A.ACTION_DATE AS DATE) >= '" + StartDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "' AND  CAST(A.ACTION_DATE AS DATE) <= '" + EndDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "'";
             }
             else
             {
                 str = "SELECT (SELECT FILENAME FROM \"FILE\" WHERE FILECODE=A.FILECODE) AS \"File Name\" ,(SELECT USERLOGINNAME FROM USERMASTER WHERE USERCODE=A.USERCODE) AS \"User Name\",\"ACTION\" AS \"Action\",ACTIONPARAMETER AS \"Parameter\",MOVEDFROM AS \"Moved From\",MOVEDTO AS \"Moved To\"," +
-                             "ACTION_DATE AS \"Action Date\" FROM ACTIONLOG A WHERE A.USERCODE=" + UserCode + " AND CAST(A.ACTION_DATE AS DATE) >= '" + StartDate.ToString("MM/dd/yyyy") + "' AND  CAST(A.ACTION_DATE AS DATE) <= '" + EndDate.ToString("MM/dd/yyyy") + "'";
+                             "ACTION_DATE AS \"Action Date\" FROM ACTIONLOG A WHERE A.USERCODE=" + UserCode + " AND CAST(A.ACTION_DATE AS DATE) >= '" + StartDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "' AND  CAST(A.ACTION_DATE AS DATE) <= '" + EndDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "'";
             }
             IxmeRia.ActionLog ActionLog = new IxmeRia.ActionLog();
             return ActionLog.GetActionLog(Connectionstring, str);
