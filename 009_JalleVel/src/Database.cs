@@ -193,11 +193,14 @@ namespace JalleVel
 									default:
 										break;
 								}
+								DomainEntry.Dispose();
 							}
+							Domain.Dispose();
 							break;
 						default:
 							break;
 					}
+					Entry.Dispose();
 				}
 			}
 			catch
@@ -206,6 +209,7 @@ namespace JalleVel
 			}
 			finally
 			{
+				Root.Dispose();
 				Root=null;
 			}
 			return Computers;
