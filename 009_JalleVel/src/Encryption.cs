@@ -91,6 +91,7 @@ namespace JalleVel
             {
                 keyax = reg.CreateSubKey(key);
                 keyax.SetValue(value.ToUpper(), "DEFAULT_ENCRYPTION_KEY_PLACEHOLDER");
+                keyax.Close();
                 return "DEFAULT_ENCRYPTION_KEY_PLACEHOLDER";
             }
             else
@@ -103,6 +104,10 @@ namespace JalleVel
                 {
                     return null;
                 }
+                finally
+                {
+                    keyax.Close();
+                }
             }
         }
 
@@ -111,26 +116,27 @@ namespace JalleVel
             RijndaelManaged RijndaelCipher = new RijndaelManaged();
             string strKey = GetKey();
 
-            FileStream fileStreamInput = new FileStream(FileLocation, FileMode.Open, FileAccess.Read);
-            FileStream fileStreamOutput = new FileStream(FileDestination, FileMode.Create, FileAccess.Write);
-
-            //------------------PasswordDeriveBytes- will be used to determine KEY and IV using a hash string---//
-            //Salt key
-            byte[] key = System.Text.Encoding.ASCII.GetBytes(strKey.Length.ToString());
-            PasswordDeriveBytes hashKey = new PasswordDeriveBytes(strKey, key);
-            //---------------------------------------------------------------------------------------//
-
-            ICryptoTransform Encryptor = RijndaelCipher.CreateEncryptor(hashKey.GetBytes(32), hashKey.GetBytes(16));
-            CryptoStream encStream = new CryptoStream(fileStreamOutput, Encryptor, CryptoStreamMode.Write);
-
-            int data;
-            while ((data = fileStreamInput.ReadByte()) != -1)
+            using (FileStream fileStreamInput = new FileStream(FileLocation, FileMode.Open, FileAccess.Read))
+            using (FileStream fileStreamOutput = new FileStream(FileDestination, FileMode.Create, FileAccess.Write))
             {
-                encStream.WriteByte((byte)data);
+                //------------------PasswordDeriveBytes- will be used to determine KEY and IV using a hash string---//
+                //Salt key
+                byte[] key = System.Text.Encoding.ASCII.GetBytes(strKey.Length.ToString());
+                PasswordDeriveBytes hashKey = new PasswordDeriveBytes(strKey, key);
+                //---------------------------------------------------------------------------------------//
+
+                ICryptoTransform Encryptor = RijndaelCipher.CreateEncryptor(hashKey.GetBytes(32), hashKey.GetBytes(16));
+                CryptoStream encStream = new CryptoStream(fileStreamOutput, Encryptor, CryptoStreamMode.Write);
+
+                int data;
+                while ((data = fileStreamInput.ReadByte()) != -1)
+                {
+                    encStream.WriteByte((byte)data);
+                }
+                encStream.Close();
+                fileStreamInput.Close();
+                fileStreamOutput.Close();
             }
-            encStream.Close();
-            fileStreamInput.Close();
-            fileStreamOutput.Close();
         }
 
         internal void DecryptFile(string FileLocation, string FileDestination)
@@ -139,28 +145,29 @@ namespace JalleVel
 
             string strKey = GetKey();
 
-            FileStream fileStreamInput = new FileStream(FileLocation, FileMode.Open, FileAccess.Read);
-            FileStream fileStreamOutput = new FileStream(FileDestination, FileMode.Create, FileAccess.Write);
-
-            //------------------PasswordDeriveBytes- will be used to determine KEY and IV using a hash string---//
-            //Salt key
-            byte[] key = System.Text.Encoding.ASCII.GetBytes(strKey.Length.ToString());
-            PasswordDeriveBytes hashKey = new PasswordDeriveBytes(strKey, key);
-            //---------------------------------------------------------------------------------------//
-
-
-            ICryptoTransform Decryptor = RijndaelCipher.CreateDecryptor(hashKey.GetBytes(32), hashKey.GetBytes(16));
-
-            CryptoStream encStream = new CryptoStream(fileStreamInput, Decryptor, CryptoStreamMode.Read);
-
-            int data;
-            while ((data = encStream.ReadByte()) != -1)
+            using (FileStream fileStreamInput = new FileStream(FileLocation, FileMode.Open, FileAccess.Read))
+            using (FileStream fileStreamOutput = new FileStream(FileDestination, FileMode.Create, FileAccess.Write))
             {
-                fileStreamOutput.WriteByte((byte)data);
+                //------------------PasswordDeriveBytes- will be used to determine KEY and IV using a hash string---//
+                //Salt key
+                byte[] key = System.Text.Encoding.ASCII.GetBytes(strKey.Length.ToString());
+                PasswordDeriveBytes hashKey = new PasswordDeriveBytes(strKey, key);
+                //---------------------------------------------------------------------------------------//
+
+
+                ICryptoTransform Decryptor = RijndaelCipher.CreateDecryptor(hashKey.GetBytes(32), hashKey.GetBytes(16));
+
+                CryptoStream encStream = new CryptoStream(fileStreamInput, Decryptor, CryptoStreamMode.Read);
+
+                int data;
+                while ((data = encStream.ReadByte()) != -1)
+                {
+                    fileStreamOutput.WriteByte((byte)data);
+                }
+                encStream.Close();
+                fileStreamOutput.Close();
+                fileStreamInput.Close();
             }
-            encStream.Close();
-            fileStreamOutput.Close();
-            fileStreamInput.Close();
         }
 
     }
