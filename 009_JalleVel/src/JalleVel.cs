@@ -43,7 +43,7 @@ namespace JalleVel
 			[MarshalAs(UnmanagedType.FunctionPtr)]
 			public CompareNodesHandler lpfnCompare;
 
-			public int lParam;
+			public IntPtr lParam;
 		}
 
 		private const int TV_FIRST = 4352;
@@ -81,8 +81,8 @@ namespace JalleVel
 			}
 			else if (rootNode.TreeView.InvokeRequired)
 			{
-				var handler = new SortNodesDelegate(SortNodes);
-				rootNode.TreeView.Invoke(handler, new object[] {rootNode, recurse});
+				var handler = new Action<TreeNode, bool, TreeNodeComparer>(SortNodes);
+				rootNode.TreeView.Invoke(handler, new object[] {rootNode, recurse, comparer});
 			}
 			else
 			{
@@ -98,7 +98,7 @@ namespace JalleVel
 				TVSORTCB sortData = default(TVSORTCB);
 				sortData.hParent = rootNode.Handle;
 				sortData.lpfnCompare = comparer.Comparer;
-				sortData.lParam = hwndTV.ToInt32();
+				sortData.lParam = hwndTV;
 
 				IntPtr pSortData = Marshal.AllocHGlobal(Marshal.SizeOf(sortData));
 				Marshal.StructureToPtr(sortData, pSortData, false);
@@ -106,12 +106,13 @@ namespace JalleVel
 				int result = SendMessage(rootNode.TreeView.Handle, TVM_SORTCHILDRENCB, IntPtr.Zero, pSortData);
 
 				Marshal.FreeHGlobal(pSortData);
+				GC.KeepAlive(sortData.lpfnCompare);
 
 				if (recurse)
 				{
 					foreach (TreeNode n in rootNode.Nodes)
 					{
-						SortNodes(n, recurse);
+						SortNodes(n, recurse, comparer);
 					}
 				}
 			}
@@ -336,7 +337,8 @@ namespace JalleVel
 
 			RightsInformation = GetRightsInformation(Database.Connectionstring, Query);
 
-			RightsName = RightsInformation.Rows[0][0].ToString();
+			if (RightsInformation.Rows.Count > 0)
+				RightsName = RightsInformation.Rows[0][0].ToString();
 
 			return RightsName;
 		}
