@@ -214,7 +214,7 @@ namespace JalleVel
 			}
 			catch
 			{
-				flag=false;
+				flag=true;
 			}
 			return flag;
 		}
@@ -405,6 +405,7 @@ namespace JalleVel
 		{
 			bool flag=false;
 			DataTable dtGetObject=null;
+			bool failed=false;
 			Explorer exExplorer=new Explorer(ConnectionString);
 			if(ObjectCode!=0)
 			{
@@ -427,15 +428,17 @@ namespace JalleVel
 							flag=SetUpdateRestrictionLevel(ObjectLevel+1,RestrictionLevel,Convert.ToInt64(dtGetObject.Rows[iBinCount][0]));
 							RestrictAllFiles(Convert.ToInt64(dtGetObject.Rows[iBinCount][0]),ObjectLevel+1,RestrictionLevel);
 							if(exExplorer.HasChild(Convert.ToInt64(dtGetObject.Rows[iBinCount][0]),ObjectLevel+1)>0)
-								RestrictionSetting(Convert.ToInt64(dtGetObject.Rows[iBinCount][0]),ObjectLevel+1,RestrictionLevel);
+								if(!RestrictionSetting(Convert.ToInt64(dtGetObject.Rows[iBinCount][0]),ObjectLevel+1,RestrictionLevel))
+									failed=true;
 
 						}
 						catch
 						{
+							failed=true;
 						}
 					}
 			}
-			return flag;
+			return flag&&!failed;
 		}
 
 		/// <summary>
