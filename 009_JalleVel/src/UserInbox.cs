@@ -453,7 +453,7 @@ namespace JalleVel
                     Font oldfont = TreeViewControl.Font;
                     a.ForeColor = Color.Blue;
                     Font font1 = new Font(oldfont, FontStyle.Italic | FontStyle.Underline);
-                    TreeViewControl.SelectedNode.NodeFont = font1;
+                    a.NodeFont = font1;
                 }
                 SetAsCheckedOut(a, a.Level, TreeViewControl);
             }
