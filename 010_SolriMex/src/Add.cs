@@ -341,11 +341,11 @@ namespace SolriMex
                 foreach (Control c in grpCustomField.Controls)
                 {
                     // Compulsory field left blank: nothing to insert for it
-                    if ((((c.GetType() == txtTemp.GetType()) && (txtTemp.Text == "")) && !(txtTemp.Name.StartsWith("O"))))
+                    if ((((c.GetType() == txtTemp.GetType()) && (c.Text == "")) && !(c.Name.StartsWith("O"))))
                     {
                     }
                     //Checking whether compulsory or optional(txt or date). Even after this if they are blank then they wont get added
-                    else if ((c.GetType() == txtTemp.GetType()) && ((txtTemp.Text != "") || (txtTemp.Name.StartsWith("O"))))
+                    else if ((c.GetType() == txtTemp.GetType()) && ((c.Text != "") || (c.Name.StartsWith("O"))))
                     {
                         blnValue = true;
                     }
