@@ -112,7 +112,7 @@ namespace SolriMex
 			Int64 lUserCode;
 			string strSql = "SELECT MAX(USERCODE) FROM PERSONAL_INFO";
 			DataTable dtTable = base.GetUserAddressBook(ConnectionString,strSql);
-			if (dtTable.Rows.Count > 0) 
+			if (dtTable.Rows.Count > 0 && dtTable.Rows[0][0] != DBNull.Value) 
 			{
 				lUserCode = Convert.ToInt64(dtTable.Rows[0][0].ToString());
 			} 
@@ -221,7 +221,7 @@ namespace SolriMex
 			Int64 lGroupCode;
 			string strSql = "SELECT MAX(GROUPCODE) FROM GROUP_DETAIL";
 			DataTable dtTable = base.GetUserAddressBook(ConnectionString,strSql);
-			if (dtTable.Rows.Count > 0) 
+			if (dtTable.Rows.Count > 0 && dtTable.Rows[0][0] != DBNull.Value) 
 			{
 				lGroupCode = Convert.ToInt64(dtTable.Rows[0][0].ToString());
 			} 
