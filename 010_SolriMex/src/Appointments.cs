@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.Odbc;
+using System.Globalization;
 using IxmeRia;
 
 namespace SolriMex
@@ -30,14 +31,14 @@ namespace SolriMex
         public string GetDateAsString(DateTime dt)
         {
             string strDate = "";
-            strDate = dt.ToString("MM/dd/yyyy");
+            strDate = dt.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
             return strDate;
         }
 
         public string GetTimeAsString(DateTime dt)
         {
             string strDate = "";           
-            strDate = dt.ToString("HH:mm:ss");
+            strDate = dt.ToString("HH:mm:ss", CultureInfo.InvariantCulture);
             return strDate;
         }
 
