@@ -33,10 +33,12 @@ namespace SolriMex
 				if ( IndexProperties.Rows.Count > 0 )
 				{
 					byte[] fileData = (byte [])IndexProperties.Rows[0][0];
-					FileStream  Fs = new FileStream( Utility.GetTempPath () + FileName +"_Version" + VersionNo + FileExtension, FileMode.Create );
-					Fs.Write(fileData,0,Convert.ToInt32(fileData.Length));
-					Fs.Seek(0,System.IO.SeekOrigin.Begin);
-					Fs.Close();
+					using (FileStream  Fs = new FileStream( Utility.GetTempPath () + FileName +"_Version" + VersionNo + FileExtension, FileMode.Create ))
+					{
+						Fs.Write(fileData,0,Convert.ToInt32(fileData.Length));
+						Fs.Seek(0,System.IO.SeekOrigin.Begin);
+						Fs.Close();
+					}
 					sFilePath = Utility.GetTempPath () +FileName +"_Version" + VersionNo + FileExtension;
 				}
 				else
