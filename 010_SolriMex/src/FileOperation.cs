@@ -248,10 +248,12 @@ namespace SolriMex
 
             try
             {
-                FileStream ostream = new FileStream(FilePath, FileMode.Open, FileAccess.Read);
-                BLOBData = new byte[ostream.Length];
-                ostream.Read(BLOBData, 0, Convert.ToInt32(ostream.Length));
-                ostream.Close();
+                using (FileStream ostream = new FileStream(FilePath, FileMode.Open, FileAccess.Read))
+                {
+                    BLOBData = new byte[ostream.Length];
+                    ostream.Read(BLOBData, 0, Convert.ToInt32(ostream.Length));
+                    ostream.Close();
+                }
             }
             catch (Exception ex)
             {
@@ -288,10 +290,12 @@ namespace SolriMex
                 {
                     Byte[] bytes;
                     bytes = (Byte[])DtFileCon.Rows[0][0];
-                    System.IO.FileStream obOut = new System.IO.FileStream(objGeneral.GetTempPath() + FileName, System.IO.FileMode.Create);
-                    obOut.Write(bytes, 0, Convert.ToInt32(bytes.Length));
-                    obOut.Seek(0, System.IO.SeekOrigin.Begin);
-                    obOut.Close();
+                    using (System.IO.FileStream obOut = new System.IO.FileStream(objGeneral.GetTempPath() + FileName, System.IO.FileMode.Create))
+                    {
+                        obOut.Write(bytes, 0, Convert.ToInt32(bytes.Length));
+                        obOut.Seek(0, System.IO.SeekOrigin.Begin);
+                        obOut.Close();
+                    }
                     ObjectPath = objGeneral.GetTempPath() + FileName;
                 }
                 else
@@ -529,11 +533,17 @@ namespace SolriMex
 
 
             org.pdfbox.pdmodel.PDDocument doc = org.pdfbox.pdmodel.PDDocument.load(PDFFilePath);
+            try
+            {
+                org.pdfbox.util.PDFTextStripper stripper = new org.pdfbox.util.PDFTextStripper();
 
-            org.pdfbox.util.PDFTextStripper stripper = new org.pdfbox.util.PDFTextStripper();
-
-            stripper.setLineSeparator(" ");
-            filecontent = stripper.getText(doc);
+                stripper.setLineSeparator(" ");
+                filecontent = stripper.getText(doc);
+            }
+            finally
+            {
+                doc.close();
+            }
 
             if (filecontent.Trim() == "")
             {

@@ -10,6 +10,8 @@ namespace org.pdfbox.pdmodel
 
         PDDocument(string path) { Path = path; }
 
+        public void close() { }
+
         public static PDDocument load(string path)
         {
             return new PDDocument(path);
