@@ -62,7 +62,7 @@ namespace SolriMex
             }
             catch
             {
-                retValue = false;
+                retValue = true;
 
             }
 
