@@ -37,7 +37,7 @@ namespace SolriMex
             string[] strArray = Regex.Split(inputStr, @"\ ");
             foreach (string s in strArray)
             {
-                if (!returnValue.Contains(s)) returnValue += s + " ";
+                if (!(" " + returnValue).Contains(" " + s + " ")) returnValue += s + " ";
             }
             return returnValue;
         }
@@ -80,7 +80,7 @@ namespace SolriMex
                 {
                     sData = EmailAddress.Substring(j, 1);
                     strEmailArr = EmailAddress.Split('.');
-                    for (intNoOFDotAlpha = 0; intNoOFDotAlpha < strEmailArr.GetUpperBound(0); intNoOFDotAlpha++)
+                    for (intNoOFDotAlpha = 0; intNoOFDotAlpha <= strEmailArr.GetUpperBound(0); intNoOFDotAlpha++)
                     {
                         if (strEmailArr[intNoOFDotAlpha].ToString() == "")
                         {
@@ -189,11 +189,13 @@ namespace SolriMex
                 }
                 else
                 {
-                    if (charval == '.')
+                    if (charval == '.' && strValue.IndexOf('.') == i)
                         ischar = true;
                     else
+                    {
                         ischar = false;
-                    break;
+                        break;
+                    }
                 }
 
             }
@@ -225,7 +227,7 @@ namespace SolriMex
 
             string datatocheck = SEPERATOR + filename + SEPERATOR;
 
-            Regex objNamePattern = new Regex(SEPERATOR + "@([^0-9]*[^a-zA-Z]*@" + SEPERATOR);
+            Regex objNamePattern = new Regex(SEPERATOR + "@([^0-9]*[^a-zA-Z]*)@" + SEPERATOR);
 
             //Matching happens for validation
             if (objNamePattern.IsMatch(datatocheck)) return true; else return false;
@@ -267,8 +269,8 @@ namespace SolriMex
         public string initWord(string s)
         {
             string firstChar = "";
-            if (s.Length > 1) firstChar = s.Substring(0, 1).ToUpper();
-            if (s.Length > 2) s = firstChar + s.Substring(1).ToLower();
+            if (s.Length > 0) firstChar = s.Substring(0, 1).ToUpper();
+            if (s.Length > 1) s = firstChar + s.Substring(1).ToLower();
             else s = firstChar;
             return s;
         }
@@ -456,7 +458,7 @@ namespace SolriMex
         }
         public bool IsValidWithoutDot(string Name)
         {
-            Regex _Regex = new Regex("\\\\|\\/|:|\\*|\\?|\"|<|>|\\|\\|");
+            Regex _Regex = new Regex("\\\\|\\/|:|\\*|\\?|\"|<|>|\\||\\.");
             if (_Regex.IsMatch(Name))
             {
                 return false;
@@ -491,8 +493,7 @@ namespace SolriMex
 
         public bool isAlphaNumeric(string sToCheck)
         {
-            Regex objAlphaNumericPattern = new Regex("^[/d^a-zA-Z0-9]");
-            MessageBox.Show(objAlphaNumericPattern.IsMatch(sToCheck).ToString());
+            Regex objAlphaNumericPattern = new Regex("^[a-zA-Z0-9]+$");
             return objAlphaNumericPattern.IsMatch(sToCheck);
         }
 
@@ -511,7 +512,6 @@ namespace SolriMex
             for (int i = 0; i < processes.Length; i++)
             {
 
-                MessageBox.Show(processes[i].ToString().Substring(processes[i].ToString().IndexOf('(') + 1));
                 if (processes[i].ToString().Substring(processes[i].ToString().IndexOf('(') + 1) == "MelmezaDatabase)")
                 {
                     FInd = true;
