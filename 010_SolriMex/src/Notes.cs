@@ -47,7 +47,7 @@ namespace SolriMex
 
         public bool UpdateNotes(long FileCode, long UserCode, int PageNo, string NotesData)
         {
-            string sqlCmd = "UPDATE FILE_NOTES SET NOTES='" + EscapeSqlText(NotesData) + "' WHERE FILECODE=" + FileCode + " AND PAGENO=" + PageNo;
+            string sqlCmd = "UPDATE FILE_NOTES SET NOTES='" + EscapeSqlText(NotesData) + "' WHERE FILECODE=" + FileCode + " AND USERCODE=" + UserCode + " AND PAGENO=" + PageNo;
             return AddUpdateNotes(Database.Connectionstring, sqlCmd);
         }
 
