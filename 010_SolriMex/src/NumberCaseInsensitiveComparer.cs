@@ -4,7 +4,7 @@ using System.Text.RegularExpressions;
 
 namespace SolriMex
 {
-	public class NumberCaseInsensitiveComparer : CaseInsensitiveComparer
+	public class NumberCaseInsensitiveComparer : CaseInsensitiveComparer, IComparer
 	{
 		public NumberCaseInsensitiveComparer()
 		{
@@ -26,7 +26,8 @@ namespace SolriMex
 		private bool IsWholeNumber(string strNumber)
 		{
 			Regex objNotWholePattern = new Regex("[^0-9]");
-			return !objNotWholePattern.IsMatch(strNumber);
+			int intValue;
+			return !objNotWholePattern.IsMatch(strNumber) && int.TryParse(strNumber, out intValue);
 		}
 	}
 }
