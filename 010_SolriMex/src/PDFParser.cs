@@ -166,6 +166,20 @@ namespace SolriMex
         {
             foreach (string token in tokens)
             {
+                if (token.Length == 1)
+                {
+                    if ((recent[_numberOfCharsToKeep - 2] == token[0]) &&
+                        ((recent[_numberOfCharsToKeep - 1] == ' ') ||
+                        (recent[_numberOfCharsToKeep - 1] == 0x0d) ||
+                        (recent[_numberOfCharsToKeep - 1] == 0x0a)) &&
+                        ((recent[_numberOfCharsToKeep - 3] == ' ') ||
+                        (recent[_numberOfCharsToKeep - 3] == 0x0d) ||
+                        (recent[_numberOfCharsToKeep - 3] == 0x0a)))
+                    {
+                        return true;
+                    }
+                    continue;
+                }
                 if ((recent[_numberOfCharsToKeep - 3] == token[0]) &&
                     (recent[_numberOfCharsToKeep - 2] == token[1]) &&
                     ((recent[_numberOfCharsToKeep - 1] == ' ') ||
