@@ -147,7 +147,7 @@ namespace SolriMex
             }
             catch
             {
-                result = false;
+                result = true;
             }
             return result;
         }
@@ -231,6 +231,8 @@ namespace SolriMex
                    SQLSelect = "SELECT RESTRICTIONLEVEL FROM FOLDER WHERE FOLDERCODE = " + ObjectCode;
                dtGetRestrictionLevel = exp.LoadNodes(Database.Connectionstring, SQLSelect);
            }
+           if (dtGetRestrictionLevel.Rows.Count == 0)
+               return 0;
            return System.Convert.ToInt32(dtGetRestrictionLevel.Rows[0][0]);
        }
        public void SetNodeAsRestrict(TreeNode trTreeNode,TreeView trTreeViewControl)
@@ -271,16 +273,16 @@ namespace SolriMex
            {
                result = pwd.SetUpdateRestrictionLevel(trTreeNode.Level, iAccessRights, System.Convert.ToInt64(trTreeNode.Name));
                if (recObj.HasFiles(System.Convert.ToInt64(trTreeNode.Name), exp.GetParentType(trTreeNode.Level)))
-                   result = RestrictAllFiles(trTreeNode, iAccessRights);                      
+                   result = RestrictAllFiles(trTreeNode, iAccessRights) && result;
                foreach (TreeNode Node in trTreeNode.Nodes)
                {
                    if (exp.HasChild(System.Convert.ToInt64(trTreeNode.Name), trTreeNode.Level) > 0)
                    {
                        if (recObj.HasFiles(System.Convert.ToInt64(Node.Name), exp.GetParentType(Node.Level)))
                        {
-                           result = RestrictAllFiles(Node, iAccessRights);
+                           result = RestrictAllFiles(Node, iAccessRights) && result;
                       }
-                       Set_Restriction(Node, iAccessRights);
+                       result = Set_Restriction(Node, iAccessRights) && result;
 
                    }
                }
