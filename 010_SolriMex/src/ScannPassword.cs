@@ -329,7 +329,6 @@ namespace SolriMex
 			}
 			else
 			{
-				chkRemovePassword.Checked=false;
 				txtpassword.Text="";
 				txtconfirmpassword.Text="";
 				txtpassword.Enabled=false;
