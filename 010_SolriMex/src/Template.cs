@@ -65,16 +65,17 @@ namespace SolriMex
 
             if(dtTemplate.Rows.Count>0)
             {
-                fileName = dtTemplate.Rows[0][0].ToString();
+                fileName = System.IO.Path.GetFileName(dtTemplate.Rows[0][0].ToString());
 
                 byte [] bData;
                 bData = (byte [])dtTemplate.Rows[0][1];
 
-                System.IO.FileStream fStream = new System.IO.FileStream(objGeneralUtility.GetTempPath()+fileName+".xml", System.IO.FileMode.Create);
-
-                fStream.Write(bData, 0, System.Convert.ToInt32(bData.Length));
-                fStream.Seek(0, System.IO.SeekOrigin.Begin);
-                fStream.Close();
+                using (System.IO.FileStream fStream = new System.IO.FileStream(objGeneralUtility.GetTempPath()+fileName+".xml", System.IO.FileMode.Create))
+                {
+                    fStream.Write(bData, 0, System.Convert.ToInt32(bData.Length));
+                    fStream.Seek(0, System.IO.SeekOrigin.Begin);
+                    fStream.Close();
+                }
 
                 path= objGeneralUtility.GetTempPath()+fileName+".xml";
             }
