@@ -236,7 +236,7 @@ namespace SolriMex
                     else
                     {
                         sName = (tv_Explorer.SelectedNode.FullPath).Split('\\');
-                        if (!(tv_Explorer.SelectedNode != null && ((sName[0] == "Main Cabinet" || tv_Explorer.SelectedNode.Text == "Personal Cabinet"))))
+                        if (!(tv_Explorer.SelectedNode != null && ((sName[0] == "Main Cabinet" || sName[0] == "Personal Cabinet"))))
                         {
                             MessageBox.Show("Can not move selected file/s to the cabinet you selected. \nAllowed cabinet are Personal Cabinet & Main Cabinet.", "Future Filing", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                             Close();
@@ -505,9 +505,11 @@ namespace SolriMex
                 bReload = false;
                 this.Cursor = Cursors.Default;
             }
-            catch
+            catch (Exception ex)
             {
+                bReload = false;
                 this.Cursor = Cursors.Default;
+                MessageBox.Show(ex.Message, "Future Filing", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -586,6 +588,7 @@ namespace SolriMex
                                     e.Cancel = true;
                                 }
                                 tv_Explorer.SelectedNode.BackColor=Color.White;
+                                clsCheckToAccess.Dispose();
                             }
                     }
             }
