@@ -24,12 +24,16 @@ namespace SolriMex
 			if(d)
 			{
 				l = GetWordlistCode(WordlistName);
+				IsWordListCreated = true;
 				for(int i=0;i<Wlist.Count;i++)
 				{
 					query = "Insert into WORDLIST values("+l+",'"+EscapeSqlText(Wlist[i].ToString())+"')";
                     t = W.AddRemoveUpdateWordlist(Database.Connectionstring, query);
+					if(!t)
+					{
+						IsWordListCreated = false;
+					}
 				}
-				IsWordListCreated = true;
 			}
 			else
 			{
