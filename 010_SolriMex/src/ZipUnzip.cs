@@ -20,9 +20,12 @@ namespace SolriMex
         }
         public void ZipFile(string FileToZip, string OutputFile)
         {
+            string ZipPath = null;
+            ZipOutputStream s = null;
+            FileStream fs = null;
             try
             {
-                string ZipPath = GetTempPath() + "\\ZIP";
+                ZipPath = GetTempPath() + "\\ZIP";
                 DirectoryInfo DInfo = new DirectoryInfo(ZipPath);
                 DInfo.Create();
 
@@ -30,12 +33,12 @@ namespace SolriMex
                 File.Copy(FileToZip, ZipPath + "\\" + FileName, true);
 
                 Crc32 crc = new Crc32();
-                ZipOutputStream s = new ZipOutputStream(File.Create(OutputFile));
+                s = new ZipOutputStream(File.Create(OutputFile));
 
                 s.SetLevel(7); // 0 - store only to 9 - means best compression
 
                 //read file to stream
-                FileStream fs = File.OpenRead(ZipPath + "\\" + FileName);
+                fs = File.OpenRead(ZipPath + "\\" + FileName);
                 byte[] buffer = new byte[fs.Length];
                 fs.Read(buffer, 0, buffer.Length);
                 ZipEntry entry = new ZipEntry(GetExactFileName(FileToZip));
@@ -59,7 +62,9 @@ namespace SolriMex
 
             catch
             {
-
+                if (fs != null) fs.Close();
+                try { if (s != null) s.Close(); } catch { }
+                try { if (ZipPath != null && Directory.Exists(ZipPath)) Directory.Delete(ZipPath, true); } catch { }
             }
         }
 
@@ -70,39 +75,47 @@ namespace SolriMex
         private void Unzip(string input, string output)
         {
             ZipInputStream s = new ZipInputStream(File.OpenRead(input));
-            ZipEntry theEntry;
-            while ((theEntry = s.GetNextEntry()) != null)
+            FileStream streamWriter = null;
+            try
             {
-                string fileName = Path.GetFileName(theEntry.Name.ToString());
-
-                if (!Directory.Exists(output)) Directory.CreateDirectory(GetPath(output));
-
-                if (fileName != String.Empty)
+                ZipEntry theEntry;
+                while ((theEntry = s.GetNextEntry()) != null)
                 {
-                    string FolderPath = output;
-                    string BasePath = GetPath(output);
-                    string FilePath = Path.GetFullPath(BasePath + theEntry.Name.ToString());
-                    if (!FilePath.StartsWith(BasePath, StringComparison.OrdinalIgnoreCase)) continue;
+                    string fileName = Path.GetFileName(theEntry.Name.ToString());
 
-                    Directory.CreateDirectory(Path.GetDirectoryName(FilePath));
-                    FileStream streamWriter = File.Create(FilePath);
+                    if (!Directory.Exists(output)) Directory.CreateDirectory(GetPath(output));
 
-                    if (theEntry.Size > 0)
+                    if (fileName != String.Empty)
                     {
-                        int size = 2048;
-                        byte[] data = new byte[2048];
-                        while (true)
+                        string FolderPath = output;
+                        string BasePath = GetPath(output);
+                        string FilePath = Path.GetFullPath(BasePath + theEntry.Name.ToString());
+                        if (!FilePath.StartsWith(BasePath, StringComparison.OrdinalIgnoreCase)) continue;
+
+                        Directory.CreateDirectory(Path.GetDirectoryName(FilePath));
+                        streamWriter = File.Create(FilePath);
+
+                        if (theEntry.Size != 0)
                         {
-                            if (s.Length > 0) size = s.Read(data, 0, data.Length);
-                            if (size > 0)
-                                streamWriter.Write(data, 0, size);
-                            else break;
+                            int size = 2048;
+                            byte[] data = new byte[2048];
+                            while (true)
+                            {
+                                size = s.Read(data, 0, data.Length);
+                                if (size > 0)
+                                    streamWriter.Write(data, 0, size);
+                                else break;
+                            }
                         }
+                        streamWriter.Close();
                     }
-                    streamWriter.Close();
                 }
             }
-            s.Close();
+            finally
+            {
+                if (streamWriter != null) streamWriter.Close();
+                s.Close();
+            }
         }
 
 
@@ -113,10 +126,16 @@ namespace SolriMex
 
             if (File.Exists(OutputPath)) File.Delete(OutputPath);
             s = new ZipOutputStream(File.Create(OutputPath));
-            s.SetLevel(7); // 0 - store only to 9 -means best compression
-            zipdir(DirToZip);
-            s.Finish();
-            s.Close();
+            try
+            {
+                s.SetLevel(7); // 0 - store only to 9 -means best compression
+                zipdir(DirToZip);
+                s.Finish();
+            }
+            finally
+            {
+                s.Close();
+            }
         }
         public void ZipDirectoryWithPassword(string DirToZip, string OutputPath, string AttachPass)
         {
@@ -173,6 +192,7 @@ namespace SolriMex
             Crc32 crc = new Crc32();
 
             ZipOutputStream s = new ZipOutputStream(File.Create(OutputPath));
+            s.SetLevel(7); // 0 - store only to 9 - means best compression
 
             string[] filenames11 = Directory.GetFiles(DirToZip);
             foreach (string file in filenames11)
@@ -181,8 +201,6 @@ namespace SolriMex
                 zipFileinDir(file, s, crc);
 
             }
-            s.SetLevel(7); // 0 - store only to 9 - means best compression
-
             s.Finish();
             s.Close();
         }
