@@ -82,7 +82,7 @@ namespace IxmeRia
             }
             catch
             {
-                CheckDuplicate = false;
+                CheckDuplicate = true;
             }
             finally
             {
