@@ -86,7 +86,7 @@ namespace IxmeRia
             catch
             {
 
-                Result = false;
+                Result = true;
             }
             finally
             {   
