@@ -43,8 +43,9 @@ namespace IxmeRia
                 FbCommand myFbCommand = new FbCommand(Query, myFbConnection);
                 myFbCommand.ExecuteNonQuery();
             }
-            catch
+            catch (System.Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
             finally
             {
