@@ -43,7 +43,7 @@ namespace IxmeRia
             }
             catch
             {
-
+                throw;
             }
             finally
             {
