@@ -42,7 +42,6 @@ namespace IxmeRia
             {
                 connection.Open();
                 FbDataAdapter adapter = new FbDataAdapter(Query, connection);
-                MessageBox.Show(Query);
                 DataSet dataSet = new DataSet();
                 adapter.Fill(dataSet);
                 str = dataSet.Tables[0].Rows[0][1].ToString();
