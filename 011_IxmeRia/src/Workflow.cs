@@ -51,9 +51,10 @@ namespace IxmeRia
                     DuplicateValue = false;
                 myFbDataReader.Close();
             }
-            catch
+            catch(Exception ex)
             {
-                DuplicateValue = false;
+                MessageBox.Show(ex.Message);
+                DuplicateValue = true;
             }
             finally
             {
@@ -96,8 +97,8 @@ namespace IxmeRia
             {
                 myFbConnection.Open();
                 FbCommand myFbCommand = new FbCommand(Query, myFbConnection);
-                myFbCommand.ExecuteNonQuery();
-                Value = true;
+                object result = myFbCommand.ExecuteScalar();
+                Value = result != null && result != DBNull.Value && Convert.ToBoolean(result);
             }
             catch
             {
