@@ -30,7 +30,10 @@ namespace ST493fPRVJE2DkbYVB
                     System.Windows.Forms.MessageBox.Show(StringDecoder.DecodeUnicodeBase64("UwBvAGYAdAB3AGEAcgBlACAAaQBzACAAYQBsAHIAZQBhAGQAeQAgAFIAdQBuAG4AaQBuAGcAIQAhACEA"), s, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
                 }
             }
-            catch { }
+            catch (System.Exception ex)
+            {
+                System.Windows.Forms.MessageBox.Show(ex.ToString(), string.Empty, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+            }
         }
 
         static Program()
