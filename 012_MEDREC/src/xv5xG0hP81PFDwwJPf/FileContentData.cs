@@ -22,6 +22,7 @@ namespace xv5xG0hP81PFDwwJPf
             }
             catch(Exception err)
             {
+                MessageBox.Show(err.Message);
                 return null;
             }
         }
