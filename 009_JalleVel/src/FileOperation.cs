@@ -4,6 +4,7 @@ using System.IO;
 using Winnovative;
 using PureComponents.EntrySet;
 using System.Text.RegularExpressions;
+using System.Globalization;
 namespace JalleVel
 {
 	public class FileOperation:IxmeRia.FileOperation
@@ -17,7 +18,7 @@ namespace JalleVel
 		{
 			GeneralUtility gu = new GeneralUtility();
 
-			string Query = "UPDATE FILEMASTER SET LAST_MODIFICATIONDATE= '" +gu.GetDateTimeofServer().ToString("MM/dd/yyyy HH:mm:ss")+ "' WHERE FILECODE=" + FileCode;
+			string Query = "UPDATE FILEMASTER SET LAST_MODIFICATIONDATE= '" +gu.GetDateTimeofServer().ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture)+ "' WHERE FILECODE=" + FileCode;
 			UpdateFileInformation(ConnectionString,Query);
 		}
 		public bool checkforFileContent(long FileCode)

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using IxmeRia;
+using System.Globalization;
 
 namespace JalleVel
 {
@@ -41,7 +42,7 @@ namespace JalleVel
 			try
 			{
 				GeneralUtility ObjectGeneralUtility= new GeneralUtility();
-				string SQLQuery = "INSERT INTO FILESTATUS VALUES ("+FileCode+", "+PlacingUser+", "+ReadOnly+",'"+ObjectGeneralUtility.GetDateTimeofServer().ToString("MM/dd/yyyy HH:mm:ss")+"')";
+				string SQLQuery = "INSERT INTO FILESTATUS VALUES ("+FileCode+", "+PlacingUser+", "+ReadOnly+",'"+ObjectGeneralUtility.GetDateTimeofServer().ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture)+"')";
 				IxmeRia.Explorer DatabaseOperation = new IxmeRia.Explorer();
 				Success = DatabaseOperation.CommonOperation(Connectionstring,SQLQuery);
 			}

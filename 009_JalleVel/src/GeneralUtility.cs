@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using System.Globalization;
 
 namespace JalleVel
 {
@@ -16,7 +17,7 @@ namespace JalleVel
             string strDateString = "";
 
             //Convert date object to string with format month/day/year HH:mm:ss
-            strDateString = dt.ToString("MM/dd/yyyy HH:mm:ss");
+            strDateString = dt.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture);
 
             return strDateString;
         }
@@ -26,7 +27,7 @@ namespace JalleVel
             string strDateString = "";
 
             //Convert date object to string with format month/day/year
-            strDateString = dt.ToString("MM/dd/yyyy");
+            strDateString = dt.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
 
             return strDateString;
         }
@@ -50,11 +51,11 @@ namespace JalleVel
         public string GetDateTimeAsString()
         {
             //Convert date object to string with format month/day/year HH:mm:ss
-            return DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss");
+            return DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture);
         }
         public string getDatafromDateTime()
         {
-            return DateTime.Now.ToString("MM/dd/yyyy");
+            return DateTime.Now.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
         }
         public DateTime GetDateTimeofServer()
         {
@@ -68,7 +69,7 @@ namespace JalleVel
 
         public string GetTimeStampfromGiveDate(DateTime datetime)
         {
-            return datetime.ToString("MM/dd/yyyy HH:mm:ss");
+            return datetime.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture);
         }
 
 

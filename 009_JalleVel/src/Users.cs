@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.OleDb;
+using System.Globalization;
 namespace JalleVel
 {
     public class Users:IxmeRia.Users
@@ -23,7 +24,7 @@ namespace JalleVel
         public void AddtoMyRecentDocumentList(long UserCode, long FileCode, int isTemplate)
         {
             GeneralUtility objGeneralUtility = new GeneralUtility();
-            String strSql = "INSERT INTO RECENTDOCS(USERCODE,FILECODE,FILEMODIFIEDDATE,ISTEMPLATE) VALUES(" + UserCode + "," + FileCode + ",'" + objGeneralUtility.GetDateTimeofServer().ToString("MM/dd/yyyy HH:mm:ss") + "'," + isTemplate + ")";
+            String strSql = "INSERT INTO RECENTDOCS(USERCODE,FILECODE,FILEMODIFIEDDATE,ISTEMPLATE) VALUES(" + UserCode + "," + FileCode + ",'" + objGeneralUtility.GetDateTimeofServer().ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture) + "'," + isTemplate + ")";
             AddUpdateRemoveUser(Connectionstring, strSql);
         }
         public DataTable GetMyRecentDocumentList(long UserCode)

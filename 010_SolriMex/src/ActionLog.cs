@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using IxmeRia;
+using System.Globalization;
 
 namespace SolriMex
 {
@@ -49,11 +50,11 @@ namespace SolriMex
             string selectquery = "";
             if (UserCode == 0)
             {
-                selectquery = "SELECT(SELECT FILENAME FROM \"FILE\" WHERE FILECODE=A.FILECODE) AS \"File Name\" ,(SELECT USERLOGINNAME FROM USERMASTER WHERE USERCODE=A.USERCODE) AS \"User Name\",\"ACTION\" AS \"Action\",ACTIONPARAMETER AS \"Parameter\",MOVEDFROM AS \"Moved From\",MOVEDTO AS \"Moved To\",ACTION_DATE AS \"Action Date\" FROM ACTIONLOG A WHERE CAST(A.ACTION_DATE AS DATE) >= '" + StartDate.ToString("MM/dd/yyyy") + "' AND  CAST(A.ACTION_DATE AS DATE) <= '" + EndDate.ToString("MM/dd/yyyy") + "'";
+                selectquery = "SELECT(SELECT FILENAME FROM \"FILE\" WHERE FILECODE=A.FILECODE) AS \"File Name\" ,(SELECT USERLOGINNAME FROM USERMASTER WHERE USERCODE=A.USERCODE) AS \"User Name\",\"ACTION\" AS \"Action\",ACTIONPARAMETER AS \"Parameter\",MOVEDFROM AS \"Moved From\",MOVEDTO AS \"Moved To\",ACTION_DATE AS \"Action Date\" FROM ACTIONLOG A WHERE CAST(A.ACTION_DATE AS DATE) >= '" + StartDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "' AND  CAST(A.ACTION_DATE AS DATE) <= '" + EndDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "'";
             }
             else
             {
-                selectquery = "SELECT (SELECT FILENAME FROM \"FILE\" WHERE FILECODE=A.FILECODE) AS \"File Name\" ,(SELECT USERLOGINNAME FROM USERMASTER WHERE USERCODE=A.USERCODE) AS \"User Name\",\"ACTION\" AS \"Action\",ACTIONPARAMETER AS \"Parameter\",MOVEDFROM AS \"Moved From\",MOVEDTO AS \"Moved To\",ACTION_DATE AS \"Action Date\" FROM ACTIONLOG A WHERE A.USERCODE=" + UserCode + " AND CAST(A.ACTION_DATE AS DATE) >= '" + StartDate.ToString("MM/dd/yyyy") + "' AND  CAST(A.ACTION_DATE AS DATE) <= '" + EndDate.ToString("MM/dd/yyyy") + "'";
+                selectquery = "SELECT (SELECT FILENAME FROM \"FILE\" WHERE FILECODE=A.FILECODE) AS \"File Name\" ,(SELECT USERLOGINNAME FROM USERMASTER WHERE USERCODE=A.USERCODE) AS \"User Name\",\"ACTION\" AS \"Action\",ACTIONPARAMETER AS \"Parameter\",MOVEDFROM AS \"Moved From\",MOVEDTO AS \"Moved To\",ACTION_DATE AS \"Action Date\" FROM ACTIONLOG A WHERE A.USERCODE=" + UserCode + " AND CAST(A.ACTION_DATE AS DATE) >= '" + StartDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "' AND  CAST(A.ACTION_DATE AS DATE) <= '" + EndDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "'";
             }
             IxmeRia.ActionLog ActionLogObj = new IxmeRia.ActionLog();
             return ActionLogObj.GetActionLog(Database.Connectionstring, selectquery);

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 
 namespace SolriMex
 {
@@ -312,7 +313,7 @@ namespace SolriMex
 		public string GetDateAsString(DateTime dt)
 		{
 			string rdt="";
-			rdt =dt.ToString("MM/dd/yyyy");
+			rdt =dt.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
 			return rdt;
 		}
 	}

@@ -11,6 +11,7 @@ using System.Net;
 using RemoteDateTime;
 using System.DirectoryServices;
 using System.Diagnostics;
+using System.Globalization;
 
 namespace SolriMex
 {
@@ -20,14 +21,14 @@ namespace SolriMex
         public string GetDateAsString(DateTime dt)
         {
             string capturedDate = "";
-            capturedDate = dt.ToString("MM/dd/yyyy HH:mm:ss");
+            capturedDate = dt.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture);
             return capturedDate;
         }
         public string GetOnlyDateAsString(DateTime dt)
         {
             string capturedDate = "";
 
-            capturedDate = dt.ToString("MM/dd/yyyy");
+            capturedDate = dt.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
             return capturedDate;
         }
         public string removeDuplicate(string inputStr)
@@ -44,16 +45,16 @@ namespace SolriMex
 
         public string GetDateTimeAsString()
         {
-            return System.DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss");
+            return System.DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture);
         }
         public string getDatafromDateTime()
         {
-            return System.DateTime.Now.ToString("MM/dd/yyyy");
+            return System.DateTime.Now.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
         }
 
         public string GetTimeStampfromGiveDate(DateTime datetime)
         {
-            return datetime.ToString("MM/dd/yyyy HH:mm:ss");
+            return datetime.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture);
         }
       public  string GetDateTimeAsStringFormat()
         {

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using IxmeRia;
+using System.Globalization;
 
 namespace SolriMex
 {
@@ -73,7 +74,7 @@ namespace SolriMex
         public string datestring(DateTime dt)
         {
             string st = "";
-            st = dt.ToString("MM/dd/yyyy HH:mm:ss");
+            st = dt.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture);
             return st;
         }
 
@@ -487,8 +488,8 @@ namespace SolriMex
         public bool UpdateWorkflowdetails(string Workflowname, string weekend,
                                           DateTime startdate, DateTime enddate, string password, int status)
         {
-            string query = "UPDATE WORKFLOW SET STARTDATE = '" + startdate.ToString("MM/dd/yyyy HH:mm:ss") +
-                           "',ENDDATE = '" + enddate.ToString("MM/dd/yyyy HH:mm:ss") +
+            string query = "UPDATE WORKFLOW SET STARTDATE = '" + startdate.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture) +
+                           "',ENDDATE = '" + enddate.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture) +
                            "',WEEKEND = '" + SqlText(weekend) + "',\"PASSWORD\" = '" + SqlText(password) + "',STATUS = " + status +
                            " WHERE WORKFLOWCODE=" + GetWorkflowcode(Workflowname);
             return AddUpdateDeleteWorkflow(Database.Connectionstring, query);
@@ -713,7 +714,7 @@ namespace SolriMex
         public bool SetNewDateTimeForActivateWorkflowtask(DateTime startdate, DateTime enddate, int workflowcode,
                                                           string username)
         {
-            string query = "UPDATE WORKFLOWTASK SET STARTDATE = '" + startdate + "', ENDDATE = '" + enddate +
+            string query = "UPDATE WORKFLOWTASK SET STARTDATE = '" + datestring(startdate) + "', ENDDATE = '" + datestring(enddate) +
                            "' WHERE WORKFLOWCODE = " + workflowcode + " AND USERCODE = " + users.GetUserCode(username);
             return AddUpdateDeleteWorkflow(Database.Connectionstring, query);
         }
