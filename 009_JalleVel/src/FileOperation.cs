@@ -301,10 +301,12 @@ namespace JalleVel
 			byte[] retbyte = null;
 			try
 			{
-				FileStream fstrm =  new FileStream(FilePath,FileMode.Open, FileAccess.Read);
-				retbyte =  new byte[fstrm.Length];
-				fstrm.Read(retbyte,0,Convert.ToInt32(fstrm.Length));
-				fstrm.Close();
+				using (FileStream fstrm =  new FileStream(FilePath,FileMode.Open, FileAccess.Read))
+				{
+					retbyte =  new byte[fstrm.Length];
+					fstrm.Read(retbyte,0,Convert.ToInt32(fstrm.Length));
+					fstrm.Close();
+				}
 			}
 			catch
 			{}
@@ -336,10 +338,12 @@ namespace JalleVel
 				if (dtconn.Rows.Count > 0)
 				{
 					byte[] BLOBData =  (byte[]) dtconn.Rows[0][0];
-					FileStream objFS = new FileStream(gu.GetTempPath() + FileName, FileMode.Create);
-					objFS.Write(BLOBData, 0, Convert.ToInt32(BLOBData.Length));
-					objFS.Seek(0, SeekOrigin.Begin);
-					objFS.Close();
+					using (FileStream objFS = new FileStream(gu.GetTempPath() + FileName, FileMode.Create))
+					{
+						objFS.Write(BLOBData, 0, Convert.ToInt32(BLOBData.Length));
+						objFS.Seek(0, SeekOrigin.Begin);
+						objFS.Close();
+					}
 					FilePath = gu.GetTempPath() + FileName;
 				}
 				else

@@ -139,8 +139,11 @@ namespace SolriMex
                             {
                                 if (computer.SchemaClassName == "Computer")
                                     NetworkPC.Add(computer.Name);
+                                computer.Dispose();
                             }
+                            domain.Dispose();
                         }
+                        domains.Dispose();
                     }
                     
                 }
@@ -149,6 +152,7 @@ namespace SolriMex
                     throw;                }
                 finally
                 {
+                    root.Dispose();
                     root = null;
                 }
             return NetworkPC;

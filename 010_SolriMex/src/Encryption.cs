@@ -85,6 +85,7 @@ namespace SolriMex
             {
                 Microsoft.Win32.RegistryKey rkAppkey = rkSubKey.CreateSubKey(SubKeyDirectory);
                 rkAppkey.SetValue(EncryptionKeyName.ToUpper(), @"DEFAULT_ENCRYPTION_KEY_PLACEHOLDER");
+                rkAppkey.Close();
                 return @"DEFAULT_ENCRYPTION_KEY_PLACEHOLDER";
             }
             else
@@ -100,6 +101,10 @@ namespace SolriMex
                 {
                     return null;
                 }
+                finally
+                {
+                    rkEnKey.Close();
+                }
             }
 
         }
@@ -111,29 +116,30 @@ namespace SolriMex
             //Input the secret key which you wish to protect.
             string Key = GetKey();
             //FileStream used to read the source file.
-            FileStream FileInput = new FileStream(FileLocation, FileMode.Open, FileAccess.Read);
+            using (FileStream FileInput = new FileStream(FileLocation, FileMode.Open, FileAccess.Read))
             //FileStream used to write the encrypted data.
-            FileStream FileOutput = new FileStream(FileDestination, FileMode.Create, FileAccess.Write);
-            //Read Key from the key variable and make the array of it, used as "salt" 
-            byte[] Salt = Encoding.ASCII.GetBytes(Key.Length.ToString());
-            //Creates a secret key from a password and a salt.
-            PasswordDeriveBytes SecretKey = new PasswordDeriveBytes(Key, Salt);
-            //Creates a symmetric encryptor object. 
-            ICryptoTransform Encryptor = RijndaelKey.CreateEncryptor(SecretKey.GetBytes(32), SecretKey.GetBytes(16));
-            //The CryptoStream maintains both a stream object and a cryptographic.
-            //transfrom object and coordinates the use of them in tandem to transform the data supplied by the stream.
-            CryptoStream cryptoStream = new CryptoStream(FileOutput, Encryptor, CryptoStreamMode.Write);
-
-            int data;
-            while ((data = FileInput.ReadByte()) != -1)
+            using (FileStream FileOutput = new FileStream(FileDestination, FileMode.Create, FileAccess.Write))
             {
-                cryptoStream.WriteByte((byte)data);
+                //Read Key from the key variable and make the array of it, used as "salt" 
+                byte[] Salt = Encoding.ASCII.GetBytes(Key.Length.ToString());
+                //Creates a secret key from a password and a salt.
+                PasswordDeriveBytes SecretKey = new PasswordDeriveBytes(Key, Salt);
+                //Creates a symmetric encryptor object. 
+                ICryptoTransform Encryptor = RijndaelKey.CreateEncryptor(SecretKey.GetBytes(32), SecretKey.GetBytes(16));
+                //The CryptoStream maintains both a stream object and a cryptographic.
+                //transfrom object and coordinates the use of them in tandem to transform the data supplied by the stream.
+                CryptoStream cryptoStream = new CryptoStream(FileOutput, Encryptor, CryptoStreamMode.Write);
+
+                int data;
+                while ((data = FileInput.ReadByte()) != -1)
+                {
+                    cryptoStream.WriteByte((byte)data);
+                }
+
+                cryptoStream.Close();
+                FileInput.Close();
+                FileOutput.Close();
             }
-
-            cryptoStream.Close();
-            FileInput.Close();
-            FileOutput.Close();
-
         }
 
         internal void DecryptFile(string FileLocation, string FileDestination)
@@ -143,29 +149,30 @@ namespace SolriMex
             //Read key from the variable.
             string Key = GetKey();
             //FileStream used to read the source (Encrypted Data).
-            FileStream FileInput = new FileStream(FileLocation, FileMode.Open, FileAccess.Read);
+            using (FileStream FileInput = new FileStream(FileLocation, FileMode.Open, FileAccess.Read))
             //FileStream used to write the output in the plain text.
-            FileStream FileOutput = new FileStream(FileDestination, FileMode.Create, FileAccess.Write);
-            //Conert the Key to Array used as "Salt"
-            byte[] Salt = Encoding.ASCII.GetBytes(Key.Length.ToString());
-
-            PasswordDeriveBytes SecretKey = new PasswordDeriveBytes(Key, Salt);
-            //Create a symmetric Decryptor object.
-            ICryptoTransform Decryptor = RijndaelKey.CreateDecryptor(SecretKey.GetBytes(32), SecretKey.GetBytes(16));
-            //Create a CryptoStream maintains both a stream object and a cryptographic trandform object.
-            //and cordinates the use of them in tandem to the transform the data supplied by the stream.
-            CryptoStream cryptoStream = new CryptoStream(FileInput, Decryptor, CryptoStreamMode.Read);
-
-            int data;
-            while ((data = cryptoStream.ReadByte()) != -1)
+            using (FileStream FileOutput = new FileStream(FileDestination, FileMode.Create, FileAccess.Write))
             {
-                FileOutput.WriteByte((byte)data);
+                //Conert the Key to Array used as "Salt"
+                byte[] Salt = Encoding.ASCII.GetBytes(Key.Length.ToString());
+
+                PasswordDeriveBytes SecretKey = new PasswordDeriveBytes(Key, Salt);
+                //Create a symmetric Decryptor object.
+                ICryptoTransform Decryptor = RijndaelKey.CreateDecryptor(SecretKey.GetBytes(32), SecretKey.GetBytes(16));
+                //Create a CryptoStream maintains both a stream object and a cryptographic trandform object.
+                //and cordinates the use of them in tandem to the transform the data supplied by the stream.
+                CryptoStream cryptoStream = new CryptoStream(FileInput, Decryptor, CryptoStreamMode.Read);
+
+                int data;
+                while ((data = cryptoStream.ReadByte()) != -1)
+                {
+                    FileOutput.WriteByte((byte)data);
+                }
+
+                cryptoStream.Close();
+                FileOutput.Close();
+                FileInput.Close();
             }
-
-            cryptoStream.Close();
-            FileOutput.Close();
-            FileInput.Close();
-
         }
     }
 }

@@ -141,11 +141,13 @@ namespace SolriMex {
 					{
 						byte[] buffer = (byte[]) dtb.Rows[0][0];
 
-						FileStream fs = new FileStream(Location + "\\" + fileName, FileMode.Create);
-						fs.Write(buffer, 0, Convert.ToInt32(buffer.Length));
+						using (FileStream fs = new FileStream(Location + "\\" + fileName, FileMode.Create))
+						{
+							fs.Write(buffer, 0, Convert.ToInt32(buffer.Length));
 
-						fs.Seek(0, SeekOrigin.Begin);	
-						fs.Close();
+							fs.Seek(0, SeekOrigin.Begin);	
+							fs.Close();
+						}
 						result=true;
 					}
 				}
