@@ -216,9 +216,12 @@ namespace JalleVel
                     blstatus = true;
                 else
                 {
-                    if (chr == '.') blstatus = true;
-                    else blstatus = false;
-                    break;
+                    if (chr == '.' && strValue.IndexOf('.') == i) blstatus = true;
+                    else
+                    {
+                        blstatus = false;
+                        break;
+                    }
                 }
 
             }
@@ -251,7 +254,7 @@ namespace JalleVel
                 return false;
 
             String localInput = marker + filename + marker;
-            Regex parenthesisRegex = new Regex(marker + @"@([^0-9]*[^a-zA-Z]*@" + marker);
+            Regex parenthesisRegex = new Regex(marker + @"@([^0-9]*[^a-zA-Z]*)@" + marker);
             if (parenthesisRegex.IsMatch(localInput))
                 return true;
             else
@@ -531,7 +534,7 @@ namespace JalleVel
 
         public bool IsValidWithoutDot(string Name)
         {
-            Regex r = new Regex(@"\\|\/|:|\*|\?|" + "\"" + "|<|>|\\\\|\\|");
+            Regex r = new Regex(@"\\|\/|:|\*|\?|" + "\"" + "|<|>|\\\\|\\||\\.");
 
 
             if (r.IsMatch(Name))
@@ -553,7 +556,7 @@ namespace JalleVel
 
         public bool isAlphaNumeric(string sToCheck)
         {
-            Regex s = new Regex(@"^[/d^a-zA-Z0-9]");
+            Regex s = new Regex(@"^[a-zA-Z0-9]+$");
 
             return s.IsMatch(sToCheck);
         }

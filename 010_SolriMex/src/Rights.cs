@@ -94,7 +94,8 @@ namespace SolriMex
 			System.Data.DataTable DataLayerResult  = new System.Data.DataTable();
 			string SqlQuery = "SELECT RIGHTSNAME FROM RIGHTS WHERE RIGHTSCODE=" + RighstCode; 
 			DataLayerResult = GetRightsInformation(Database.Connectionstring,SqlQuery);
-			RightsName = DataLayerResult.Rows[0][0].ToString();
+			if (DataLayerResult.Rows.Count > 0)
+				RightsName = DataLayerResult.Rows[0][0].ToString();
 			return(RightsName); 
 		}
 		public int GetRightsCode(string RightsName)

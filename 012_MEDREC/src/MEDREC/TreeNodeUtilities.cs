@@ -41,7 +41,7 @@ public partial class TreeNodeUtilities
        /// </summary>
        [MarshalAs(UnmanagedType.FunctionPtr)]
        public JalleVel.CompareNodesHandler lpfnCompare;
-       public int lParam;
+       public IntPtr lParam;
     }
 
 	[DllImport("user32.dll", EntryPoint="SendMessage", CharSet=CharSet.Auto, SetLastError=true)]
@@ -94,12 +94,12 @@ public partial class TreeNodeUtilities
 		if (rootNode.TreeView.InvokeRequired)
 		{
 			// generate a delegate...
-			JalleVel.TreeNodeUtilities.SortNodesDelegate handler = new 
-				JalleVel.TreeNodeUtilities.SortNodesDelegate(SortNodes);
+			Action<TreeNode, bool, TreeNodeComparer> handler = new 
+				Action<TreeNode, bool, TreeNodeComparer>(SortNodes);
 			// Invoke runs the sort on the thread that owns the control and blocks the caller until
 			// it finishes, since the handle-based calls below must run there.
 			rootNode.TreeView.Invoke(handler, 
-				new object[]{rootNode, recurse});
+				new object[]{rootNode, recurse, comparer});
 		}
 		else
 		{
@@ -121,7 +121,7 @@ public partial class TreeNodeUtilities
 			tvSort.lpfnCompare = comparer.Comparer;
 			// The window handle travels as the callback's lParam, so the comparer can map item
 			// handles back to TreeNode objects.
-			tvSort.lParam = hwndTV.ToInt32();
+			tvSort.lParam = hwndTV;
 
 			// Create a pointer to the sort structure
 			lParam = Marshal.AllocHGlobal(Marshal.SizeOf(tvSort));
@@ -135,6 +135,7 @@ public partial class TreeNodeUtilities
 
 			// finished with the pointer
 			Marshal.FreeHGlobal(lParam);
+			GC.KeepAlive(tvSort.lpfnCompare);
 
 			// Each child's own children are sorted after this level, so the recursion depth equals
 			// the depth of the tree.
