@@ -90,12 +90,12 @@ namespace JalleVel
 				}
 				else
 				{
-					isExist = false;
+					isExist = true;
 				}
 			}
 			catch
 			{
-				isExist = false;
+				isExist = true;
 			}
 			return isExist;
 		}

@@ -76,7 +76,7 @@ namespace IxmeRia
             }
             catch
             {
-                Result = false;
+                Result = true;
             }
             finally
             {
