@@ -62,12 +62,17 @@ namespace Tests
             {
                 fm.Modems.AddModem(1);
                 fm.Modems.AddModem(2);
+                fm.Modems.AddModem(3);
+                List<int> deleted = new List<int>();
+                ((IBindingList)fm.Modems).ListChanged += (s, e) => { if (e.ListChangedType == ListChangedType.ItemDeleted) deleted.Add(e.NewIndex); };
                 Modem m = fm.Modems.Port(2);
                 m.MaxSpeed = 9600;
                 m.IsClass2 = true;
                 m.Update();
+                fm.Modems.Remove(3);
                 fm.Modems.Remove(1);
                 Assert.Equal(1, fm.Modems.Count);
+                Assert.Equal(new List<int> { 2, 0 }, deleted);
             }
             using (FaxMan fm = new FaxMan())
             {

@@ -350,6 +350,19 @@ namespace Tests
             var rows = log.GetActionLogData(User, false, DateTime.Today.ToString("MM/dd/yyyy"));
             string path = log.PrepareFiletoPrintActionLog(rows, 1, Path.GetTempPath(), "tester");
             Assert.Contains("report", File.ReadAllText(path));
+            // Under a culture that writes dates as 05.12.2025 the search still asks for 5 December.
+            Assert.True(log.AddActionLog(0, User, "12/05/2025 10:00:00", MelmezaConstants.Act_Email, "december", "", ""));
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                var found = log.SearchActionLog(new DateTime(2025, 12, 5), new DateTime(2025, 12, 5), User);
+                Assert.Contains(found.Rows.Cast<System.Data.DataRow>(), r => r["Parameter"].ToString() == "december");
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
     }

@@ -199,6 +199,21 @@ namespace Tests
             zip.UnZipFile(outDir + "folder.zip", outDir);
             Assert.Equal("kept", File.ReadAllText(outDir + "note.txt"));
             Assert.Equal("kept", File.ReadAllText(Path.Combine(outDir, Path.GetFileName(Path.GetDirectoryName(path)), "note.txt")));
+            // A zip written as a stream (sizes only after the data) unzips with its content.
+            ForwardOnlyStream streamed = new ForwardOnlyStream();
+            using (var s = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(streamed))
+            {
+                s.PutNextEntry(new ICSharpCode.SharpZipLib.Zip.ZipEntry("streamed.txt"));
+                s.Write(new byte[] { 65, 66 }, 0, 2);
+            }
+            File.WriteAllBytes(outDir + "streamed.zip", streamed.ToArray());
+            zip.UnZipFile(outDir + "streamed.zip", outDir);
+            Assert.Equal("AB", File.ReadAllText(outDir + "streamed.txt"));
+        }
+
+        class ForwardOnlyStream : MemoryStream
+        {
+            public override bool CanSeek { get { return false; } }
         }
 
         [Fact]
@@ -339,7 +354,9 @@ namespace Tests
             Assert.Equal(1, custom.CustomFields("DR", "Main Cabinet\\Archive").Rows.Count);
             long file = Import(TempFile("noted.txt", "noted"));
             Assert.True(new Notes().addNotes(file, db.User, 1, now, "see page"));
-            Assert.Equal(1, new Notes().GetNotes(file, 1).Rows.Count);
+            Assert.True(new Notes().addNotes(file, 1, 1, now, "mine"));
+            Assert.True(new Notes().UpdateNotes(file, db.User, 1, "SEEN"));
+            Assert.Equal(new[] { "MINE", "SEEN" }, new Notes().GetNotes(file, 1).Rows.Cast<DataRow>().Select(r => r[2].ToString()).OrderBy(n => n));
             Assert.True(new IndexValue().SaveRuleData(file, "Kind", 1, "a"));
             Assert.Equal(1, new IndexValue().GetRecords(file).Rows.Count);
         }
@@ -388,6 +405,7 @@ namespace Tests
         public void AppointmentsAddressBookBrowserTemplatesAndSensing()
         {
             string cs = Database.Connectionstring;
+            Assert.Equal(0, new AddressBook().GetUserCode(cs, "Ann"));
             Assert.True(new Appointments().AddUserAppointment(cs, db.User.ToString(), "03/04/2024", "10:00:00", "11:00:00", "Ward round", "", "High", "True", "", "", "03/04/2024", "03/04/2024"));
             Assert.Equal("Ward round", new Appointments().GetUserAppointment(cs, db.User).Rows[0][0]);
             Assert.True(new AddressBook().AddPersonalInfo(cs, db.User, "Dr", "Ann", "", "Lee", "F", "", "", "", "", "", "", "", "", "ann@x.org"));
