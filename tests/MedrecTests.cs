@@ -52,7 +52,7 @@ namespace Tests
         static void DeleteAnsweringYes(SummarySheet sheet)
         {
             using (Answer(prompt => prompt.Controls.OfType<Button>().Single(b => b.Text.Contains("Yes")).PerformClick()))
-                Field<ContextMenuStrip>(sheet, "xSu0Ri0vw9").Items["DeleteMenuItem"].PerformClick();
+                Field<ContextMenuStrip>(sheet, "DeleteMenu").Items["DeleteMenuItem"].PerformClick();
         }
 
         static int Count(UserContext s, string sql, params object[] values) => Convert.ToInt32(Db.getData(sql, s.ConnectionString, values).Rows[0][0]);
@@ -101,8 +101,8 @@ namespace Tests
             }
             SummarySheet sheet = new SummarySheet(s, "Patient", text => { }, 1);
             sheet.Show();
-            ListView templates = Field<ListView>(sheet, "ip");
-            DataGridView food = Field<DataGridView>(sheet, "gM0EQXmalI");
+            ListView templates = Field<ListView>(sheet, "QuickTemplateList");
+            DataGridView food = Field<DataGridView>(sheet, "FoodAllergyGrid");
             Assert.Equal(2, templates.Items.Count);
             Assert.Equal("A", food.Rows[0].Cells[0].Value);
             templates.Items[0].Selected = true;
@@ -115,7 +115,7 @@ namespace Tests
             Assert.Equal("B|B", Db.getData("SELECT (SELECT LIST(TEMPLATENAME) FROM TEMPLATE) || '|' || (SELECT LIST(ALLERGY) FROM PATIENTALLERGY) FROM RDB$DATABASE", s.ConnectionString).Rows[0][0]);
 
             sheet.Controls.OfType<ToolStrip>().Single().Items["btnNewPatient"].PerformClick();
-            Assert.Equal(0L, Field<long>(sheet, "Fi0ys0BZG8"));
+            Assert.Equal(0L, Field<long>(sheet, "patientID"));
             Assert.Equal(0, food.Rows.Count);
             Assert.Equal(DateTime.Today, Convert.ToDateTime(Field<TextBox>(sheet, "txtVistingDate").Text).Date);
             Assert.Equal(MedrecConstants.FunctionMode.AddPatient, Field<MedrecConstants.FunctionMode>(sheet, "opMode"));

@@ -62,7 +62,7 @@ namespace MEDREC
             {
                 return;
             }
-            DataTable content = new xv5xG0hP81PFDwwJPf.FileContentData(session.ConnectionString).GetFileContent(documentID);
+            DataTable content = new FileContentData(session.ConnectionString).GetFileContent(documentID);
             if (content == null || content.Rows.Count == 0 || !(content.Rows[0][0] is byte[]))
             {
                 return;

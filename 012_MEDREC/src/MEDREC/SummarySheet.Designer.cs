@@ -8,13 +8,13 @@ namespace MEDREC
     private System.Windows.Forms.ToolStripButton btnSignature;
     private System.Windows.Forms.ToolStripButton btnHidePanel;
     private System.Windows.Forms.ToolStripButton btnShowPanel;
-    private System.Windows.Forms.SplitContainer VPc0CKDLhb;
-    private System.Windows.Forms.TreeView Gvb0eTPilP;
+    private System.Windows.Forms.SplitContainer SidePanelSplit;
+    private System.Windows.Forms.TreeView DocumentTree;
     private System.Windows.Forms.ImageList documentImages;
-    private System.Windows.Forms.ListView ip;
-    private System.Windows.Forms.ContextMenuStrip xSu0Ri0vw9;
+    private System.Windows.Forms.ListView QuickTemplateList;
+    private System.Windows.Forms.ContextMenuStrip DeleteMenu;
     private System.Windows.Forms.ToolStripMenuItem DeleteMenuItem;
-    private System.Windows.Forms.TabControl REqyYvtRZG;
+    private System.Windows.Forms.TabControl MainTabs;
     private System.Windows.Forms.TabPage summaryPage;
     private System.Windows.Forms.GroupBox visitGroup;
     private System.Windows.Forms.Label lblPatientID;
@@ -25,27 +25,27 @@ namespace MEDREC
     private System.Windows.Forms.DateTimePicker qe5yjGUAY9;
     private System.Windows.Forms.ComboBox BgP0Pb4CZM;
     private System.Windows.Forms.TextBox KDIy1pcGMb;
-    private System.Windows.Forms.GroupBox Kiwy7uEoJZ;
+    private System.Windows.Forms.GroupBox NameGroup;
     private System.Windows.Forms.Label lblFName;
     private System.Windows.Forms.TextBox txtFName;
     private System.Windows.Forms.Label lblLName;
     private System.Windows.Forms.TextBox txtLName;
-    private System.Windows.Forms.GroupBox BgaEvdjX2s;
+    private System.Windows.Forms.GroupBox NameCopyGroup;
     private System.Windows.Forms.Label lblFName2;
     private System.Windows.Forms.TextBox txtFName2;
     private System.Windows.Forms.Label lblLName2;
     private System.Windows.Forms.TextBox txtLName2;
     private System.Windows.Forms.Panel jx;
-    private System.Windows.Forms.GroupBox Dhs0pCBpNg;
-    private System.Windows.Forms.GroupBox etH0DxkOOQ;
-    private System.Windows.Forms.GroupBox MbS0rCOSjN;
+    private System.Windows.Forms.GroupBox MedicationAllergyGroup;
+    private System.Windows.Forms.GroupBox FoodAllergyGroup;
+    private System.Windows.Forms.GroupBox EnvironmentalAllergyGroup;
     private System.Windows.Forms.GroupBox JKlyIr004V;
     private System.Windows.Forms.GroupBox IPKyzou6sD;
-    private System.Windows.Forms.DataGridView HsN0HwyvJx;
+    private System.Windows.Forms.DataGridView MedicationAllergyGrid;
     private System.Windows.Forms.DataGridViewTextBoxColumn colMedicationAllergy;
-    private System.Windows.Forms.DataGridView gM0EQXmalI;
+    private System.Windows.Forms.DataGridView FoodAllergyGrid;
     private System.Windows.Forms.DataGridViewTextBoxColumn colFoodAllergy;
-    private System.Windows.Forms.DataGridView Kcn07f1ZWp;
+    private System.Windows.Forms.DataGridView EnvironmentalAllergyGrid;
     private System.Windows.Forms.DataGridViewTextBoxColumn colEnvironmentalAllergy;
     private System.Windows.Forms.DataGridView K2Kq979EJA;
     private System.Windows.Forms.DataGridViewTextBoxColumn colMedication;
@@ -72,12 +72,12 @@ namespace MEDREC
       this.btnHidePanel = new System.Windows.Forms.ToolStripButton();
       this.btnShowPanel = new System.Windows.Forms.ToolStripButton();
       this.documentImages = new System.Windows.Forms.ImageList(this.components);
-      this.Gvb0eTPilP = new System.Windows.Forms.TreeView();
-      this.xSu0Ri0vw9 = new System.Windows.Forms.ContextMenuStrip(this.components);
+      this.DocumentTree = new System.Windows.Forms.TreeView();
+      this.DeleteMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
       this.DeleteMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-      this.ip = new System.Windows.Forms.ListView();
-      this.VPc0CKDLhb = new System.Windows.Forms.SplitContainer();
-      this.REqyYvtRZG = new System.Windows.Forms.TabControl();
+      this.QuickTemplateList = new System.Windows.Forms.ListView();
+      this.SidePanelSplit = new System.Windows.Forms.SplitContainer();
+      this.MainTabs = new System.Windows.Forms.TabControl();
       this.summaryPage = new System.Windows.Forms.TabPage();
       this.visitGroup = new System.Windows.Forms.GroupBox();
       this.lblPatientID = new System.Windows.Forms.Label();
@@ -88,27 +88,27 @@ namespace MEDREC
       this.qe5yjGUAY9 = new System.Windows.Forms.DateTimePicker();
       this.BgP0Pb4CZM = new System.Windows.Forms.ComboBox();
       this.KDIy1pcGMb = new System.Windows.Forms.TextBox();
-      this.Kiwy7uEoJZ = new System.Windows.Forms.GroupBox();
+      this.NameGroup = new System.Windows.Forms.GroupBox();
       this.lblFName = new System.Windows.Forms.Label();
       this.txtFName = new System.Windows.Forms.TextBox();
       this.lblLName = new System.Windows.Forms.Label();
       this.txtLName = new System.Windows.Forms.TextBox();
-      this.BgaEvdjX2s = new System.Windows.Forms.GroupBox();
+      this.NameCopyGroup = new System.Windows.Forms.GroupBox();
       this.lblFName2 = new System.Windows.Forms.Label();
       this.txtFName2 = new System.Windows.Forms.TextBox();
       this.lblLName2 = new System.Windows.Forms.Label();
       this.txtLName2 = new System.Windows.Forms.TextBox();
       this.jx = new System.Windows.Forms.Panel();
-      this.Dhs0pCBpNg = new System.Windows.Forms.GroupBox();
-      this.etH0DxkOOQ = new System.Windows.Forms.GroupBox();
-      this.MbS0rCOSjN = new System.Windows.Forms.GroupBox();
+      this.MedicationAllergyGroup = new System.Windows.Forms.GroupBox();
+      this.FoodAllergyGroup = new System.Windows.Forms.GroupBox();
+      this.EnvironmentalAllergyGroup = new System.Windows.Forms.GroupBox();
       this.JKlyIr004V = new System.Windows.Forms.GroupBox();
       this.IPKyzou6sD = new System.Windows.Forms.GroupBox();
-      this.HsN0HwyvJx = new System.Windows.Forms.DataGridView();
+      this.MedicationAllergyGrid = new System.Windows.Forms.DataGridView();
       this.colMedicationAllergy = new System.Windows.Forms.DataGridViewTextBoxColumn();
-      this.gM0EQXmalI = new System.Windows.Forms.DataGridView();
+      this.FoodAllergyGrid = new System.Windows.Forms.DataGridView();
       this.colFoodAllergy = new System.Windows.Forms.DataGridViewTextBoxColumn();
-      this.Kcn07f1ZWp = new System.Windows.Forms.DataGridView();
+      this.EnvironmentalAllergyGrid = new System.Windows.Forms.DataGridView();
       this.colEnvironmentalAllergy = new System.Windows.Forms.DataGridViewTextBoxColumn();
       this.K2Kq979EJA = new System.Windows.Forms.DataGridView();
       this.colMedication = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -155,14 +155,14 @@ namespace MEDREC
         this.documentImages.Images.Add(new System.Drawing.Bitmap(16, 16));
       }
       // 
-      // Gvb0eTPilP
+      // DocumentTree
       // 
-      this.Gvb0eTPilP.Dock = System.Windows.Forms.DockStyle.Fill;
-      this.Gvb0eTPilP.ImageList = this.documentImages;
+      this.DocumentTree.Dock = System.Windows.Forms.DockStyle.Fill;
+      this.DocumentTree.ImageList = this.documentImages;
       // 
-      // xSu0Ri0vw9
+      // DeleteMenu
       // 
-      this.xSu0Ri0vw9.Items.Add(this.DeleteMenuItem);
+      this.DeleteMenu.Items.Add(this.DeleteMenuItem);
       // 
       // DeleteMenuItem
       // 
@@ -170,37 +170,37 @@ namespace MEDREC
       this.DeleteMenuItem.Text = "Delete";
       this.DeleteMenuItem.Click += new System.EventHandler(this.DeleteMenuItem_Click);
       // 
-      // ip
+      // QuickTemplateList
       // 
-      this.ip.Dock = System.Windows.Forms.DockStyle.Bottom;
-      this.ip.Height = 160;
-      this.ip.View = System.Windows.Forms.View.List;
-      this.ip.MouseUp += new System.Windows.Forms.MouseEventHandler(this.QuickTemplateList_MouseUp);
+      this.QuickTemplateList.Dock = System.Windows.Forms.DockStyle.Bottom;
+      this.QuickTemplateList.Height = 160;
+      this.QuickTemplateList.View = System.Windows.Forms.View.List;
+      this.QuickTemplateList.MouseUp += new System.Windows.Forms.MouseEventHandler(this.QuickTemplateList_MouseUp);
       // 
-      // VPc0CKDLhb
+      // SidePanelSplit
       // 
-      this.VPc0CKDLhb.Dock = System.Windows.Forms.DockStyle.Fill;
-      this.VPc0CKDLhb.Panel1.Controls.Add(this.Gvb0eTPilP);
-      this.VPc0CKDLhb.Panel1.Controls.Add(this.ip);
-      this.VPc0CKDLhb.Panel2.Controls.Add(this.REqyYvtRZG);
+      this.SidePanelSplit.Dock = System.Windows.Forms.DockStyle.Fill;
+      this.SidePanelSplit.Panel1.Controls.Add(this.DocumentTree);
+      this.SidePanelSplit.Panel1.Controls.Add(this.QuickTemplateList);
+      this.SidePanelSplit.Panel2.Controls.Add(this.MainTabs);
       // 
-      // REqyYvtRZG
+      // MainTabs
       // 
-      this.REqyYvtRZG.Dock = System.Windows.Forms.DockStyle.Fill;
-      this.REqyYvtRZG.DrawMode = System.Windows.Forms.TabDrawMode.OwnerDrawFixed;
-      this.REqyYvtRZG.TabPages.Add(this.summaryPage);
-      this.REqyYvtRZG.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.MainTabs_DrawItem);
+      this.MainTabs.Dock = System.Windows.Forms.DockStyle.Fill;
+      this.MainTabs.DrawMode = System.Windows.Forms.TabDrawMode.OwnerDrawFixed;
+      this.MainTabs.TabPages.Add(this.summaryPage);
+      this.MainTabs.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.MainTabs_DrawItem);
       // 
       // summaryPage
       // 
       this.summaryPage.AutoScroll = true;
       this.summaryPage.Controls.Add(this.visitGroup);
-      this.summaryPage.Controls.Add(this.Kiwy7uEoJZ);
-      this.summaryPage.Controls.Add(this.BgaEvdjX2s);
+      this.summaryPage.Controls.Add(this.NameGroup);
+      this.summaryPage.Controls.Add(this.NameCopyGroup);
       this.summaryPage.Controls.Add(this.jx);
-      this.summaryPage.Controls.Add(this.Dhs0pCBpNg);
-      this.summaryPage.Controls.Add(this.etH0DxkOOQ);
-      this.summaryPage.Controls.Add(this.MbS0rCOSjN);
+      this.summaryPage.Controls.Add(this.MedicationAllergyGroup);
+      this.summaryPage.Controls.Add(this.FoodAllergyGroup);
+      this.summaryPage.Controls.Add(this.EnvironmentalAllergyGroup);
       this.summaryPage.Controls.Add(this.JKlyIr004V);
       this.summaryPage.Controls.Add(this.IPKyzou6sD);
       this.summaryPage.Name = StringDecoder.DecodeUnicodeBase64("UwB1AG0AbQBhAHIAeQAgAFMAaABlAGUAdAA=");
@@ -268,15 +268,15 @@ namespace MEDREC
       this.KDIy1pcGMb.Size = new System.Drawing.Size(170, 22);
       this.KDIy1pcGMb.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Control_KeyPress);
       // 
-      // Kiwy7uEoJZ
+      // NameGroup
       // 
-      this.Kiwy7uEoJZ.Controls.Add(this.lblFName);
-      this.Kiwy7uEoJZ.Controls.Add(this.txtFName);
-      this.Kiwy7uEoJZ.Controls.Add(this.lblLName);
-      this.Kiwy7uEoJZ.Controls.Add(this.txtLName);
-      this.Kiwy7uEoJZ.Location = new System.Drawing.Point(8, 92);
-      this.Kiwy7uEoJZ.Size = new System.Drawing.Size(600, 50);
-      this.Kiwy7uEoJZ.Text = "Patient";
+      this.NameGroup.Controls.Add(this.lblFName);
+      this.NameGroup.Controls.Add(this.txtFName);
+      this.NameGroup.Controls.Add(this.lblLName);
+      this.NameGroup.Controls.Add(this.txtLName);
+      this.NameGroup.Location = new System.Drawing.Point(8, 92);
+      this.NameGroup.Size = new System.Drawing.Size(600, 50);
+      this.NameGroup.Text = "Patient";
       // 
       // lblFName
       // 
@@ -302,15 +302,15 @@ namespace MEDREC
       this.txtLName.Size = new System.Drawing.Size(190, 22);
       this.txtLName.TextChanged += new System.EventHandler(this.LastNameCopy_TextChanged);
       // 
-      // BgaEvdjX2s
+      // NameCopyGroup
       // 
-      this.BgaEvdjX2s.Controls.Add(this.lblFName2);
-      this.BgaEvdjX2s.Controls.Add(this.txtFName2);
-      this.BgaEvdjX2s.Controls.Add(this.lblLName2);
-      this.BgaEvdjX2s.Controls.Add(this.txtLName2);
-      this.BgaEvdjX2s.Location = new System.Drawing.Point(8, 146);
-      this.BgaEvdjX2s.Size = new System.Drawing.Size(600, 50);
-      this.BgaEvdjX2s.Text = "Patient (copy)";
+      this.NameCopyGroup.Controls.Add(this.lblFName2);
+      this.NameCopyGroup.Controls.Add(this.txtFName2);
+      this.NameCopyGroup.Controls.Add(this.lblLName2);
+      this.NameCopyGroup.Controls.Add(this.txtLName2);
+      this.NameCopyGroup.Location = new System.Drawing.Point(8, 146);
+      this.NameCopyGroup.Size = new System.Drawing.Size(600, 50);
+      this.NameCopyGroup.Text = "Patient (copy)";
       // 
       // lblFName2
       // 
@@ -340,26 +340,26 @@ namespace MEDREC
       this.jx.Location = new System.Drawing.Point(8, 198);
       this.jx.Size = new System.Drawing.Size(600, 2);
       // 
-      // Dhs0pCBpNg
+      // MedicationAllergyGroup
       // 
-      this.Dhs0pCBpNg.Controls.Add(this.HsN0HwyvJx);
-      this.Dhs0pCBpNg.Location = new System.Drawing.Point(8, 202);
-      this.Dhs0pCBpNg.Size = new System.Drawing.Size(196, 140);
-      this.Dhs0pCBpNg.Text = "Medication Allergies";
+      this.MedicationAllergyGroup.Controls.Add(this.MedicationAllergyGrid);
+      this.MedicationAllergyGroup.Location = new System.Drawing.Point(8, 202);
+      this.MedicationAllergyGroup.Size = new System.Drawing.Size(196, 140);
+      this.MedicationAllergyGroup.Text = "Medication Allergies";
       // 
-      // etH0DxkOOQ
+      // FoodAllergyGroup
       // 
-      this.etH0DxkOOQ.Controls.Add(this.gM0EQXmalI);
-      this.etH0DxkOOQ.Location = new System.Drawing.Point(210, 202);
-      this.etH0DxkOOQ.Size = new System.Drawing.Size(196, 140);
-      this.etH0DxkOOQ.Text = "Food Allergies";
+      this.FoodAllergyGroup.Controls.Add(this.FoodAllergyGrid);
+      this.FoodAllergyGroup.Location = new System.Drawing.Point(210, 202);
+      this.FoodAllergyGroup.Size = new System.Drawing.Size(196, 140);
+      this.FoodAllergyGroup.Text = "Food Allergies";
       // 
-      // MbS0rCOSjN
+      // EnvironmentalAllergyGroup
       // 
-      this.MbS0rCOSjN.Controls.Add(this.Kcn07f1ZWp);
-      this.MbS0rCOSjN.Location = new System.Drawing.Point(412, 202);
-      this.MbS0rCOSjN.Size = new System.Drawing.Size(196, 140);
-      this.MbS0rCOSjN.Text = "Environmental Allergies";
+      this.EnvironmentalAllergyGroup.Controls.Add(this.EnvironmentalAllergyGrid);
+      this.EnvironmentalAllergyGroup.Location = new System.Drawing.Point(412, 202);
+      this.EnvironmentalAllergyGroup.Size = new System.Drawing.Size(196, 140);
+      this.EnvironmentalAllergyGroup.Text = "Environmental Allergies";
       // 
       // JKlyIr004V
       // 
@@ -381,48 +381,48 @@ namespace MEDREC
       this.colMedicationAllergy.HeaderText = "Allergy";
       this.colMedicationAllergy.Name = "Allergy";
       // 
-      // HsN0HwyvJx
+      // MedicationAllergyGrid
       // 
-      this.HsN0HwyvJx.Dock = System.Windows.Forms.DockStyle.Fill;
-      this.HsN0HwyvJx.RowHeadersVisible = false;
-      this.HsN0HwyvJx.AllowUserToAddRows = false;
-      this.HsN0HwyvJx.ReadOnly = true;
-      this.HsN0HwyvJx.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
-      this.HsN0HwyvJx.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
-      this.HsN0HwyvJx.Columns.Add(this.colMedicationAllergy);
-      this.HsN0HwyvJx.MouseUp += new System.Windows.Forms.MouseEventHandler(this.AllergyGrid_MouseUp);
+      this.MedicationAllergyGrid.Dock = System.Windows.Forms.DockStyle.Fill;
+      this.MedicationAllergyGrid.RowHeadersVisible = false;
+      this.MedicationAllergyGrid.AllowUserToAddRows = false;
+      this.MedicationAllergyGrid.ReadOnly = true;
+      this.MedicationAllergyGrid.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+      this.MedicationAllergyGrid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
+      this.MedicationAllergyGrid.Columns.Add(this.colMedicationAllergy);
+      this.MedicationAllergyGrid.MouseUp += new System.Windows.Forms.MouseEventHandler(this.AllergyGrid_MouseUp);
       // 
       // colFoodAllergy
       // 
       this.colFoodAllergy.HeaderText = "Allergy";
       this.colFoodAllergy.Name = "Allergy";
       // 
-      // gM0EQXmalI
+      // FoodAllergyGrid
       // 
-      this.gM0EQXmalI.Dock = System.Windows.Forms.DockStyle.Fill;
-      this.gM0EQXmalI.RowHeadersVisible = false;
-      this.gM0EQXmalI.AllowUserToAddRows = false;
-      this.gM0EQXmalI.ReadOnly = true;
-      this.gM0EQXmalI.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
-      this.gM0EQXmalI.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
-      this.gM0EQXmalI.Columns.Add(this.colFoodAllergy);
-      this.gM0EQXmalI.MouseUp += new System.Windows.Forms.MouseEventHandler(this.AllergyGrid_MouseUp);
+      this.FoodAllergyGrid.Dock = System.Windows.Forms.DockStyle.Fill;
+      this.FoodAllergyGrid.RowHeadersVisible = false;
+      this.FoodAllergyGrid.AllowUserToAddRows = false;
+      this.FoodAllergyGrid.ReadOnly = true;
+      this.FoodAllergyGrid.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+      this.FoodAllergyGrid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
+      this.FoodAllergyGrid.Columns.Add(this.colFoodAllergy);
+      this.FoodAllergyGrid.MouseUp += new System.Windows.Forms.MouseEventHandler(this.AllergyGrid_MouseUp);
       // 
       // colEnvironmentalAllergy
       // 
       this.colEnvironmentalAllergy.HeaderText = "Allergy";
       this.colEnvironmentalAllergy.Name = "Allergy";
       // 
-      // Kcn07f1ZWp
+      // EnvironmentalAllergyGrid
       // 
-      this.Kcn07f1ZWp.Dock = System.Windows.Forms.DockStyle.Fill;
-      this.Kcn07f1ZWp.RowHeadersVisible = false;
-      this.Kcn07f1ZWp.AllowUserToAddRows = false;
-      this.Kcn07f1ZWp.ReadOnly = true;
-      this.Kcn07f1ZWp.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
-      this.Kcn07f1ZWp.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
-      this.Kcn07f1ZWp.Columns.Add(this.colEnvironmentalAllergy);
-      this.Kcn07f1ZWp.MouseUp += new System.Windows.Forms.MouseEventHandler(this.AllergyGrid_MouseUp);
+      this.EnvironmentalAllergyGrid.Dock = System.Windows.Forms.DockStyle.Fill;
+      this.EnvironmentalAllergyGrid.RowHeadersVisible = false;
+      this.EnvironmentalAllergyGrid.AllowUserToAddRows = false;
+      this.EnvironmentalAllergyGrid.ReadOnly = true;
+      this.EnvironmentalAllergyGrid.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+      this.EnvironmentalAllergyGrid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
+      this.EnvironmentalAllergyGrid.Columns.Add(this.colEnvironmentalAllergy);
+      this.EnvironmentalAllergyGrid.MouseUp += new System.Windows.Forms.MouseEventHandler(this.AllergyGrid_MouseUp);
       // 
       // colMedication
       // 
@@ -473,7 +473,7 @@ namespace MEDREC
       // SummarySheet
       // 
       this.ClientSize = new System.Drawing.Size(880, 560);
-      this.Controls.Add(this.VPc0CKDLhb);
+      this.Controls.Add(this.SidePanelSplit);
       this.Controls.Add(this.toolStrip);
       this.Name = "SummarySheet";
       this.Load += new System.EventHandler(this.SummarySheet_Load);

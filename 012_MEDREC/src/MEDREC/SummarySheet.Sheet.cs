@@ -2,19 +2,19 @@ namespace MEDREC
 {
   public partial class SummarySheet
   {
-    private UserContext hs;
-    private System.Action<string> c0YeQkrhS2;
-    private string fWYekkGkDw = "";
+    private UserContext session;
+    private System.Action<string> statusListener;
+    private string title = "";
     private string ht = "";
     private string visitDate = "";
     private string elwewyUkmd = "";
-    private long Fi0ys0BZG8, oNky9UvsCc, hApypQIq1a, mSJyaRCUoL;
+    private long patientID, visitID, hApypQIq1a, mSJyaRCUoL;
     private long dL2yGqtTMd;
-    private bool EHwyNyxpFL, hx;
+    private bool ignoreQuickRefresh, hx;
     private MedrecConstants.FunctionMode opMode;
-    private MEDREC.DeletionType jLoySKZiXl;
-    private FormUtility dM7ev0Pmgq = new FormUtility();
-    private JalleVel.GeneralUtility T57yPia6V0 = new JalleVel.GeneralUtility();
+    private MEDREC.DeletionType deletionType;
+    private FormUtility formUtility = new FormUtility();
+    private JalleVel.GeneralUtility generalUtility = new JalleVel.GeneralUtility();
 
     /// <summary>
     /// The summary sheet of one patient for the signed-in user; listener receives the status text.
@@ -22,18 +22,18 @@ namespace MEDREC
     public SummarySheet(UserContext session, string title, System.Action<string> listener, long patientID)
     {
       InitializeComponent();
-      hs = session;
-      fWYekkGkDw = title;
-      c0YeQkrhS2 = listener;
-      Fi0ys0BZG8 = patientID;
+      this.session = session;
+      this.title = title;
+      statusListener = listener;
+      this.patientID = patientID;
       Text = title;
       id.Text = patientID.ToString();
     }
 
     private void SummarySheet_Load(object sender, System.EventArgs e)
     {
-      VPc0CKDLhb.SplitterDistance = 200;
-      Sk4ePgtpCc();
+      SidePanelSplit.SplitterDistance = 200;
+      LoadTemplatesAndAllergies();
     }
 
     /// <summary>
@@ -41,9 +41,9 @@ namespace MEDREC
     /// </summary>
     private void SetSummarySheet()
     {
-      Text = fWYekkGkDw + " - " + ((System.Windows.Forms.Control)txtVistingDate).Text;
-      SetReadOnly(false, Kiwy7uEoJZ);
-      SetReadOnly(false, BgaEvdjX2s);
+      Text = title + " - " + ((System.Windows.Forms.Control)txtVistingDate).Text;
+      SetReadOnly(false, NameGroup);
+      SetReadOnly(false, NameCopyGroup);
     }
 
     /// <summary>
@@ -68,24 +68,24 @@ namespace MEDREC
     /// <summary>
     /// Loads the quick templates and the patient's allergies
     /// </summary>
-    private void Sk4ePgtpCc()
+    private void LoadTemplatesAndAllergies()
     {
       try
       {
         Database database = new Database();
-        ip.Items.Clear();
-        System.Data.DataTable templates = database.getData("SELECT TEMPLATECODE, TEMPLATENAME FROM TEMPLATE ORDER BY TEMPLATENAME", hs.ConnectionString);
+        QuickTemplateList.Items.Clear();
+        System.Data.DataTable templates = database.getData("SELECT TEMPLATECODE, TEMPLATENAME FROM TEMPLATE ORDER BY TEMPLATENAME", session.ConnectionString);
         if (templates != null)
         {
           foreach (System.Data.DataRow row in templates.Rows)
           {
-            ip.Items.Add(row[0].ToString(), row[1].ToString(), -1);
+            QuickTemplateList.Items.Add(row[0].ToString(), row[1].ToString(), -1);
           }
         }
-        HsN0HwyvJx.Rows.Clear();
-        gM0EQXmalI.Rows.Clear();
-        Kcn07f1ZWp.Rows.Clear();
-        System.Data.DataTable allergies = database.getData("SELECT ALLERGYID, ALLERGYTYPE, ALLERGY FROM PATIENTALLERGY WHERE PATIENTID=@p0 ORDER BY ALLERGYID", hs.ConnectionString, Fi0ys0BZG8);
+        MedicationAllergyGrid.Rows.Clear();
+        FoodAllergyGrid.Rows.Clear();
+        EnvironmentalAllergyGrid.Rows.Clear();
+        System.Data.DataTable allergies = database.getData("SELECT ALLERGYID, ALLERGYTYPE, ALLERGY FROM PATIENTALLERGY WHERE PATIENTID=@p0 ORDER BY ALLERGYID", session.ConnectionString, patientID);
         if (allergies != null)
         {
           foreach (System.Data.DataRow row in allergies.Rows)
@@ -98,7 +98,7 @@ namespace MEDREC
       }
       catch (System.Exception ex)
       {
-        ErrorLogger.addNewLogEntry(StringDecoder.DecodeUnicodeBase64("TQBFAEQAUgBFAEMA"), StringDecoder.DecodeUnicodeBase64("UwB1AG0AbQBhAHIAeQBTAGgAZQBlAHQA"), "Sk4ePgtpCc", ex.Message);
+        ErrorLogger.addNewLogEntry(StringDecoder.DecodeUnicodeBase64("TQBFAEQAUgBFAEMA"), StringDecoder.DecodeUnicodeBase64("UwB1AG0AbQBhAHIAeQBTAGgAZQBlAHQA"), "LoadTemplatesAndAllergies", ex.Message);
       }
     }
 
@@ -106,9 +106,9 @@ namespace MEDREC
     {
       if (type == MEDREC.DeletionType.MedicationAllergies)
       {
-        return HsN0HwyvJx;
+        return MedicationAllergyGrid;
       }
-      return type == MEDREC.DeletionType.FoodAllergies ? gM0EQXmalI : Kcn07f1ZWp;
+      return type == MEDREC.DeletionType.FoodAllergies ? FoodAllergyGrid : EnvironmentalAllergyGrid;
     }
 
     /// <summary>
@@ -126,8 +126,8 @@ namespace MEDREC
     {
       if (e.Button == System.Windows.Forms.MouseButtons.Right)
       {
-        jLoySKZiXl = sender == HsN0HwyvJx ? MEDREC.DeletionType.MedicationAllergies : sender == gM0EQXmalI ? MEDREC.DeletionType.FoodAllergies : MEDREC.DeletionType.EnviornmentalAllergies;
-        xSu0Ri0vw9.Show((System.Windows.Forms.Control)sender, e.X, e.Y);
+        deletionType = sender == MedicationAllergyGrid ? MEDREC.DeletionType.MedicationAllergies : sender == FoodAllergyGrid ? MEDREC.DeletionType.FoodAllergies : MEDREC.DeletionType.EnviornmentalAllergies;
+        DeleteMenu.Show((System.Windows.Forms.Control)sender, e.X, e.Y);
       }
     }
   }

@@ -14,11 +14,11 @@ namespace MEDREC
     {
       try
       {
-        if (!EHwyNyxpFL)
+        if (!ignoreQuickRefresh)
         {
           if (resetOpenedFonts)
           {
-            foreach (System.Windows.Forms.ListViewItem templateItem in ip.Items)
+            foreach (System.Windows.Forms.ListViewItem templateItem in QuickTemplateList.Items)
             {
               if (templateItem.Font.Bold)
               {
@@ -33,11 +33,11 @@ namespace MEDREC
           if (updateMode)
           {
             string nodeKey = System.Convert.ToDateTime(documentDate).ToString(StringDecoder.DecodeUnicodeBase64("TQBNAC8AZABkAC8AeQB5AHkAeQAgAGgAaAA6AG0AbQA6AHMAcwAgAHQAdAA="));
-            dateNodes = Gvb0eTPilP.Nodes.Find(nodeKey, true);
+            dateNodes = DocumentTree.Nodes.Find(nodeKey, true);
             documentNode = new System.Windows.Forms.TreeNode();
             documentNode.Name = documentID.ToString();
             database = new Database();
-            documentNode.Text = database.Get_FileName(documentID, hs.ConnectionString);
+            documentNode.Text = database.Get_FileName(documentID, session.ConnectionString);
             documentNode.ForeColor = System.Drawing.Color.Blue;
             extension = System.IO.Path.GetExtension(documentNode.Text);
             if (dateNodes.Length == 0)
@@ -59,7 +59,7 @@ namespace MEDREC
               {
                 documentNode.ImageIndex = 3;
               }
-              Gvb0eTPilP.Nodes.Add(dateNode);
+              DocumentTree.Nodes.Add(dateNode);
             }
             else
             {
@@ -90,16 +90,16 @@ namespace MEDREC
               }
             }
             dateNode.Nodes.Add(documentNode);
-            EHwyNyxpFL = true;
+            ignoreQuickRefresh = true;
             TreeNodeUtilities.SortNodes(dateNode, true);
-            EHwyNyxpFL = false;
-            Gvb0eTPilP.Refresh();
+            ignoreQuickRefresh = false;
+            DocumentTree.Refresh();
           }
-          EHwyNyxpFL = true;
+          ignoreQuickRefresh = true;
         }
         else
         {
-          EHwyNyxpFL = false;
+          ignoreQuickRefresh = false;
         }
       }
       catch (System.Exception ex)
@@ -118,86 +118,86 @@ namespace MEDREC
       try
       {
         KDIy1pcGMb.ReadOnly = true;
-        if (REqyYvtRZG.SelectedTab.Text != StringDecoder.DecodeUnicodeBase64("UwB1AG0AbQBhAHIAeQAgAFMAaABlAGUAdAA=")
-          && REqyYvtRZG.SelectedTab.Text != StringDecoder.DecodeUnicodeBase64("UAByAG8AZwByAGUAcwBzACAATgBvAHQAZQBzAA==")
-          && REqyYvtRZG.SelectedTab.Text != StringDecoder.DecodeUnicodeBase64("")
-          && REqyYvtRZG.SelectedTab.Text != StringDecoder.DecodeUnicodeBase64(""))
+        if (MainTabs.SelectedTab.Text != StringDecoder.DecodeUnicodeBase64("UwB1AG0AbQBhAHIAeQAgAFMAaABlAGUAdAA=")
+          && MainTabs.SelectedTab.Text != StringDecoder.DecodeUnicodeBase64("UAByAG8AZwByAGUAcwBzACAATgBvAHQAZQBzAA==")
+          && MainTabs.SelectedTab.Text != StringDecoder.DecodeUnicodeBase64("")
+          && MainTabs.SelectedTab.Text != StringDecoder.DecodeUnicodeBase64(""))
         {
           if (System.IO.File.Exists(ht))
           {
-            if (System.Windows.Forms.MessageBox.Show(StringDecoder.DecodeUnicodeBase64("RABvACAAeQBvAHUAIAB3AGEAbgB0ACAAdABvACAAcwBhAHYAZQAgAFAAYQB0AGkAZQBuAHQAJwBzACAAaQBuAGYAbwByAG0AYQB0AGkAbwBuACAAaQBuAHQAbwAgAHQAaABlACAARgBpAGwAZQAgAFIAbwBvAG0APwA="), fWYekkGkDw, System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
+            if (System.Windows.Forms.MessageBox.Show(StringDecoder.DecodeUnicodeBase64("RABvACAAeQBvAHUAIAB3AGEAbgB0ACAAdABvACAAcwBhAHYAZQAgAFAAYQB0AGkAZQBuAHQAJwBzACAAaQBuAGYAbwByAG0AYQB0AGkAbwBuACAAaQBuAHQAbwAgAHQAaABlACAARgBpAGwAZQAgAFIAbwBvAG0APwA="), title, System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
             {
               j3FEjKGbO(sender, e);
             }
             else
             {
-              DocViewer viewer = new DocViewer(fWYekkGkDw, hs, dL2yGqtTMd);
+              DocViewer viewer = new DocViewer(title, session, dL2yGqtTMd);
               DocViewer.visitingDt = System.Convert.ToDateTime(visitDate).ToString(StringDecoder.DecodeUnicodeBase64("TQBNAC8AZABkAC8AeQB5AHkAeQAgAEgASAA6AG0AbQA6AHMAcwA="));
-              DocViewer.PatientID = Fi0ys0BZG8;
-              DocViewer.VisitingID = oNky9UvsCc;
-              viewer.Close(hs.ConnectionString);
-              viewer.TabID = System.Convert.ToInt64(REqyYvtRZG.SelectedTab.Name);
-              dM7ev0Pmgq.clearValues(Kiwy7uEoJZ);
-              dM7ev0Pmgq.clearValues(BgaEvdjX2s);
-              Sk4ePgtpCc();
+              DocViewer.PatientID = patientID;
+              DocViewer.VisitingID = visitID;
+              viewer.Close(session.ConnectionString);
+              viewer.TabID = System.Convert.ToInt64(MainTabs.SelectedTab.Name);
+              formUtility.clearValues(NameGroup);
+              formUtility.clearValues(NameCopyGroup);
+              LoadTemplatesAndAllergies();
               BgP0Pb4CZM.SelectedIndex = 0;
-              REqyYvtRZG.SelectTab(StringDecoder.DecodeUnicodeBase64("UwB1AG0AbQBhAHIAeQAgAFMAaABlAGUAdAA="));
-              viewer.username = hs.USERNAME;
+              MainTabs.SelectTab(StringDecoder.DecodeUnicodeBase64("UwB1AG0AbQBhAHIAeQAgAFMAaABlAGUAdAA="));
+              viewer.username = session.USERNAME;
               viewer.Set_Quick += new MEDREC.DocViewer.QuickRefresh(DocumentQuickRefresh);
             }
           }
           else
           {
-            oNky9UvsCc = 0;
-            Fi0ys0BZG8 = 0;
+            visitID = 0;
+            patientID = 0;
             hApypQIq1a = 0;
             mSJyaRCUoL = 0;
-            kY4EjGo1Qn.Value = System.Convert.ToDateTime(T57yPia6V0.GetDateTimeofServer().ToString(StringDecoder.DecodeUnicodeBase64("TQBNAC8AZABkAC8AeQB5AHkAeQAgAEgASAA6AG0AbQA6AHMAcwA=")));
-            ((System.Windows.Forms.Control)txtVistingDate).Text = T57yPia6V0.GetDateTimeofServer().ToString(StringDecoder.DecodeUnicodeBase64("TQBNAC8AZABkAC8AeQB5AHkAeQAgAEgASAA6AG0AbQA6AHMAcwA="));
+            kY4EjGo1Qn.Value = System.Convert.ToDateTime(generalUtility.GetDateTimeofServer().ToString(StringDecoder.DecodeUnicodeBase64("TQBNAC8AZABkAC8AeQB5AHkAeQAgAEgASAA6AG0AbQA6AHMAcwA=")));
+            ((System.Windows.Forms.Control)txtVistingDate).Text = generalUtility.GetDateTimeofServer().ToString(StringDecoder.DecodeUnicodeBase64("TQBNAC8AZABkAC8AeQB5AHkAeQAgAEgASAA6AG0AbQA6AHMAcwA="));
             visitDate = ((System.Windows.Forms.Control)txtVistingDate).Text;
             ((System.Windows.Forms.Control)txtVistingDate).Text = System.Convert.ToDateTime(visitDate).ToString(StringDecoder.DecodeUnicodeBase64("TQBNAC8AZABkAC8AeQB5AHkAeQA="));
-            qe5yjGUAY9.Value = System.Convert.ToDateTime(T57yPia6V0.GetDateTimeofServer().ToString(StringDecoder.DecodeUnicodeBase64("TQBNAC8AZABkAC8AeQB5AHkAeQA=")));
+            qe5yjGUAY9.Value = System.Convert.ToDateTime(generalUtility.GetDateTimeofServer().ToString(StringDecoder.DecodeUnicodeBase64("TQBNAC8AZABkAC8AeQB5AHkAeQA=")));
             ((System.Windows.Forms.Control)id).Text = "";
             SetSummarySheet();
             hx = true;
             opMode = MedrecConstants.FunctionMode.AddPatient;
-            dM7ev0Pmgq.clearValues(Kiwy7uEoJZ);
-            dM7ev0Pmgq.clearValues(BgaEvdjX2s);
+            formUtility.clearValues(NameGroup);
+            formUtility.clearValues(NameCopyGroup);
             elwewyUkmd = "";
             jo.Rows.Clear();
             cT2EpmZVkn.Rows.Clear();
-            HsN0HwyvJx.Rows.Clear();
-            gM0EQXmalI.Rows.Clear();
-            Kcn07f1ZWp.Rows.Clear();
-            Sk4ePgtpCc();
+            MedicationAllergyGrid.Rows.Clear();
+            FoodAllergyGrid.Rows.Clear();
+            EnvironmentalAllergyGrid.Rows.Clear();
+            LoadTemplatesAndAllergies();
             ((System.Windows.Forms.Control)KDIy1pcGMb).Text = "";
             BgP0Pb4CZM.SelectedIndex = 0;
-            REqyYvtRZG.SelectTab(StringDecoder.DecodeUnicodeBase64("UwB1AG0AbQBhAHIAeQAgAFMAaABlAGUAdAA="));
+            MainTabs.SelectTab(StringDecoder.DecodeUnicodeBase64("UwB1AG0AbQBhAHIAeQAgAFMAaABlAGUAdAA="));
             if (((object)opMode).ToString() != StringDecoder.DecodeUnicodeBase64("QQBkAGQAUABhAHQAaQBlAG4AdAA="))
             {
-              SetReadOnly(true, Dhs0pCBpNg);
-              SetReadOnly(true, etH0DxkOOQ);
-              SetReadOnly(true, MbS0rCOSjN);
+              SetReadOnly(true, MedicationAllergyGroup);
+              SetReadOnly(true, FoodAllergyGroup);
+              SetReadOnly(true, EnvironmentalAllergyGroup);
               SetReadOnly(true, JKlyIr004V);
               SetReadOnly(true, IPKyzou6sD);
             }
             else
             {
-              HsN0HwyvJx.ReadOnly = false;
-              gM0EQXmalI.ReadOnly = false;
-              Kcn07f1ZWp.ReadOnly = false;
+              MedicationAllergyGrid.ReadOnly = false;
+              FoodAllergyGrid.ReadOnly = false;
+              EnvironmentalAllergyGrid.ReadOnly = false;
               K2Kq979EJA.ReadOnly = false;
             }
           }
         }
         else
         {
-          oNky9UvsCc = 0;
-          Fi0ys0BZG8 = 0;
+          visitID = 0;
+          patientID = 0;
           hApypQIq1a = 0;
           mSJyaRCUoL = 0;
-          kY4EjGo1Qn.Value = System.Convert.ToDateTime(T57yPia6V0.GetDateTimeofServer().ToString(StringDecoder.DecodeUnicodeBase64("TQBNAC8AZABkAC8AeQB5AHkAeQAgAEgASAA6AG0AbQA6AHMAcwA=")));
-          ((System.Windows.Forms.Control)txtVistingDate).Text = T57yPia6V0.GetDateTimeofServer().ToString(StringDecoder.DecodeUnicodeBase64("TQBNAC8AZABkAC8AeQB5AHkAeQAgAEgASAA6AG0AbQA6AHMAcwA="));
+          kY4EjGo1Qn.Value = System.Convert.ToDateTime(generalUtility.GetDateTimeofServer().ToString(StringDecoder.DecodeUnicodeBase64("TQBNAC8AZABkAC8AeQB5AHkAeQAgAEgASAA6AG0AbQA6AHMAcwA=")));
+          ((System.Windows.Forms.Control)txtVistingDate).Text = generalUtility.GetDateTimeofServer().ToString(StringDecoder.DecodeUnicodeBase64("TQBNAC8AZABkAC8AeQB5AHkAeQAgAEgASAA6AG0AbQA6AHMAcwA="));
           visitDate = ((System.Windows.Forms.Control)txtVistingDate).Text;
           ((System.Windows.Forms.Control)txtVistingDate).Text = System.Convert.ToDateTime(visitDate).ToString(StringDecoder.DecodeUnicodeBase64("TQBNAC8AZABkAC8AeQB5AHkAeQA="));
           ((System.Windows.Forms.Control)id).Text = "";
@@ -205,35 +205,35 @@ namespace MEDREC
           BgP0Pb4CZM.SelectedIndex = 0;
           opMode = MedrecConstants.FunctionMode.AddPatient;
           hx = true;
-          dM7ev0Pmgq.clearValues(Kiwy7uEoJZ);
-          dM7ev0Pmgq.clearValues(BgaEvdjX2s);
+          formUtility.clearValues(NameGroup);
+          formUtility.clearValues(NameCopyGroup);
           elwewyUkmd = "";
-          dM7ev0Pmgq.clearValues(jx);
+          formUtility.clearValues(jx);
 
           ((System.Windows.Forms.Control)KDIy1pcGMb).Text = "";
           ((System.Windows.Forms.Control)KDIy1pcGMb).Enabled = true;
           K2Kq979EJA.Rows.Clear();
           jo.Rows.Clear();
           cT2EpmZVkn.Rows.Clear();
-          HsN0HwyvJx.Rows.Clear();
-          gM0EQXmalI.Rows.Clear();
-          Kcn07f1ZWp.Rows.Clear();
-          Sk4ePgtpCc();
-          qe5yjGUAY9.Value = System.Convert.ToDateTime(T57yPia6V0.GetDateTimeofServer().ToString(StringDecoder.DecodeUnicodeBase64("TQBNAC8AZABkAC8AeQB5AHkAeQA=")));
-          kY4EjGo1Qn.Value = System.Convert.ToDateTime(T57yPia6V0.GetDateTimeofServer().ToString(StringDecoder.DecodeUnicodeBase64("TQBNAC8AZABkAC8AeQB5AHkAeQAgAEgASAA6AG0AbQA6AHMAcwA=")));
+          MedicationAllergyGrid.Rows.Clear();
+          FoodAllergyGrid.Rows.Clear();
+          EnvironmentalAllergyGrid.Rows.Clear();
+          LoadTemplatesAndAllergies();
+          qe5yjGUAY9.Value = System.Convert.ToDateTime(generalUtility.GetDateTimeofServer().ToString(StringDecoder.DecodeUnicodeBase64("TQBNAC8AZABkAC8AeQB5AHkAeQA=")));
+          kY4EjGo1Qn.Value = System.Convert.ToDateTime(generalUtility.GetDateTimeofServer().ToString(StringDecoder.DecodeUnicodeBase64("TQBNAC8AZABkAC8AeQB5AHkAeQAgAEgASAA6AG0AbQA6AHMAcwA=")));
           if (((object)opMode).ToString() != StringDecoder.DecodeUnicodeBase64("QQBkAGQAUABhAHQAaQBlAG4AdAA="))
           {
-            SetReadOnly(true, Dhs0pCBpNg);
-            SetReadOnly(true, etH0DxkOOQ);
-            SetReadOnly(true, MbS0rCOSjN);
+            SetReadOnly(true, MedicationAllergyGroup);
+            SetReadOnly(true, FoodAllergyGroup);
+            SetReadOnly(true, EnvironmentalAllergyGroup);
             SetReadOnly(true, JKlyIr004V);
             SetReadOnly(true, IPKyzou6sD);
           }
           else
           {
-            HsN0HwyvJx.ReadOnly = false;
-            gM0EQXmalI.ReadOnly = false;
-            Kcn07f1ZWp.ReadOnly = false;
+            MedicationAllergyGrid.ReadOnly = false;
+            FoodAllergyGrid.ReadOnly = false;
+            EnvironmentalAllergyGrid.ReadOnly = false;
             K2Kq979EJA.ReadOnly = false;
           }
         }
@@ -253,7 +253,7 @@ namespace MEDREC
     {
       try
       {
-        VPc0CKDLhb.Panel1Collapsed = true;
+        SidePanelSplit.Panel1Collapsed = true;
       }
       catch (System.Exception ex)
       {
@@ -270,7 +270,7 @@ namespace MEDREC
     {
       try
       {
-        VPc0CKDLhb.Panel1Collapsed = false;
+        SidePanelSplit.Panel1Collapsed = false;
       }
       catch (System.Exception ex)
       {
@@ -300,7 +300,7 @@ namespace MEDREC
       {
         System.Drawing.Font tabFont;
         System.Drawing.Brush backBrush, textBrush;
-        if (e.Index == REqyYvtRZG.SelectedIndex)
+        if (e.Index == MainTabs.SelectedIndex)
         {
           tabFont = new System.Drawing.Font(StringDecoder.DecodeUnicodeBase64("TQBpAGMAcgBvAHMAbwBmAHQAIABTAGEAbgBzACAAUwBlAHIAaQBmAA=="), 8, System.Drawing.FontStyle.Bold);
           backBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Yellow);
@@ -312,7 +312,7 @@ namespace MEDREC
           backBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Transparent);
           textBrush = new System.Drawing.SolidBrush(System.Drawing.Color.MidnightBlue);
         }
-        string tabText = REqyYvtRZG.TabPages[e.Index].Text;
+        string tabText = MainTabs.TabPages[e.Index].Text;
         System.Drawing.StringFormat format = new System.Drawing.StringFormat();
         format.Alignment = System.Drawing.StringAlignment.Center;
         System.Drawing.Rectangle backBounds = e.Bounds;
@@ -322,7 +322,7 @@ namespace MEDREC
         textBounds = new System.Drawing.Rectangle(textBounds.X, textBounds.Y + 3, textBounds.Width, textBounds.Height - 3);
         e.Graphics.DrawString(tabText, tabFont, textBrush, textBounds, format);
         format.Dispose();
-        if (e.Index == REqyYvtRZG.SelectedIndex)
+        if (e.Index == MainTabs.SelectedIndex)
         {
           tabFont.Dispose();
           backBrush.Dispose();
@@ -360,9 +360,9 @@ namespace MEDREC
     {
       try
       {
-        unwG4GEe7Ctooi5i43.NVKPhUXTB3tvNihTwo sessionData = new unwG4GEe7Ctooi5i43.NVKPhUXTB3tvNihTwo(hs.ConnectionString);
-        sessionData.oCgKU7Sxp(hs.USERCODE);
-        c0YeQkrhS2.Invoke(StringDecoder.DecodeUnicodeBase64("VwBvAHIAawBpAG4AZwAgAG8AbgAgAGMAaABhAHIAdAAgAGYAbwByADoAIAA="));
+        SummarySheetData sessionData = new SummarySheetData(session.ConnectionString);
+        sessionData.CloseUserSession(session.USERCODE);
+        statusListener.Invoke(StringDecoder.DecodeUnicodeBase64("VwBvAHIAawBpAG4AZwAgAG8AbgAgAGMAaABhAHIAdAAgAGYAbwByADoAIAA="));
       }
       catch (System.Exception ex)
       {
@@ -382,26 +382,26 @@ namespace MEDREC
     {
       try
       {
-        unwG4GEe7Ctooi5i43.NVKPhUXTB3tvNihTwo templateData;
+        SummarySheetData templateData;
         int index;
-        if (jLoySKZiXl == MEDREC.DeletionType.Templates)
+        if (deletionType == MEDREC.DeletionType.Templates)
         {
-          if (ip.SelectedItems.Count == 1)
+          if (QuickTemplateList.SelectedItems.Count == 1)
           {
-            if (ip.SelectedItems[0].Font.Bold)
+            if (QuickTemplateList.SelectedItems[0].Font.Bold)
             {
-              System.Windows.Forms.MessageBox.Show(ip.SelectedItems[0].Text + StringDecoder.DecodeUnicodeBase64("IABpAHMAIABvAHAAZQBuAGUAZAAgAGYAcgBvAG0AIABRAHUAaQBjAGsAIABUAGUAbQBwAGwAYQB0AGUALgAgAEMAbABvAHMAZQAgAGkAdAAgAGIAZQBmAG8AcgBlACAAZABlAGwAZQB0AGUALgA="), fWYekkGkDw, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+              System.Windows.Forms.MessageBox.Show(QuickTemplateList.SelectedItems[0].Text + StringDecoder.DecodeUnicodeBase64("IABpAHMAIABvAHAAZQBuAGUAZAAgAGYAcgBvAG0AIABRAHUAaQBjAGsAIABUAGUAbQBwAGwAYQB0AGUALgAgAEMAbABvAHMAZQAgAGkAdAAgAGIAZQBmAG8AcgBlACAAZABlAGwAZQB0AGUALgA="), title, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
               return;
             }
-            if (System.Windows.Forms.MessageBox.Show(StringDecoder.DecodeUnicodeBase64("QQByAGUAIAB5AG8AdQAgAHMAdQByAGUALAAgAHkAbwB1ACAAdwBhAG4AdAAgAHQAbwAgAGQAZQBsAGUAdABlACAA") + ip.SelectedItems[0].Text + StringDecoder.DecodeUnicodeBase64(""), fWYekkGkDw, System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
+            if (System.Windows.Forms.MessageBox.Show(StringDecoder.DecodeUnicodeBase64("QQByAGUAIAB5AG8AdQAgAHMAdQByAGUALAAgAHkAbwB1ACAAdwBhAG4AdAAgAHQAbwAgAGQAZQBsAGUAdABlACAA") + QuickTemplateList.SelectedItems[0].Text + StringDecoder.DecodeUnicodeBase64(""), title, System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
             {
-              templateData = new unwG4GEe7Ctooi5i43.NVKPhUXTB3tvNihTwo(hs.ConnectionString);
-              if (templateData.at1Bx5D95(System.Convert.ToInt64(ip.SelectedItems[0].Name)))
+              templateData = new SummarySheetData(session.ConnectionString);
+              if (templateData.DeleteTemplate(System.Convert.ToInt64(QuickTemplateList.SelectedItems[0].Name)))
               {
-                if (ip.Items.Find(ip.SelectedItems[0].Name, true).Length > 0)
+                if (QuickTemplateList.Items.Find(QuickTemplateList.SelectedItems[0].Name, true).Length > 0)
                 {
-                  ip.Items.RemoveByKey(ip.SelectedItems[0].Name);
-                  ip.Refresh();
+                  QuickTemplateList.Items.RemoveByKey(QuickTemplateList.SelectedItems[0].Name);
+                  QuickTemplateList.Refresh();
                 }
               }
             }
@@ -409,28 +409,28 @@ namespace MEDREC
           else
           {
             index = 0;
-            for (; index < ip.SelectedItems.Count; index++)
+            for (; index < QuickTemplateList.SelectedItems.Count; index++)
             {
-              if (ip.SelectedItems[index].Font.Bold)
+              if (QuickTemplateList.SelectedItems[index].Font.Bold)
               {
-                System.Windows.Forms.MessageBox.Show(ip.SelectedItems[index].Text + StringDecoder.DecodeUnicodeBase64("IABpAHMAIABvAHAAZQBuAGUAZAAgAGYAcgBvAG0AIABRAHUAaQBjAGsAIABUAGUAbQBwAGwAYQB0AGUALgAgAEMAbABvAHMAZQAgAGkAdAAgAGIAZQBmAG8AcgBlACAAZABlAGwAZQB0AGUALgA="), fWYekkGkDw, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+                System.Windows.Forms.MessageBox.Show(QuickTemplateList.SelectedItems[index].Text + StringDecoder.DecodeUnicodeBase64("IABpAHMAIABvAHAAZQBuAGUAZAAgAGYAcgBvAG0AIABRAHUAaQBjAGsAIABUAGUAbQBwAGwAYQB0AGUALgAgAEMAbABvAHMAZQAgAGkAdAAgAGIAZQBmAG8AcgBlACAAZABlAGwAZQB0AGUALgA="), title, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
                 return;
               }
             }
-            if (System.Windows.Forms.MessageBox.Show(StringDecoder.DecodeUnicodeBase64("QQByAGUAIAB5AG8AdQAgAHMAdQByAGUALAAgAHkAbwB1ACAAdwBhAG4AdAAgAHQAbwAgAGQAZQBsAGUAdABlACAA") + ip.SelectedItems.Count + StringDecoder.DecodeUnicodeBase64("IAB0AGUAbQBwAGwAYQB0AGUAcwAgAGYAcgBvAG0AIABRAHUAaQBjAGsAIABUAGUAbQBwAGwAYQB0AGUAPwA="), fWYekkGkDw, System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
+            if (System.Windows.Forms.MessageBox.Show(StringDecoder.DecodeUnicodeBase64("QQByAGUAIAB5AG8AdQAgAHMAdQByAGUALAAgAHkAbwB1ACAAdwBhAG4AdAAgAHQAbwAgAGQAZQBsAGUAdABlACAA") + QuickTemplateList.SelectedItems.Count + StringDecoder.DecodeUnicodeBase64("IAB0AGUAbQBwAGwAYQB0AGUAcwAgAGYAcgBvAG0AIABRAHUAaQBjAGsAIABUAGUAbQBwAGwAYQB0AGUAPwA="), title, System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
             {
-              templateData = new unwG4GEe7Ctooi5i43.NVKPhUXTB3tvNihTwo(hs.ConnectionString);
-              index = ip.Items.Count - 1;
+              templateData = new SummarySheetData(session.ConnectionString);
+              index = QuickTemplateList.Items.Count - 1;
               for (; index >= 0; index--)
               {
-                if (ip.Items[index].Selected)
+                if (QuickTemplateList.Items[index].Selected)
                 {
-                  if (templateData.at1Bx5D95(System.Convert.ToInt64(ip.Items[index].Name)))
+                  if (templateData.DeleteTemplate(System.Convert.ToInt64(QuickTemplateList.Items[index].Name)))
                   {
-                    if (ip.Items.Find(ip.Items[index].Name, true).Length > 0)
+                    if (QuickTemplateList.Items.Find(QuickTemplateList.Items[index].Name, true).Length > 0)
                     {
-                      ip.Items.RemoveByKey(ip.Items[index].Name);
-                      ip.Refresh();
+                      QuickTemplateList.Items.RemoveByKey(QuickTemplateList.Items[index].Name);
+                      QuickTemplateList.Refresh();
                     }
                   }
                 }
@@ -438,63 +438,63 @@ namespace MEDREC
             }
           }
         }
-        else if (jLoySKZiXl == MEDREC.DeletionType.MedicationAllergies || jLoySKZiXl == MEDREC.DeletionType.FoodAllergies || jLoySKZiXl == MEDREC.DeletionType.EnviornmentalAllergies)
+        else if (deletionType == MEDREC.DeletionType.MedicationAllergies || deletionType == MEDREC.DeletionType.FoodAllergies || deletionType == MEDREC.DeletionType.EnviornmentalAllergies)
         {
-          if (System.Windows.Forms.MessageBox.Show(StringDecoder.DecodeUnicodeBase64("QQByAGUAIAB5AG8AdQAgAHMAdQByAGUAIAB5AG8AdQAgAHcAYQBuAHQAIAB0AG8AIABkAGUAbABlAHQAZQAgAHMAZQBsAGUAYwB0AGUAZAAgAEEAbABsAGUAcgBnAHkAIABEAGUAdABhAGkAbAA/AA=="), fWYekkGkDw, System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
+          if (System.Windows.Forms.MessageBox.Show(StringDecoder.DecodeUnicodeBase64("QQByAGUAIAB5AG8AdQAgAHMAdQByAGUAIAB5AG8AdQAgAHcAYQBuAHQAIAB0AG8AIABkAGUAbABlAHQAZQAgAHMAZQBsAGUAYwB0AGUAZAAgAEEAbABsAGUAcgBnAHkAIABEAGUAdABhAGkAbAA/AA=="), title, System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
           {
-            Allergies allergies = new Allergies(hs);
+            Allergies allergies = new Allergies(session);
             int cellIndex;
-            if (jLoySKZiXl == MEDREC.DeletionType.MedicationAllergies)
+            if (deletionType == MEDREC.DeletionType.MedicationAllergies)
             {
-              System.Windows.Forms.DataGridViewSelectedCellCollection selectedCells = HsN0HwyvJx.SelectedCells;
+              System.Windows.Forms.DataGridViewSelectedCellCollection selectedCells = MedicationAllergyGrid.SelectedCells;
               index = 0;
-              for (; index < HsN0HwyvJx.Rows.Count; index++)
+              for (; index < MedicationAllergyGrid.Rows.Count; index++)
               {
                 cellIndex = 0;
-                for (; cellIndex < HsN0HwyvJx.Rows[index].Cells.Count; cellIndex++)
+                for (; cellIndex < MedicationAllergyGrid.Rows[index].Cells.Count; cellIndex++)
                 {
-                  if (selectedCells.Contains(HsN0HwyvJx.Rows[index].Cells[cellIndex]))
+                  if (selectedCells.Contains(MedicationAllergyGrid.Rows[index].Cells[cellIndex]))
                   {
-                    allergies.Delete_AllergyDetails(System.Convert.ToInt64(HsN0HwyvJx.Rows[index].Tag.ToString()));
-                    HsN0HwyvJx.Rows.RemoveAt(index);
+                    allergies.Delete_AllergyDetails(System.Convert.ToInt64(MedicationAllergyGrid.Rows[index].Tag.ToString()));
+                    MedicationAllergyGrid.Rows.RemoveAt(index);
                     index--;
                     break;
                   }
                 }
               }
             }
-            else if (jLoySKZiXl == MEDREC.DeletionType.FoodAllergies)
+            else if (deletionType == MEDREC.DeletionType.FoodAllergies)
             {
-              System.Windows.Forms.DataGridViewSelectedCellCollection selectedCells = gM0EQXmalI.SelectedCells;
+              System.Windows.Forms.DataGridViewSelectedCellCollection selectedCells = FoodAllergyGrid.SelectedCells;
               index = 0;
-              for (; index < gM0EQXmalI.Rows.Count; index++)
+              for (; index < FoodAllergyGrid.Rows.Count; index++)
               {
                 cellIndex = 0;
-                for (; cellIndex < gM0EQXmalI.Rows[index].Cells.Count; cellIndex++)
+                for (; cellIndex < FoodAllergyGrid.Rows[index].Cells.Count; cellIndex++)
                 {
-                  if (selectedCells.Contains(gM0EQXmalI.Rows[index].Cells[cellIndex]))
+                  if (selectedCells.Contains(FoodAllergyGrid.Rows[index].Cells[cellIndex]))
                   {
-                    allergies.Delete_AllergyDetails(System.Convert.ToInt64(gM0EQXmalI.Rows[index].Tag.ToString()));
-                    gM0EQXmalI.Rows.RemoveAt(index);
+                    allergies.Delete_AllergyDetails(System.Convert.ToInt64(FoodAllergyGrid.Rows[index].Tag.ToString()));
+                    FoodAllergyGrid.Rows.RemoveAt(index);
                     index--;
                     break;
                   }
                 }
               }
             }
-            else if (jLoySKZiXl == MEDREC.DeletionType.EnviornmentalAllergies)
+            else if (deletionType == MEDREC.DeletionType.EnviornmentalAllergies)
             {
-              System.Windows.Forms.DataGridViewSelectedCellCollection selectedCells = Kcn07f1ZWp.SelectedCells;
+              System.Windows.Forms.DataGridViewSelectedCellCollection selectedCells = EnvironmentalAllergyGrid.SelectedCells;
               index = 0;
-              for (; index < Kcn07f1ZWp.Rows.Count; index++)
+              for (; index < EnvironmentalAllergyGrid.Rows.Count; index++)
               {
                 cellIndex = 0;
-                for (; cellIndex < Kcn07f1ZWp.Rows[index].Cells.Count; cellIndex++)
+                for (; cellIndex < EnvironmentalAllergyGrid.Rows[index].Cells.Count; cellIndex++)
                 {
-                  if (selectedCells.Contains(Kcn07f1ZWp.Rows[index].Cells[cellIndex]))
+                  if (selectedCells.Contains(EnvironmentalAllergyGrid.Rows[index].Cells[cellIndex]))
                   {
-                    allergies.Delete_AllergyDetails(System.Convert.ToInt64(Kcn07f1ZWp.Rows[index].Tag.ToString()));
-                    Kcn07f1ZWp.Rows.RemoveAt(index);
+                    allergies.Delete_AllergyDetails(System.Convert.ToInt64(EnvironmentalAllergyGrid.Rows[index].Tag.ToString()));
+                    EnvironmentalAllergyGrid.Rows.RemoveAt(index);
                     index--;
                     break;
                   }
@@ -520,13 +520,13 @@ namespace MEDREC
     {
       try
       {
-        System.Windows.Forms.ListViewItem clickedItem = ip.GetItemAt(e.X, e.Y);
+        System.Windows.Forms.ListViewItem clickedItem = QuickTemplateList.GetItemAt(e.X, e.Y);
         if (clickedItem != null)
         {
           if (e.Button == System.Windows.Forms.MouseButtons.Right)
           {
-            jLoySKZiXl = MEDREC.DeletionType.Templates;
-            xSu0Ri0vw9.Show(ip, e.X, e.Y);
+            deletionType = MEDREC.DeletionType.Templates;
+            DeleteMenu.Show(QuickTemplateList, e.X, e.Y);
           }
         }
       }
@@ -546,14 +546,14 @@ namespace MEDREC
     {
       try
       {
-        Signature_Pad.SignatureCreator signatureCreator = new Signature_Pad.SignatureCreator(fWYekkGkDw);
+        Signature_Pad.SignatureCreator signatureCreator = new Signature_Pad.SignatureCreator(title);
         ((System.Windows.Forms.Form)signatureCreator).ShowDialog();
         if (signatureCreator.FileName != "")
         {
-          xqebgnROCcd0yD0BeV.c signatureData = new xqebgnROCcd0yD0BeV.c(hs.ConnectionString);
-          byte[] signature = signatureData.DICTfyBpi(Fi0ys0BZG8);
-          signature = dM7ev0Pmgq.convertFileToBinary(signatureCreator.FileName);
-          signatureData.ZAhZVf7an(Fi0ys0BZG8, signature);
+          PatientSignature signatureData = new PatientSignature(session.ConnectionString);
+          byte[] signature = signatureData.GetSignature(patientID);
+          signature = formUtility.convertFileToBinary(signatureCreator.FileName);
+          signatureData.SaveSignature(patientID, signature);
         }
       }
       catch (System.Exception ex)

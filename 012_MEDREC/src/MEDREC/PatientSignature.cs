@@ -1,16 +1,16 @@
 using System.Data;
 using MEDREC;
 
-namespace xqebgnROCcd0yD0BeV
+namespace MEDREC
 {
     /// <summary>
     /// The patient's signature image (PATIENTSIGNATURE).
     /// </summary>
-    class c
+    class PatientSignature
     {
         private string connectionString = "";
 
-        public c(string ConnectionString)
+        public PatientSignature(string ConnectionString)
         {
             this.connectionString = ConnectionString;
         }
@@ -18,7 +18,7 @@ namespace xqebgnROCcd0yD0BeV
         /// <summary>
         /// Reads the stored signature; null when there is none.
         /// </summary>
-        public byte[] DICTfyBpi(long patientID)
+        public byte[] GetSignature(long patientID)
         {
             DataTable table = new Database().getData("SELECT SIGNATURE FROM PATIENTSIGNATURE WHERE PATIENTID=@p0", connectionString, patientID);
             return (table != null && table.Rows.Count > 0) ? table.Rows[0][0] as byte[] : null;
@@ -27,7 +27,7 @@ namespace xqebgnROCcd0yD0BeV
         /// <summary>
         /// Stores or replaces the signature.
         /// </summary>
-        public bool ZAhZVf7an(long patientID, byte[] signature)
+        public bool SaveSignature(long patientID, byte[] signature)
         {
             return new Database().UpdateDatabase("UPDATE OR INSERT INTO PATIENTSIGNATURE (PATIENTID, SIGNATURE) VALUES (@p0, @p1) MATCHING (PATIENTID)", connectionString, patientID, signature);
         }

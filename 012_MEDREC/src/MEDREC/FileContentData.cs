@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Data;
 
-namespace xv5xG0hP81PFDwwJPf
+namespace MEDREC
 {
     class FileContentData : MEDREC.Database
     {

@@ -1,15 +1,15 @@
 using MEDREC;
 
-namespace unwG4GEe7Ctooi5i43
+namespace MEDREC
 {
     /// <summary>
     /// The user's session record (ONLINEUSERS) and the quick templates (TEMPLATE).
     /// </summary>
-    class NVKPhUXTB3tvNihTwo
+    class SummarySheetData
     {
         private string connectionString = "";
 
-        public NVKPhUXTB3tvNihTwo(string ConnectionString)
+        public SummarySheetData(string ConnectionString)
         {
             this.connectionString = ConnectionString;
         }
@@ -17,7 +17,7 @@ namespace unwG4GEe7Ctooi5i43
         /// <summary>
         /// Closes the user's session record.
         /// </summary>
-        public bool oCgKU7Sxp(long userCode)
+        public bool CloseUserSession(long userCode)
         {
             return new Database().UpdateDatabase("DELETE FROM ONLINEUSERS WHERE USERCODE=@p0", connectionString, userCode);
         }
@@ -25,7 +25,7 @@ namespace unwG4GEe7Ctooi5i43
         /// <summary>
         /// Deletes a quick template.
         /// </summary>
-        public bool at1Bx5D95(long templateCode)
+        public bool DeleteTemplate(long templateCode)
         {
             return new Database().UpdateDatabase("DELETE FROM TEMPLATE WHERE TEMPLATECODE=@p0", connectionString, templateCode);
         }

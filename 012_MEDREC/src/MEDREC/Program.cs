@@ -1,4 +1,4 @@
-namespace ST493fPRVJE2DkbYVB
+namespace MEDREC
 {
     internal static class Program
     {
