@@ -41,7 +41,7 @@ namespace MEDREC
     /// </summary>
     private void SetSummarySheet()
     {
-      Text = title + " - " + ((System.Windows.Forms.Control)txtVistingDate).Text;
+      Text = title + " - " + txtVistingDate.Text;
       SetReadOnly(false, NameGroup);
       SetReadOnly(false, NameCopyGroup);
     }

@@ -153,11 +153,11 @@ namespace MEDREC
             hApypQIq1a = 0;
             mSJyaRCUoL = 0;
             kY4EjGo1Qn.Value = System.Convert.ToDateTime(generalUtility.GetDateTimeofServer().ToString(StringDecoder.DecodeUnicodeBase64("TQBNAC8AZABkAC8AeQB5AHkAeQAgAEgASAA6AG0AbQA6AHMAcwA=")));
-            ((System.Windows.Forms.Control)txtVistingDate).Text = generalUtility.GetDateTimeofServer().ToString(StringDecoder.DecodeUnicodeBase64("TQBNAC8AZABkAC8AeQB5AHkAeQAgAEgASAA6AG0AbQA6AHMAcwA="));
-            visitDate = ((System.Windows.Forms.Control)txtVistingDate).Text;
-            ((System.Windows.Forms.Control)txtVistingDate).Text = System.Convert.ToDateTime(visitDate).ToString(StringDecoder.DecodeUnicodeBase64("TQBNAC8AZABkAC8AeQB5AHkAeQA="));
+            txtVistingDate.Text = generalUtility.GetDateTimeofServer().ToString(StringDecoder.DecodeUnicodeBase64("TQBNAC8AZABkAC8AeQB5AHkAeQAgAEgASAA6AG0AbQA6AHMAcwA="));
+            visitDate = txtVistingDate.Text;
+            txtVistingDate.Text = System.Convert.ToDateTime(visitDate).ToString(StringDecoder.DecodeUnicodeBase64("TQBNAC8AZABkAC8AeQB5AHkAeQA="));
             qe5yjGUAY9.Value = System.Convert.ToDateTime(generalUtility.GetDateTimeofServer().ToString(StringDecoder.DecodeUnicodeBase64("TQBNAC8AZABkAC8AeQB5AHkAeQA=")));
-            ((System.Windows.Forms.Control)id).Text = "";
+            id.Text = "";
             SetSummarySheet();
             hx = true;
             opMode = MedrecConstants.FunctionMode.AddPatient;
@@ -170,10 +170,10 @@ namespace MEDREC
             FoodAllergyGrid.Rows.Clear();
             EnvironmentalAllergyGrid.Rows.Clear();
             LoadTemplatesAndAllergies();
-            ((System.Windows.Forms.Control)KDIy1pcGMb).Text = "";
+            KDIy1pcGMb.Text = "";
             BgP0Pb4CZM.SelectedIndex = 0;
             MainTabs.SelectTab(StringDecoder.DecodeUnicodeBase64("UwB1AG0AbQBhAHIAeQAgAFMAaABlAGUAdAA="));
-            if (((object)opMode).ToString() != StringDecoder.DecodeUnicodeBase64("QQBkAGQAUABhAHQAaQBlAG4AdAA="))
+            if (opMode.ToString() != StringDecoder.DecodeUnicodeBase64("QQBkAGQAUABhAHQAaQBlAG4AdAA="))
             {
               SetReadOnly(true, MedicationAllergyGroup);
               SetReadOnly(true, FoodAllergyGroup);
@@ -197,10 +197,10 @@ namespace MEDREC
           hApypQIq1a = 0;
           mSJyaRCUoL = 0;
           kY4EjGo1Qn.Value = System.Convert.ToDateTime(generalUtility.GetDateTimeofServer().ToString(StringDecoder.DecodeUnicodeBase64("TQBNAC8AZABkAC8AeQB5AHkAeQAgAEgASAA6AG0AbQA6AHMAcwA=")));
-          ((System.Windows.Forms.Control)txtVistingDate).Text = generalUtility.GetDateTimeofServer().ToString(StringDecoder.DecodeUnicodeBase64("TQBNAC8AZABkAC8AeQB5AHkAeQAgAEgASAA6AG0AbQA6AHMAcwA="));
-          visitDate = ((System.Windows.Forms.Control)txtVistingDate).Text;
-          ((System.Windows.Forms.Control)txtVistingDate).Text = System.Convert.ToDateTime(visitDate).ToString(StringDecoder.DecodeUnicodeBase64("TQBNAC8AZABkAC8AeQB5AHkAeQA="));
-          ((System.Windows.Forms.Control)id).Text = "";
+          txtVistingDate.Text = generalUtility.GetDateTimeofServer().ToString(StringDecoder.DecodeUnicodeBase64("TQBNAC8AZABkAC8AeQB5AHkAeQAgAEgASAA6AG0AbQA6AHMAcwA="));
+          visitDate = txtVistingDate.Text;
+          txtVistingDate.Text = System.Convert.ToDateTime(visitDate).ToString(StringDecoder.DecodeUnicodeBase64("TQBNAC8AZABkAC8AeQB5AHkAeQA="));
+          id.Text = "";
           SetSummarySheet();
           BgP0Pb4CZM.SelectedIndex = 0;
           opMode = MedrecConstants.FunctionMode.AddPatient;
@@ -210,8 +210,8 @@ namespace MEDREC
           elwewyUkmd = "";
           formUtility.clearValues(jx);
 
-          ((System.Windows.Forms.Control)KDIy1pcGMb).Text = "";
-          ((System.Windows.Forms.Control)KDIy1pcGMb).Enabled = true;
+          KDIy1pcGMb.Text = "";
+          KDIy1pcGMb.Enabled = true;
           K2Kq979EJA.Rows.Clear();
           jo.Rows.Clear();
           cT2EpmZVkn.Rows.Clear();
@@ -221,7 +221,7 @@ namespace MEDREC
           LoadTemplatesAndAllergies();
           qe5yjGUAY9.Value = System.Convert.ToDateTime(generalUtility.GetDateTimeofServer().ToString(StringDecoder.DecodeUnicodeBase64("TQBNAC8AZABkAC8AeQB5AHkAeQA=")));
           kY4EjGo1Qn.Value = System.Convert.ToDateTime(generalUtility.GetDateTimeofServer().ToString(StringDecoder.DecodeUnicodeBase64("TQBNAC8AZABkAC8AeQB5AHkAeQAgAEgASAA6AG0AbQA6AHMAcwA=")));
-          if (((object)opMode).ToString() != StringDecoder.DecodeUnicodeBase64("QQBkAGQAUABhAHQAaQBlAG4AdAA="))
+          if (opMode.ToString() != StringDecoder.DecodeUnicodeBase64("QQBkAGQAUABhAHQAaQBlAG4AdAA="))
           {
             SetReadOnly(true, MedicationAllergyGroup);
             SetReadOnly(true, FoodAllergyGroup);
@@ -572,7 +572,7 @@ namespace MEDREC
     {
       try
       {
-        ((System.Windows.Forms.Control)txtFName2).Text = ((System.Windows.Forms.Control)txtFName).Text.Trim();
+        txtFName2.Text = txtFName.Text.Trim();
       }
       catch (System.Exception ex)
       {
@@ -606,7 +606,7 @@ namespace MEDREC
     {
       try
       {
-        ((System.Windows.Forms.Control)txtLName2).Text = ((System.Windows.Forms.Control)txtLName).Text.Trim();
+        txtLName2.Text = txtLName.Text.Trim();
       }
       catch (System.Exception ex)
       {
