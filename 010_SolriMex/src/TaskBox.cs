@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Globalization;
 
 namespace SolriMex
 {
@@ -9,7 +8,7 @@ namespace SolriMex
         public bool AddToUserInbox(long UserCode, long FileCode, DateTime EntryDate)
         {
             bool iSucc = false;
-            string strsql = "INSERT INTO USERTASKBOX(USERCODE,FILECODE,ENTRYDATEINTASKBOX) VALUES('" + UserCode + "'," + FileCode + ",'" + EntryDate.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture) + "')";
+            string strsql = "INSERT INTO USERTASKBOX(USERCODE,FILECODE,ENTRYDATEINTASKBOX) VALUES('" + UserCode + "'," + FileCode + ",'" + new GeneralUtility().GetDateAsString(EntryDate) + "')";
             IxmeRia.TaskBox objTask = new IxmeRia.TaskBox();
             if (objTask.AddDelectTask(Database.Connectionstring, strsql))
                 iSucc = true;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Data;
-using System.Globalization;
 using IxmeRia;
 
 namespace SolriMex
@@ -30,7 +29,7 @@ namespace SolriMex
 
         public DataTable GetTodayHistoryData(Int64 UserCode)
         {
-            string strQry = "SELECT DISTINCT(HISTORY),HISTORYDATE FROM BROWSER WHERE USERCODE = " + UserCode + " AND CAST(HISTORYDATE AS DATE) = '" + DateTime.Now.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "'ORDER BY HISTORYDATE";            
+            string strQry = "SELECT DISTINCT(HISTORY),HISTORYDATE FROM BROWSER WHERE USERCODE = " + UserCode + " AND CAST(HISTORYDATE AS DATE) = '" + new GeneralUtility().getDatafromDateTime() + "'ORDER BY HISTORYDATE";            
             return base.GetListOfData(Database.Connectionstring, strQry);
         }
 
