@@ -1,5 +1,4 @@
 using System.Data;
-using MEDREC;
 
 namespace MEDREC
 {

@@ -1,5 +1,3 @@
-using MEDREC;
-
 namespace MEDREC
 {
     /// <summary>
