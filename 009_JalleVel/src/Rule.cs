@@ -379,12 +379,12 @@ namespace JalleVel
                         Status = "Rule is already assigned.\nDo you want to remove present Rule and assign new rule? ";
                         ruleto = RuleTo.RuleToParent.ToString();
                     }
-                    else if (path.StartsWith(dtRulePath.Rows[i][0].ToString()))
+                    else if (path.StartsWith(dtRulePath.Rows[i][0].ToString() + "\\"))
                     {
                         Status = "Rule is already assigned.\nDo you want to remove present Rule and assign new rule? ";
                         ruleto = RuleTo.RuleToParent.ToString();
                     }
-                    else if (dtRulePath.Rows[i][0].ToString().Contains(path))
+                    else if (dtRulePath.Rows[i][0].ToString().Contains(path + "\\"))
                     {
                         Status = "A Rule is already assigned to one of the child structure.\nDo you want to remove present Rule and assign new rule?";
                         ruleto = RuleTo.RuleToStructure.ToString();
@@ -409,7 +409,7 @@ namespace JalleVel
             DataTable dtRulePath = GetRuledata(Database.Connectionstring, Query);
             for (int i = 0; i < dtRulePath.Rows.Count; i++)
             {
-                if (dtRulePath.Rows[i][0].ToString().Contains(Selectedpath))
+                if (dtRulePath.Rows[i][0].ToString().Contains(Selectedpath + "\\"))
                 {
                     FolderPath = dtRulePath.Rows[i][0].ToString();
                     break;

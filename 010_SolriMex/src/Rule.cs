@@ -319,12 +319,12 @@ namespace SolriMex
                         Value = "Rule is already assigned.\nDo you want to remove present Rule and assign new rule? ";
                         ruleto = RuleTo.RuleToParent.ToString();
                     }
-                    else if (path.StartsWith(DT.Rows[i][0].ToString()))
+                    else if (path.StartsWith(DT.Rows[i][0].ToString() + "\\"))
                     {
                         Value = "Rule is already assigned.\nDo you want to remove present Rule and assign new rule? ";
                         ruleto = RuleTo.RuleToParent.ToString();
                     }
-                    else if (DT.Rows[i][0].ToString().Contains(path))
+                    else if (DT.Rows[i][0].ToString().Contains(path + "\\"))
                     {
                         Value = "A Rule is already assigned to one of the child structure.\nDo you want to remove present Rule and assign new rule?";
                         ruleto = RuleTo.RuleToStructure.ToString();
@@ -349,7 +349,7 @@ namespace SolriMex
             DataTable DT = GetRuledata(Database.Connectionstring, Query);
             for (int i = 0; i < DT.Rows.Count; i++)
             {
-                if (DT.Rows[i][0].ToString().Contains(Selectedpath))
+                if (DT.Rows[i][0].ToString().Contains(Selectedpath + "\\"))
                 {
                     ChildPath = DT.Rows[i][0].ToString();
                     break;
