@@ -789,6 +789,7 @@ namespace JalleVel
 				{
 					result=true;
 
+					path = GetPresentLocation(FileCode);
 					Query ="UPDATE USERTASKBOX SET LOCATION ='"+SqlText(path)+"' WHERE FILECODE ="+FileCode;
 					if (CommonOperation(Connectionstring,Query))
 					{
