@@ -65,6 +65,7 @@ namespace SolriMex
                 if (fs != null) fs.Close();
                 try { if (s != null) s.Close(); } catch { }
                 try { if (ZipPath != null && Directory.Exists(ZipPath)) Directory.Delete(ZipPath, true); } catch { }
+                throw;
             }
         }
 
