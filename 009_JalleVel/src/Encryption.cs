@@ -89,10 +89,12 @@ namespace JalleVel
             string value = "Enkey";
             if (keyax == null)
             {
+                byte[] NewKey = new byte[32];
+                new RNGCryptoServiceProvider().GetBytes(NewKey);
                 keyax = reg.CreateSubKey(key);
-                keyax.SetValue(value.ToUpper(), "DEFAULT_ENCRYPTION_KEY_PLACEHOLDER");
+                keyax.SetValue(value.ToUpper(), Convert.ToBase64String(NewKey));
                 keyax.Close();
-                return "DEFAULT_ENCRYPTION_KEY_PLACEHOLDER";
+                return Convert.ToBase64String(NewKey);
             }
             else
             {

@@ -80,13 +80,15 @@ namespace SolriMex
             Microsoft.Win32.RegistryKey rkSubKey = rkLocalMachine;
             Microsoft.Win32.RegistryKey rkEnKey = rkSubKey.OpenSubKey(SubKeyDirectory);
             string EncryptionKeyName = "Enkey";
-            //If the Directory/Keyname does not exists , create it and return the default key.
+            //If the Directory/Keyname does not exists , create it with a new random key and return that key.
             if (rkEnKey == null)
             {
+                byte[] NewKey = new byte[32];
+                new RNGCryptoServiceProvider().GetBytes(NewKey);
                 Microsoft.Win32.RegistryKey rkAppkey = rkSubKey.CreateSubKey(SubKeyDirectory);
-                rkAppkey.SetValue(EncryptionKeyName.ToUpper(), @"DEFAULT_ENCRYPTION_KEY_PLACEHOLDER");
+                rkAppkey.SetValue(EncryptionKeyName.ToUpper(), Convert.ToBase64String(NewKey));
                 rkAppkey.Close();
-                return @"DEFAULT_ENCRYPTION_KEY_PLACEHOLDER";
+                return Convert.ToBase64String(NewKey);
             }
             else
             {
