@@ -203,6 +203,10 @@ namespace Tests
             Assert.True(rule.InsertRuleValue(code, 1, "Cab\\Drawer"));
             Assert.Equal("Intake", rule.GetRuleName("Cab\\Drawer"));
             Assert.NotEqual("", rule.RuleAssignedTo("Cab\\Drawer\\Binder"));
+            // A sibling whose name only begins with the ruled one's has no rule above or below it.
+            Assert.Equal("", rule.RuleAssignedTo("Cab\\Drawer2"));
+            Assert.Equal("", rule.RuleAssignedTo("Cab\\Draw"));
+            Assert.Equal("", rule.GetChildPath("Cab\\Draw"));
             Assert.True(rule.RemoveRule("Cab\\Drawer"));
             Assert.False(rule.IsRuleExist("Cab\\Drawer"));
         }
@@ -291,6 +295,9 @@ namespace Tests
             Assert.True(inbox.UpdateAllAsCheckedIn(drawer, 1, User));
             Assert.False(inbox.IsCheckedOutFile(file));
             Assert.True(inbox.MoveToUserInBox(User, file, Now, "CHECKOUT", "Desk"));
+            // A checked-out file dropped elsewhere shows its new place in the inbox.
+            Assert.True(Ex.UpdateDroppedFiles(file, pad, "BNDR", false, User, 0));
+            Assert.EndsWith("\\Desk\\Pad\\desk.txt", inbox.LoadFilesToUserInBox(User).Rows.Cast<System.Data.DataRow>().Single(r => Convert.ToInt64(r[0]) == file)[5].ToString());
             Assert.True(inbox.CheckInFile(file, User));
             Assert.False(inbox.IsCheckedOutFile(file));
         }

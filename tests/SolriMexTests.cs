@@ -209,6 +209,8 @@ namespace Tests
             File.WriteAllBytes(outDir + "streamed.zip", streamed.ToArray());
             zip.UnZipFile(outDir + "streamed.zip", outDir);
             Assert.Equal("AB", File.ReadAllText(outDir + "streamed.txt"));
+            // A file that is not there gives no archive and says so.
+            Assert.ThrowsAny<Exception>(() => zip.ZipFile(outDir + "missing.txt", outDir + "missing.zip"));
         }
 
         class ForwardOnlyStream : MemoryStream
@@ -352,6 +354,11 @@ namespace Tests
             CustomField custom = new CustomField();
             Assert.True(custom.AddCustomField("DRAWER", new ArrayList { "Ward" }, new ArrayList { "Text" }, "Main Cabinet"));
             Assert.Equal(1, custom.CustomFields("DR", "Main Cabinet\\Archive").Rows.Count);
+            Assert.True(custom.RemoveCustomPropertiesValues("Main Cabinet\\Archive"));
+            SolriMex.Rule rule = new SolriMex.Rule();
+            Assert.True(rule.InsertRuleValue(rule.GetRuleCode("Intake"), 1, "Main Cabinet\\Ward"));
+            Assert.NotEqual("", rule.RuleAssignedTo("Main Cabinet\\Ward\\Bed"));
+            Assert.Equal("", rule.RuleAssignedTo("Main Cabinet\\Ward2"));
             long file = Import(TempFile("noted.txt", "noted"));
             Assert.True(new Notes().addNotes(file, db.User, 1, now, "see page"));
             Assert.True(new Notes().addNotes(file, 1, 1, now, "mine"));
