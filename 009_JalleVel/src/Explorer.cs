@@ -770,7 +770,6 @@ namespace JalleVel
 		{
 			bool result = false;
 
-			string path = GetPresentLocation(FileCode);
 			string Query = "";
 
 			UserInbox userInbox;
@@ -789,7 +788,7 @@ namespace JalleVel
 				{
 					result=true;
 
-					path = GetPresentLocation(FileCode);
+					string path = GetPresentLocation(FileCode);
 					Query ="UPDATE USERTASKBOX SET LOCATION ='"+SqlText(path)+"' WHERE FILECODE ="+FileCode;
 					if (CommonOperation(Connectionstring,Query))
 					{
