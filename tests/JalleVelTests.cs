@@ -163,6 +163,18 @@ namespace Tests
             long file = StoredFile("Recent", out drawer, "recent.txt");
             users.AddtoMyRecentDocumentList(User, file, 0);
             Assert.Equal(file, Convert.ToInt64(users.GetMyRecentDocumentList(User).Rows[0][0]));
+            // Days since the account was made, also under a culture that writes the day first.
+            Sql.Execute(Cs, "UPDATE USERMASTER SET USERCREATIONDATE = DATEADD(-10 DAY TO CURRENT_TIMESTAMP) WHERE USERCODE = @p0", User);
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-GB");
+            try
+            {
+                Assert.Equal(10, users.UserCreationDays(User));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]
@@ -209,6 +221,8 @@ namespace Tests
             Assert.Equal("", rule.GetChildPath("Cab\\Draw"));
             Assert.True(rule.RemoveRule("Cab\\Drawer"));
             Assert.False(rule.IsRuleExist("Cab\\Drawer"));
+            // A field that can't be stored fails the rule.
+            Assert.False(rule.CreateRule("Long", 1, "tester", new ArrayList { new string('x', 300) }, new ArrayList { 0 }, new ArrayList { "" }));
         }
 
         [Fact]

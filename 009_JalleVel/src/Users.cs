@@ -60,7 +60,7 @@ namespace JalleVel
                 if (dtResult != null && dtResult.Rows.Count > 0)
                 {
                     DateTime startTime = Convert.ToDateTime(dtResult.Rows[0][0].ToString());
-                    DateTime endTime = Convert.ToDateTime(DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss"));
+                    DateTime endTime = Convert.ToDateTime(DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
                     TimeSpan span = endTime - startTime;
                     nUserCreationDays = span.Days;
                 }
