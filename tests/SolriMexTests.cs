@@ -355,6 +355,7 @@ namespace Tests
             Assert.True(custom.AddCustomField("DRAWER", new ArrayList { "Ward" }, new ArrayList { "Text" }, "Main Cabinet"));
             Assert.Equal(1, custom.CustomFields("DR", "Main Cabinet\\Archive").Rows.Count);
             Assert.True(custom.RemoveCustomPropertiesValues("Main Cabinet\\Archive"));
+            Assert.False(custom.AddCustomField("BINDER", new ArrayList { "Shelf", "Bed" }, new ArrayList { "Text" }, "Main Cabinet\\Other")); // Bed has no type
             SolriMex.Rule rule = new SolriMex.Rule();
             Assert.True(rule.InsertRuleValue(rule.GetRuleCode("Intake"), 1, "Main Cabinet\\Ward"));
             Assert.NotEqual("", rule.RuleAssignedTo("Main Cabinet\\Ward\\Bed"));
@@ -366,6 +367,8 @@ namespace Tests
             Assert.Equal(new[] { "MINE", "SEEN" }, new Notes().GetNotes(file, 1).Rows.Cast<DataRow>().Select(r => r[2].ToString()).OrderBy(n => n));
             Assert.True(new IndexValue().SaveRuleData(file, "Kind", 1, "a"));
             Assert.Equal(1, new IndexValue().GetRecords(file).Rows.Count);
+            // A field that can't be stored fails the rule.
+            Assert.False(new SolriMex.Rule().CreateRule("Long", 1, "clerk", new ArrayList { new string('x', 300) }, new ArrayList { 0 }, new ArrayList { "" }));
         }
 
         [Fact]

@@ -43,7 +43,7 @@ namespace JalleVel
                                 System.Collections.ArrayList Mandatory, System.Collections.ArrayList WordlistValue)
         {
             bool Status1 = false;
-            bool Status2 = false;
+            bool Status2 = true;
             bool Status = false;
             Users U = new Users(Connectionstring);
 
@@ -63,9 +63,9 @@ namespace JalleVel
                 {
                     Query = "insert into RULEFIELD(RULECODE,FIELDNAME,WORDLISTVALUE,MANDATORY)values(" + RuleCode + ",'" +
                         SqlText(FieldName[i].ToString()) + "','" + SqlText(WordlistValue[i].ToString()) + "'," + Convert.ToInt32(Mandatory[i].ToString()) + ")";
-                    Status2 = R.AddRemoveUpdateRule(Database.Connectionstring, Query);
+                    Status2 = R.AddRemoveUpdateRule(Database.Connectionstring, Query) && Status2;
                 }
-                Status = true;
+                Status = Status2;
             }
             else
                 Status = false;

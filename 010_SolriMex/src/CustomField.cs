@@ -28,7 +28,7 @@ namespace SolriMex
 				}
 				catch
 				{
-
+					Flag=false;
 				}
 			}
 			

@@ -24,7 +24,7 @@ namespace SolriMex
         public bool CreateRule(string RuleName, int RowCount, string UserName, ArrayList FieldName, ArrayList Mandatory, ArrayList WordlistValue)
         {
             bool IsRuleCreated = false;
-            bool IsRuleFieldCreated = false;
+            bool IsRuleFieldCreated = true;
             bool isCreated = false;
             Users Username = new Users();
             GeneralUtility TimeStamp = new GeneralUtility();
@@ -37,9 +37,9 @@ namespace SolriMex
                 for (int i = 0; i < RowCount; i++)
                 {
                     Query = "insert into RULEFIELD(RULECODE,FIELDNAME,WORDLISTVALUE,MANDATORY)values(" + RuleCode + ",'" + EscapeSql(FieldName[i].ToString()) + "','" + EscapeSql(WordlistValue[i].ToString()) + "'," + Convert.ToInt32(Mandatory[i].ToString()) + ")";
-                    IsRuleFieldCreated = createRule.AddRemoveUpdateRule(Database.Connectionstring, Query);
+                    IsRuleFieldCreated = createRule.AddRemoveUpdateRule(Database.Connectionstring, Query) && IsRuleFieldCreated;
                 }
-                isCreated = true;
+                isCreated = IsRuleFieldCreated;
             }
             else
             {
