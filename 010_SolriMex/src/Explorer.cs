@@ -1056,6 +1056,7 @@ namespace SolriMex
             }
             catch
             {
+                flag = false;
             }
             return flag;
         }
@@ -1144,6 +1145,7 @@ namespace SolriMex
             }
             catch
             {
+                flag = false;
             }
             return flag;
         }
@@ -1227,7 +1229,7 @@ namespace SolriMex
                         flag = UpdateDroppedBinder(Convert.ToInt64(child.Name), child.Text, ParentChildCode, child, LogInUser, true);
                         if (flag)
                         {
-                            DataTable dtBinder = LoadBinder(ParentChildCode);
+                            DataTable dtBinder = LoadFolder(ParentChildCode);
                             for (int i = 0; i < dtBinder.Rows.Count; i++)
                             {
                                 string strFolder = GetFolderName(Convert.ToInt64(dtBinder.Rows[i][0]));
@@ -1250,6 +1252,7 @@ namespace SolriMex
             }
             catch
             {
+                flag = false;
             }
             return flag;
         }
